@@ -1,0 +1,63 @@
+using SynoRix.Special;
+namespace SynoRix.CSharpClass
+{
+    using System;
+
+    /// <summary>
+    /// 用于描述字段的初始化
+    /// </summary>
+    internal class Evaluation8
+    {
+        /// <summary>
+        /// Builds a C# default assignment from the column's SQL type. A type not listed still gets
+        /// "Name = ;", which is not valid C#.
+        /// </summary>
+        public static string RetrieveVariantEvalution(USField objField)
+        {
+            string str = objField.Type.ToString();
+            string str2 = objField.Name + " = ";
+            string key;
+            if ((key = str.ToLower()) != null)
+            {
+                switch (key)
+                {
+                    case "bigint":
+                    case "int":
+                    case "tinyint":
+                    case "smallint":
+                    case "numeric":
+                    case "decimal":
+                    case "float":
+                    case "money":
+                    case "smallmoney":
+                    case "real":
+                        // Numeric types all get the literal 0, e.g. "Price = 0;" for a money
+                        // column.
+                        str2 = str2 + "0";
+                        break;
+
+                    case "bit":
+                        str2 = str2 + "false";
+                        break;
+
+                    case "datetime":
+                    case "smalldatetime":
+                        // Date columns default to the time the generated code runs, not a fixed
+                        // value.
+                        str2 = str2 + "DateTime.Now";
+                        break;
+
+                    case "char":
+                    case "nchar":
+                    case "varchar":
+                    case "nvarchar":
+                    case "text":
+                    case "ntext":
+                        str2 = str2 + "string.Empty";
+                        break;
+                }
+            }
+            return (str2 + ";");
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using SynoRix.Data.SqlClient;
+
+namespace DorbeTor
+{
+    public class SqlDatabaseConnectionServer : SqlDatabaseConnection
+    {
+        public SqlDatabaseConnectionServer()
+        {
+            base.ConnectionString = Information.Project_ConnectionString();
+            base.DefaultDatabase = Information.Database_Database;
+        }
+
+        public void Main()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,245 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using System.Data.OleDb;
+using System.Threading;
+
+namespace DatabaseDictionary
+{
+	public partial class frmRemoteConnSet : System.Windows.Forms.Form
+	{
+		protected bool SystemBusy = false;
+		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.GroupBox groupBox1;
+		private System.Windows.Forms.Button btnSave;
+		private System.Windows.Forms.Button btnClose;
+		private System.Windows.Forms.TextBox tbPassword;
+		private System.Windows.Forms.TextBox tbUsername;
+		private System.Windows.Forms.TextBox tbDataSource;
+		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.ListBox lbSQL;
+
+		public frmRemoteConnSet()
+		{
+			//
+			// Windows 窗体设计器支持所必需的
+			//
+			InitializeComponent();
+		}
+
+
+		//--------------------------------------------------------------------------------------
+		// 页面繁忙状态
+		//--------------------------------------------------------------------------------------
+		private void IsBusy(bool status)
+		{
+			// Disables both buttons while busy and sets SystemBusy, which FormClosing reads to
+			// refuse closing until the setup thread calls IsBusy(false).
+			if(status)
+			{
+				btnSave.Enabled = false;
+				btnClose.Enabled = false;
+				SystemBusy = true;
+			}
+			else
+			{
+				btnSave.Enabled = true;
+				btnClose.Enabled = true;
+				SystemBusy = false;
+			}
+		}
+
+		private void btnClose_Click(object sender, System.EventArgs e)
+		{
+			this.Close();
+		}
+
+		private void frmRemoteConnSet_Load(object sender, System.EventArgs e)
+		{
+		}
+
+		private void btnSave_Click(object sender, System.EventArgs e)
+		{
+			// Setup runs on a separate thread so the click handler returns at once. IsBackground
+			// means the thread won't keep the process alive after the window exits.
+			Thread thsql = new Thread(new ThreadStart(SetupSQL));
+			thsql.IsBackground = true;
+			thsql.Start();
+		}
+
+		private void SetupSQL()
+		{
+			// Checks run before IsBusy(true), so these early returns leave the buttons enabled.
+			if(tbDataSource.Text == "")
+			{
+				MessageBox.Show("请输入数据源！", "安装程序",
+					System.Windows.Forms.MessageBoxButtons.OK);
+				return;
+			}
+
+			if(tbUsername.Text == "")
+			{
+				MessageBox.Show("请输入登录名！", "安装程序",
+					System.Windows.Forms.MessageBoxButtons.OK);
+				return;
+			}
+
+			IsBusy(true);
+
+			SqlDatabaseConnectionLocal pubDBLocal = new SqlDatabaseConnectionLocal();
+			// ConnectionString and DefaultDatabase are set on the type, not on pubDBLocal, so they
+			// apply to every SqlDatabaseConnectionLocal. The first connection targets master,
+			// because the catalogue database may not exist yet.
+			SqlDatabaseConnectionLocal.ConnectionString = "server=" + tbDataSource.Text
+				+ ";uid=" + tbUsername.Text + ";pwd=" + tbPassword.Text + ";database=master";
+			SqlDatabaseConnectionLocal.DefaultDatabase = "master";
+
+			if(!pubDBLocal.WindowsOpen())
+			{
+				MessageBox.Show("连接失败，请重新设置！", "安装程序",
+					System.Windows.Forms.MessageBoxButtons.OK);
+				pubDBLocal.Close();
+				pubDBLocal.Dispose();
+
+				IsBusy(false);
+				return;			
+			}
+			else
+			{
+				// Starts true, so a list with no spliter lines reports success.
+				bool bCheckOver = true;
+				string msqls = "";
+				// Returns an empty FilePath when databasedictionary already exists. Otherwise it
+				// returns master's file name minus its last 10 characters, e.g.
+				// "C:\Data\master.mdf" gives "C:\Data\".
+				string sqls = "Declare @FilePath varchar(1000) "
+					+ "declare @DataFile varchar(1000) "
+					+ "declare @DataLog varchar(1000) "
+					+ "Declare @iCount int "
+
+					+ "set @FilePath = '' "
+					+ "set @iCount = 0 "
+					+ "select @iCount = count(name) from sysdatabases where name='databasedictionary' "
+					+ "if @iCount <=0 "
+					+ "Begin "
+					+ "	select @FilePath = Left(fileName, len(fileName) - 10) from sysdatabases where name = 'master' "
+					+ "End "
+					+ "select @FilePath as FilePath";
+
+				// 检测数据库是否存在
+				try
+				{
+					string sqlback = "";
+					SqlDataReader scDataCheck = pubDBLocal.ExecuteReader(sqls);
+					string strFilePath = "";
+
+					while(scDataCheck.Read())
+					{
+						strFilePath = scDataCheck["FilePath"].ToString();
+					}
+					scDataCheck.Close();
+					scDataCheck.Dispose();
+
+					// 数据库不存在时创建
+					if (strFilePath != "")
+					{
+						sqlback = " 	CREATE DATABASE [DatabaseDictionary] ON  PRIMARY " + 
+							" 	( NAME = N'DatabaseDictionary_Data', FILENAME = N'" + 
+							strFilePath + "DatabaseDictionary_Data.mdf', SIZE = 3612KB , MAXSIZE = UNLIMITED, FILEGROWTH = 10%)" + 
+							" 	 LOG ON " + 
+							" 	( NAME = N'DatabaseDictionary_Log', FILENAME = N'" + 
+							strFilePath + "DatabaseDictionary_Log.ldf' , SIZE = 3840KB , MAXSIZE = UNLIMITED, FILEGROWTH = 10%)" + 
+							" 	 COLLATE Chinese_PRC_CI_AS";
+						if (!pubDBLocal.ExecuteSQL(sqlback))
+						{
+							MessageBox.Show("数据库创建失败！", "安装程序",
+								System.Windows.Forms.MessageBoxButtons.OK);
+							IsBusy(false);
+							return;
+						}
+					}
+				}
+				catch
+				{
+					MessageBox.Show("数据库创建失败！", "安装程序",
+						System.Windows.Forms.MessageBoxButtons.OK);
+					IsBusy(false);
+					return;
+				}
+
+				//先关闭掉连接
+				pubDBLocal.Close();
+				pubDBLocal.Dispose();
+
+				pubDBLocal = new SqlDatabaseConnectionLocal();
+				SqlDatabaseConnectionLocal.ConnectionString = "server=" +
+					tbDataSource.Text
+					+ ";uid=" + tbUsername.Text + ";pwd=" + tbPassword.Text
+					+ ";database=DatabaseDictionary";
+				SqlDatabaseConnectionLocal.DefaultDatabase = "DatabaseDictionary";
+
+				if(!pubDBLocal.WindowsOpen())
+				{
+					MessageBox.Show("连接失败，请重新设置！", "安装程序",
+						System.Windows.Forms.MessageBoxButtons.OK);
+					pubDBLocal.Close();
+					pubDBLocal.Dispose();
+
+					IsBusy(false);
+					return;
+				}
+
+				// Lines of lbSQL are joined with '\r' into one batch, which runs whenever a
+				// "--spliter" line is reached (trimmed, any case). Text after the last spliter
+				// never runs. The first failing batch stops the loop, and earlier batches stay
+				// applied. The scripts use IF NOT EXISTS checks, so running them again is meant to
+				// upgrade rather than duplicate.
+				for(int i=0; i<lbSQL.Items.Count; i++)
+				{
+					sqls = lbSQL.GetItemText(lbSQL.Items[i]) ;
+					if(sqls.Trim().ToLower() == "--spliter")
+					{
+						bCheckOver = pubDBLocal.ExecuteSQL(msqls.Trim());
+						if(!bCheckOver)
+							break;
+						msqls = "";
+					}
+					else
+						msqls += sqls + '\r';
+				}
+
+				if(bCheckOver)
+				{
+					MessageBox.Show("数据库安装/升级成功！", "安装程序",
+						System.Windows.Forms.MessageBoxButtons.OK);
+
+					IsBusy(false);
+				}
+				else
+				{
+					MessageBox.Show("数据库安装/升级失败！", "安装程序",
+						System.Windows.Forms.MessageBoxButtons.OK);	
+
+					IsBusy(false);
+				}
+
+				pubDBLocal.Close();
+				pubDBLocal.Dispose();
+			}
+		}
+
+		private void frmRemoteConnSet_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		{
+			// Blocks closing while setup is running.
+			if(SystemBusy)
+			{
+				MessageBox.Show("系统正忙，请稍后再进行关闭操作！", "安装程序",
+					System.Windows.Forms.MessageBoxButtons.OK);
+				e.Cancel = true;
+			}
+		}
+	}
+}
