@@ -159,13 +159,93 @@ namespace SynoRix.Text
                         strResult = strResult.Replace("_AI45_", '-'.ToString());
                         strResult = strResult.Replace("_AI47_", '/'.ToString());
                         break;
+                    // Into a single-quoted SQL literal: each quote is doubled, so a quote in a
+                    // name cannot end the literal. Example: it's becomes it''s.
+                    case StringReplaceType.SQLSingleMark:
+                    case StringReplaceType.ToSQLInstruction:
+                    case StringReplaceType.PropertyReplace:
+                    case StringReplaceType.None:
+                        strResult = strResult.Replace("'", "''");
+                        break;
+                    // A value read back from the database: the markers become their characters.
+                    case StringReplaceType.DBCharacter:
+                    case StringReplaceType.Decode:
+                    case StringReplaceType.xSingle:
+                    case StringReplaceType.Html:
+                        strResult = strResult.Replace("_AI34_", '\"'.ToString());
+                        strResult = strResult.Replace("_AI39_", '\''.ToString());
+                        strResult = strResult.Replace("_AI45_", '-'.ToString());
+                        strResult = strResult.Replace("_AI47_", '/'.ToString());
+                        break;
+                    // Into an HTML page: the text shows as text, and its line breaks as <br/>.
+                    // '&' goes first, so the entities added after it are not escaped again.
+                    case StringReplaceType.All:
+                    case StringReplaceType.Lower2Upper:
+                    case StringReplaceType.ToHtmlDocument:
+                    case StringReplaceType.ReplaceSpace:
+                    case StringReplaceType.MultiLines:
+                        strResult = strResult.Replace("&", "&amp;");
+                        strResult = strResult.Replace("<", "&lt;");
+                        strResult = strResult.Replace(">", "&gt;");
+                        strResult = strResult.Replace("\"", "&quot;");
+                        // A whole archive page also keeps its runs of spaces.
+                        if (ReplaceType == StringReplaceType.ReplaceSpace || ReplaceType == StringReplaceType.MultiLines)
+                            strResult = strResult.Replace(" ", "&nbsp;");
+                        strResult = strResult.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "<br/>");
+                        break;
+                    // Into a <textarea>: only what HTML would read as markup is escaped; spaces and
+                    // line breaks stay as they are.
+                    case StringReplaceType.xBoth:
+                    case StringReplaceType.ControlCharacter:
+                        strResult = strResult.Replace("&", "&amp;");
+                        strResult = strResult.Replace("<", "&lt;");
+                        strResult = strResult.Replace(">", "&gt;");
+                        break;
+                    // Into a WinForms control or a Word paragraph: HTML line breaks become CR LF.
+                    case StringReplaceType.ReplaceBR:
+                        strResult = strResult.Replace("<br/>", "\r\n").Replace("<br>", "\r\n").Replace("<BR>", "\r\n");
+                        break;
+                    // Any line break, CR LF, LF or CR, becomes CR LF, as a TextBox shows it.
+                    case StringReplaceType.ReplaceEnter:
+                        strResult = strResult.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "\r\n");
+                        break;
+                    case StringReplaceType.Trim:
+                        strResult = strResult.Trim();
+                        break;
+                    // A Word table cell: a tab becomes a space.
+                    case StringReplaceType.TabToBlank:
+                        strResult = strResult.Replace("\t", " ");
+                        break;
+                    // Normal, ToWinForm, Special, DotNet, ToExcel and UnicodeToHtml give the text
+                    // back as it is: a control or an Office cell shows it as written.
                     default:
                         break;
                 }
             }
             return strResult;
         }
+
+        /// <summary>
+        /// Replace 替换SQL语句中字符串的单引号
+        /// </summary>
+        /// <param name="SourceString">源字符串</param>
+        /// <returns>替换后的字符串</returns>
+        public static string Replace(string SourceString)
+        {
+            return Replace(SourceString, StringReplaceType.SQLSingleMark);
+        }
         #endregion
+    }
+
+    /// <summary>
+    /// text.Replace(StringReplaceType) 的写法
+    /// </summary>
+    public static class StringReplaceExtension
+    {
+        public static string Replace(this string SourceString, StringReplaceType ReplaceType)
+        {
+            return StringReplace.Replace(SourceString, ReplaceType);
+        }
     }
 
     #region 字符串替换类型
@@ -197,7 +277,23 @@ namespace SynoRix.Text
         /// <summary>
         /// 处理eWebEditor时上一个Version的Replace算法
         /// </summary>
-        xPrevious
+        xPrevious,
+        /// <summary>
+        /// SQL语句中的字符串
+        /// </summary>
+        SQLSingleMark, ToSQLInstruction, PropertyReplace, None,
+        /// <summary>
+        /// 从数据库读出时
+        /// </summary>
+        DBCharacter, Decode, xSingle, Html,
+        /// <summary>
+        /// 网页用
+        /// </summary>
+        All, Lower2Upper, ToHtmlDocument, ReplaceSpace, MultiLines, xBoth, ControlCharacter,
+        /// <summary>
+        /// Windows窗口及Office用
+        /// </summary>
+        Normal, ReplaceEnter, ReplaceBR, ToWinForm, Special, Trim, TabToBlank, DotNet, ToExcel, UnicodeToHtml
     }
     #endregion
 }

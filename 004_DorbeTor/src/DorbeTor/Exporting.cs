@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using SynoRix.Data;
 using SynoRix.Data.SqlClient;
-using SynoRix.Database;
 
 
 

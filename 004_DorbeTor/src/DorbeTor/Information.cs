@@ -3,7 +3,6 @@ using System.Xml.Schema;
 
 using SynoRix.Data;
 using SynoRix.Data.SqlClient;
-using SynoRix.Database;
 
 namespace DorbeTor
 {

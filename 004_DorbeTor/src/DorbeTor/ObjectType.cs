@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SynoRix.Data;
 using SynoRix.Data.SqlClient;
 using SynoRix.Data.MySqlClient;
-using SynoRix.Database;
 using SynoRix.Text;
 using System.Xml.XPath;
 

@@ -563,6 +563,12 @@ namespace SynoRix.Windows.Forms.English
 		xNumeric = 4,
 		xInt = 5,
 		xSWF = 6,
-		xRAR = 7
+		xRAR = 7,
+		/// <summary>
+		/// 必须填写的文字（不作格式验证）
+		/// </summary>
+		NotNull = 8,
+		NotEmpty = 9,
+		MustEntry = 10
 	}
 }
