@@ -5,14 +5,10 @@ set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build DatabaseDictionary.sln -nologo -v q
-if [ -z "$DISPLAY" ]; then
-    Xvfb :99 -nolisten tcp >/dev/null 2>&1 &
-    XVFB=$!
-    export DISPLAY=:99
-fi
-trap '[ -n "$XVFB" ] && kill $XVFB' EXIT
 runner=$(find ~/.nuget/packages/xunit.runner.console/2.9.3 -name xunit.console.exe -path '*net472*' | head -1)
+xvfb=""
+[ -n "$DISPLAY" ] || xvfb="xvfb-run -a"
 status=0
-mono "$runner" tests/bin/Debug/net48/Tests.dll -xml tests/bin/results.xml "$@" || status=$?
+$xvfb mono "$runner" tests/bin/Debug/net48/Tests.dll -xml tests/bin/results.xml "$@" || status=$?
 sed -n 's/.*<assembly [^>]*total="\([0-9]*\)" passed="\([0-9]*\)" failed="\([0-9]*\)" skipped="\([0-9]*\)".*/\2 passed, \3 failed, \4 skipped/p' tests/bin/results.xml
 exit $status
