@@ -5,6 +5,11 @@ set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build DatabaseDictionary.sln -nologo -v q
+# MariaDB for the MySQL project databases
+if ! mysqladmin ping >/dev/null 2>&1; then
+    mysqld_safe --user=mysql >/dev/null 2>&1 &
+    for i in $(seq 60); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
+fi
 runner=$(find ~/.nuget/packages/xunit.runner.console/2.9.3 -name xunit.console.exe -path '*net472*' | head -1)
 xvfb=""
 [ -n "$DISPLAY" ] || xvfb="xvfb-run -a"
