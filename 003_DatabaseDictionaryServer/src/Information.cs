@@ -83,8 +83,90 @@ namespace DatabaseDictionaryServer
         public static void CreateLocalConnectionString()
         {
             // Not refreshed automatically; call again after changing any Database_ field. With
-            // "srv", "sa", "x" and "db" it gives "server=srv;uid=sa;pwd=x;database=db".
+            // "srv", "sa", "x" and "db" it gives "server=srv;uid=sa;pwd=x;database=db", which the
+            // SqlDatabaseConnectionLocal opened next uses.
             Database_ConnectionString = "server=" + Database_DataSource + ";uid=" + Database_UserName + ";pwd=" + Database_UserPassword + ";database=" + Database_DatabaseName;
+            SynoRix.Data.SqlClient.SqlDatabaseConnectionLocal.ConnectionString = Database_ConnectionString;
+        }
+
+        /// <summary>
+        /// Runs one statement with its parameters on the dictionary database; false when the
+        /// connection or the statement fails.
+        /// </summary>
+        public static bool ExecuteLocalCommand(string strSQL, params System.Data.SqlClient.SqlParameter[] parameters)
+        {
+            try
+            {
+                SynoRix.Data.SqlClient.SqlDatabaseConnectionLocal dbConnection = new SynoRix.Data.SqlClient.SqlDatabaseConnectionLocal();
+                if (!dbConnection.WindowsOpen())
+                {
+                    return false;
+                }
+                // The adapter's command is bound to the open connection.
+                System.Data.SqlClient.SqlCommand cmdSql = dbConnection.ExecuteAdapter(strSQL).SelectCommand;
+                cmdSql.Parameters.AddRange(parameters);
+                cmdSql.ExecuteNonQuery();
+                dbConnection.Close();
+                dbConnection.Dispose();
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Reads the rows of one query with its parameters from the dictionary database; null when
+        /// the connection or the query fails.
+        /// </summary>
+        public static System.Data.DataTable RetrieveLocalTable(string strSQL, params System.Data.SqlClient.SqlParameter[] parameters)
+        {
+            try
+            {
+                SynoRix.Data.SqlClient.SqlDatabaseConnectionLocal dbConnection = new SynoRix.Data.SqlClient.SqlDatabaseConnectionLocal();
+                if (!dbConnection.WindowsOpen())
+                {
+                    return null;
+                }
+                System.Data.SqlClient.SqlDataAdapter daSql = dbConnection.ExecuteAdapter(strSQL);
+                daSql.SelectCommand.Parameters.AddRange(parameters);
+                System.Data.DataTable dtResult = new System.Data.DataTable();
+                daSql.Fill(dtResult);
+                dbConnection.Close();
+                dbConnection.Dispose();
+                return dtResult;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The ClickOnce version when the program was started network-deployed, else null. Mono's
+        /// System.Deployment has no ApplicationDeployment; there the program counts as not deployed.
+        /// </summary>
+        public static string RetrieveDeploymentVersion()
+        {
+            try
+            {
+                return RetrieveClickOnceVersion();
+            }
+            catch (TypeLoadException)
+            {
+                return null;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string RetrieveClickOnceVersion()
+        {
+            if (!System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed)
+            {
+                return null;
+            }
+            return System.Deployment.Application.ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
         }
 
         public static string RetrieveStringResource(ResourceManager rmMain, string ResourceName)

@@ -144,8 +144,8 @@ namespace DatabaseDictionaryServer
 				}
 			}
 			// This runs even after a batch has failed. succOK still records that failure.
-			// CurrentDeployment throws when the app was not started through ClickOnce.
-			sql= "update Configuration set cVersion = '" + System.Deployment.Application.ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString() + "'";
+			// Product_Version is the ClickOnce version when network-deployed, else the program's own.
+			sql= "update Configuration set cVersion = '" + Information.Product_Version + "'";
 			isOK= newDatabaseConnection.ExecuteSQL(sql);
 			if (!isOK) {
 				succOK= false;

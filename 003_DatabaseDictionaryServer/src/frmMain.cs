@@ -7,6 +7,7 @@ using SynoRix.Data.SqlClient;
 using SynoRix.Windows.Forms.English;
 using SynoRix.Text;
 using System.Data.SqlClient;
+using frmRemoteConnSet = DatabaseDictionary.frmRemoteConnSet;
 
 
 namespace DatabaseDictionaryServer
@@ -789,9 +790,9 @@ namespace DatabaseDictionaryServer
 		private void frmMain_Load(object sender, System.EventArgs e)
 		{
 			#region Load Configuration
-			if (ApplicationDeployment.IsNetworkDeployed)
+			if (Information.RetrieveDeploymentVersion() != null)
 			{
-				Information.Product_Version = ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+				Information.Product_Version = Information.RetrieveDeploymentVersion();
 			}
 
 			string ReadRegisterSN = "";
@@ -879,8 +880,8 @@ namespace DatabaseDictionaryServer
 				// it exists. The name is switched at 908 once it is known to exist.
 				Information.Database_DatabaseName = "master";
 				Information.CreateLocalConnectionString();
-				dbConnection.ConnectionString = Information.Database_ConnectionString;
-				dbConnection.DefaultDatabase = Information.Database_DatabaseName;
+				SqlDatabaseConnectionLocal.ConnectionString = Information.Database_ConnectionString;
+				SqlDatabaseConnectionLocal.DefaultDatabase = Information.Database_DatabaseName;
 				if (!dbConnection.WindowsOpen())
 				{
 					if (ErrorCount == 0)
@@ -1009,19 +1010,19 @@ namespace DatabaseDictionaryServer
 						Information.Product_LastVersion = dr["cVersion"].ToString();
 					}
 					dr.Close();
-					// CurrentDeployment throws when the application is not network-deployed, which
-					// lands in the catch. The same happens when the Configuration query fails.
-					Information.Product_CurrentVersion = ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+					// Product_Version holds the ClickOnce version when network-deployed (set at the
+					// top of this method), else the program's own version.
+					Information.Product_CurrentVersion = Information.Product_Version;
 				}
 				catch
 				{
-					// These two values always differ. If the application is network-deployed, the
-					// update dialog at 985 is therefore shown.
+					// These two values always differ, so when the Configuration query fails the
+					// update dialog below is shown.
 					Information.Product_LastVersion = "1";
 					Information.Product_CurrentVersion = "2";
 				}
 				dr.Dispose();
-				if (ApplicationDeployment.IsNetworkDeployed && Information.Product_CurrentVersion != Information.Product_LastVersion)
+				if (Information.Product_CurrentVersion != Information.Product_LastVersion)
 				{
 					frmDatabaseUpdate frmDatabaseUpdatePage = new frmDatabaseUpdate();
 					frmDatabaseUpdatePage.ShowDialog();

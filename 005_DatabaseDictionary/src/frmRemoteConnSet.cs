@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Threading;
+using System.Xml;
 
 namespace DatabaseDictionary
 {
@@ -213,6 +214,7 @@ namespace DatabaseDictionary
 
 				if(bCheckOver)
 				{
+					SaveConfig();
 					MessageBox.Show("数据库安装/升级成功！", "安装程序",
 						System.Windows.Forms.MessageBoxButtons.OK);
 
@@ -229,6 +231,34 @@ namespace DatabaseDictionary
 				pubDBLocal.Close();
 				pubDBLocal.Dispose();
 			}
+		}
+
+		//--------------------------------------------------------------------------------------
+		// 保存连接设置
+		//--------------------------------------------------------------------------------------
+		private void SaveConfig()
+		{
+			// Writes RemoteConnSet.xml in the working directory, where the programs read it: the
+			// children of the first Server element are read by position, 1 to 4 being the data
+			// source, database name, user name and encrypted password.
+			XmlDocument xmldoc = new XmlDocument();
+			XmlElement root = xmldoc.CreateElement("RemoteConnSet");
+			XmlElement server = xmldoc.CreateElement("Server");
+			string[,] values = {
+				{"Name", "DatabaseDictionary"},
+				{"DataSource", tbDataSource.Text},
+				{"DatabaseName", "DatabaseDictionary"},
+				{"UserName", tbUsername.Text},
+				{"Password", SynoRix.Security.Cryptograhpy.Encryption.Encrypt(tbPassword.Text, "<REMOTE_CONFIG_KEY>")}};
+			for(int i=0; i<values.GetLength(0); i++)
+			{
+				XmlElement node = xmldoc.CreateElement(values[i, 0]);
+				node.InnerText = values[i, 1];
+				server.AppendChild(node);
+			}
+			root.AppendChild(server);
+			xmldoc.AppendChild(root);
+			xmldoc.Save("RemoteConnSet.xml");
 		}
 
 		private void frmRemoteConnSet_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)

@@ -1,11 +1,15 @@
 using System;
 using System.Windows.Forms;
 
-namespace DatabaseDictionaryClient
+namespace DatabaseDictionary
 {
     public partial class frmFlash : Form
     {
         public bool isOpened;
+        /// <summary>
+        /// The version shown on the splash; each program that shows it sets its own.
+        /// </summary>
+        public string Version = "";
 
         public frmFlash()
         {
@@ -24,7 +28,7 @@ namespace DatabaseDictionaryClient
         private void frmFlash_Load(object sender, EventArgs e)
         {
             // Shows the product version on the splash screen.
-            lblVersion.Text = Information.ProductVersion;
+            lblVersion.Text = Version;
         }
     }
 }

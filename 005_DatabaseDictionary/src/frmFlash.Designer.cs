@@ -1,4 +1,4 @@
-namespace DatabaseDictionaryClient
+namespace DatabaseDictionary
 {
     partial class frmFlash
     {

@@ -1,0 +1,262 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using frmRemoteConnSet = DatabaseDictionary.frmRemoteConnSet;
+using LoginPassword = DatabaseDictionary.LoginPassword;
+using DatabaseDictionaryServer;
+using SqlDatabaseConnectionLocal = SynoRix.Data.SqlClient.SqlDatabaseConnectionLocal;
+using SynoRix.Security.Cryptograhpy;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The server admin program (003): start, connection setup and login.
+    /// </summary>
+    public class ServerStartTests
+    {
+        [Fact]
+        public void StartSavesTheConnectionInstallsAndLogsIn()
+        {
+            using (new WorkDir())
+            {
+                string manager = Dictionary.NewName();
+                frmMain main = new frmMain();
+                List<string> texts = Srv.Run(() => Srv.Call(main, "frmMain_Load", main, EventArgs.Empty), t => DialogResult.OK, d =>
+                {
+                    if (d is frmRemoteConnSet) Srv.Install(d);
+                    else if (d is frmLogin) Srv.Later(d, () =>
+                    {
+                        Dictionary.Unregister();
+                        Dictionary.Manager(manager, "right");
+                        Srv.Get<TextBox>(d, "tbUserName").Text = manager;
+                        Srv.Get<TextBox>(d, "tbPassword").Text = "right";
+                        Srv.Click(d, "btnOK");
+                    });
+                    else Srv.Later(d, () => Srv.Click(d, "btnClose"));
+                });
+                Assert.Equal("Config file read failed, Config or not?", texts[0]);
+                Assert.Contains("数据库安装/升级成功！", texts);
+                Assert.True(File.Exists("RemoteConnSet.xml"));
+                // what the dialog saved is what the start read back
+                Assert.Equal(Dictionary.DataSource, Information.Database_DataSource);
+                Assert.Equal(Dictionary.Password, Information.Database_UserPassword);
+                Assert.EndsWith("database=DatabaseDictionary", SqlDatabaseConnectionLocal.ConnectionString);
+                Assert.Equal(manager, Information.UserName);
+                Assert.Equal("Unregistered Company", Srv.Get<Label>(main, "lblStatus").Text);
+                main.Dispose();
+                Dictionary.Execute("delete from Manager_List where cName = @cName", new SqlParameter("@cName", manager));
+            }
+        }
+
+        [Fact]
+        public void StartReadsTheSavedConnectionByPosition()
+        {
+            using (new WorkDir())
+            {
+                File.WriteAllText("RemoteConnSet.xml", "<RemoteConnSet><Server><Name>DatabaseDictionary</Name><DataSource>127.0.0.1,1</DataSource>"
+                    + "<DatabaseName>DatabaseDictionary</DatabaseName><UserName>someone</UserName><Password>"
+                    + Encryption.Encrypt("pa ss", "<REMOTE_CONFIG_KEY>") + "</Password></Server></RemoteConnSet>");
+                frmMain main = new frmMain();
+                List<string> texts = Srv.Run(() => Srv.Call(main, "frmMain_Load", main, EventArgs.Empty), t => DialogResult.Cancel);
+                Assert.Equal(new[] { "DB Connected failed,config once more?" }, texts);
+                Assert.Equal("127.0.0.1,1", Information.Database_DataSource);
+                Assert.Equal("someone", Information.Database_UserName);
+                Assert.Equal("pa ss", Information.Database_UserPassword);
+                main.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ThirdFailedConfigurationEndsTheProgram()
+        {
+            using (new WorkDir())
+            {
+                frmMain main = new frmMain();
+                List<string> texts = Srv.Run(() => Srv.Call(main, "frmMain_Load", main, EventArgs.Empty), t => DialogResult.OK, d => d.Close());
+                Assert.Equal(new[] { "Config file read failed, Config or not?", "Config file read failed, Config or not?", "Config file read failed, Config or not?",
+                    "Configed more than three times,system shut down!" }, texts);
+                main.Dispose();
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefusedAndTheLoginStaysOpen()
+        {
+            Dictionary.Open();
+            string manager = Dictionary.NewName();
+            Dictionary.Manager(manager, "right");
+            frmLogin login = new frmLogin();
+            login.Show();
+            Srv.Get<TextBox>(login, "tbUserName").Text = manager;
+            Srv.Get<TextBox>(login, "tbPassword").Text = "wrong";
+            Assert.Equal(new[] { "User name or password is wrong, please try again!" }, Ui.Answer(() => Srv.Click(login, "btnOK")));
+            Assert.NotEqual(DialogResult.OK, login.DialogResult);
+            Srv.Get<TextBox>(login, "tbPassword").Text = "right";
+            Srv.Click(login, "btnOK");
+            Assert.Equal(DialogResult.OK, login.DialogResult);
+            Assert.Equal(manager, Information.UserName);
+            login.Dispose();
+            Dictionary.Execute("delete from Manager_List where cName = @cName", new SqlParameter("@cName", manager));
+        }
+    }
+
+    /// <summary>
+    /// The dictionary database on the SQL Server stand-in (stubs/SqlServer), as the server program reaches it.
+    /// </summary>
+    static class Dictionary
+    {
+        public const string DataSource = "127.0.0.1", UserName = "sa", Password = "StandIn_sa1";
+        static bool installed;
+
+        /// <summary>
+        /// Points Information at the dictionary database, installing or upgrading it once per run
+        /// through the program's own frmDatabaseUpdate.
+        /// </summary>
+        public static void Open()
+        {
+            Information.Database_DataSource = DataSource;
+            Information.Database_UserName = UserName;
+            Information.Database_UserPassword = Password;
+            if (!installed)
+            {
+                Srv.Run(() => new frmDatabaseUpdate().ShowDialog(), null, d => Srv.Later(d, () => Srv.Click(d, "btnClose")));
+                installed = true;
+            }
+            Information.Database_DatabaseName = "DatabaseDictionary";
+            Information.CreateLocalConnectionString();
+        }
+
+        public static string NewName()
+        {
+            return "srvtest-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        public static void Execute(string sql, params SqlParameter[] parameters)
+        {
+            Assert.True(Information.ExecuteLocalCommand(sql, parameters), sql);
+        }
+
+        public static object Value(string sql, params SqlParameter[] parameters)
+        {
+            System.Data.DataTable table = Information.RetrieveLocalTable(sql, parameters);
+            Assert.NotNull(table);
+            return table.Rows.Count == 0 ? null : table.Rows[0][0];
+        }
+
+        /// <summary>A manager who may log in with the given password.</summary>
+        public static void Manager(string name, string password)
+        {
+            Execute("insert into Manager_List(cName, cPassword, bUsed) values(@cName, @cPassword, 1)",
+                new SqlParameter("@cName", name), new SqlParameter("@cPassword", LoginPassword.Encrypt(password)));
+        }
+
+        /// <summary>The unregistered state the start expects: no serial left in RegisterSN.</summary>
+        public static void Unregister()
+        {
+            Execute("delete from RegisterSN");
+        }
+    }
+
+    /// <summary>
+    /// Reflection access to the forms' private controls and handlers.
+    /// </summary>
+    static class Srv
+    {
+        public static T Get<T>(object form, string name)
+        {
+            for (Type t = form.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (field != null) return (T)field.GetValue(form);
+            }
+            throw new MissingFieldException(form.GetType().Name, name);
+        }
+
+        public static object Call(object form, string name, params object[] args)
+        {
+            for (Type t = form.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo method = t.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (method != null)
+                {
+                    try { return method.Invoke(form, args); }
+                    catch (TargetInvocationException e) { throw e.InnerException; }
+                }
+            }
+            throw new MissingMethodException(form.GetType().Name, name);
+        }
+
+        public static void Click(Form form, string button)
+        {
+            Get<Button>(form, button).PerformClick();
+        }
+
+        /// <summary>
+        /// Runs an action on a dialog after the answering timer's tick, so that message boxes it
+        /// opens are answered too.
+        /// </summary>
+        public static void Later(Form form, Action action)
+        {
+            form.BeginInvoke(action);
+        }
+
+        /// <summary>
+        /// Ui.Answer, then drops the quit message that Application.ExitThread leaves behind, so
+        /// that later dialogs still open.
+        /// </summary>
+        public static List<string> Run(Action call, Func<string, DialogResult> answer = null, Action<Form> dialog = null)
+        {
+            List<string> texts = Ui.Answer(call, answer, dialog);
+            Application.DoEvents();
+            return texts;
+        }
+
+        /// <summary>
+        /// Fills frmRemoteConnSet with the stand-in's login and clicks Install; the dialog is
+        /// closed when its install thread is done.
+        /// </summary>
+        public static void Install(Form dialog)
+        {
+            Get<TextBox>(dialog, "tbDataSource").Text = Dictionary.DataSource;
+            Get<TextBox>(dialog, "tbUsername").Text = Dictionary.UserName;
+            Get<TextBox>(dialog, "tbPassword").Text = Dictionary.Password;
+            DateTime started = DateTime.Now;
+            Timer wait = new Timer();
+            wait.Interval = 200;
+            wait.Tick += delegate
+            {
+                if ((File.Exists("RemoteConnSet.xml") && !Get<bool>(dialog, "SystemBusy")) || DateTime.Now - started > TimeSpan.FromMinutes(2))
+                {
+                    wait.Stop();
+                    dialog.Close();
+                }
+            };
+            Later(dialog, () => { Click(dialog, "btnSave"); wait.Start(); });
+        }
+    }
+
+    /// <summary>
+    /// Runs a test in an empty working directory, where the programs read and write RemoteConnSet.xml.
+    /// </summary>
+    sealed class WorkDir : IDisposable
+    {
+        readonly string previous = Environment.CurrentDirectory;
+        readonly string path = Path.Combine(Path.GetTempPath(), "srvtest-" + Guid.NewGuid().ToString("N"));
+
+        public WorkDir()
+        {
+            Directory.CreateDirectory(path);
+            Environment.CurrentDirectory = path;
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = previous;
+            Directory.Delete(path, true);
+        }
+    }
+}
