@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using frmRemoteConnSet = DatabaseDictionary.frmRemoteConnSet;
@@ -105,6 +106,126 @@ namespace Tests
     }
 
     /// <summary>
+    /// The server's project, person, permission and password dialogs.
+    /// </summary>
+    public class ServerDialogTests
+    {
+        public ServerDialogTests()
+        {
+            Dictionary.Open();
+        }
+
+        [Fact]
+        public void ProjectIsAddedThroughItsDialog()
+        {
+            string name = Dictionary.NewName();
+            frmProject project = new frmProject();
+            project.Show();
+            Srv.Get<TextBox>(project, "tbProjectName").Text = name;
+            Srv.Get<TextBox>(project, "tbServer").Text = "127.0.0.1";
+            Srv.Get<TextBox>(project, "tbUsername").Text = "root";
+            Srv.Get<TextBox>(project, "tbDefaultDatabase").Text = "shop";
+            Srv.Get<ComboBox>(project, "cbDatabaseType").SelectedItem = "MySql";
+            Assert.Equal(new[] { "Save successfully!" }, Ui.Answer(() => Srv.Click(project, "btnSave")));
+            Assert.Equal("MySql", Dictionary.Value("select cDatabaseType from Project_List where cProjectName = @cProjectName", new SqlParameter("@cProjectName", name)));
+            Assert.Contains(name, Srv.Get<ListView>(project, "lvProject").Items.Cast<ListViewItem>().Select(i => i.Text));
+            project.Dispose();
+            Dictionary.Execute("delete from Project_List where cProjectName = @cProjectName", new SqlParameter("@cProjectName", name));
+        }
+
+        [Fact]
+        public void ProjectWithoutNameIsRefusedAndNothingIsWritten()
+        {
+            object before = Dictionary.Value("select count(*) from Project_List");
+            frmProject project = new frmProject();
+            project.Show();
+            Srv.Get<TextBox>(project, "tbServer").Text = "127.0.0.1";
+            Srv.Get<TextBox>(project, "tbUsername").Text = "sa";
+            Srv.Get<TextBox>(project, "tbDefaultDatabase").Text = "projdb";
+            Assert.Equal(new[] { "'Project Name' is not allow empty." }, Ui.Answer(() => Srv.Click(project, "btnSave")));
+            Assert.Equal(before, Dictionary.Value("select count(*) from Project_List"));
+            project.Dispose();
+        }
+
+        [Fact]
+        public void PersonIsAddedWithTheLoginPassword()
+        {
+            string name = Dictionary.NewName();
+            frmPerson person = new frmPerson();
+            person.Show();
+            Srv.Get<TextBox>(person, "tbName").Text = name;
+            Srv.Get<TextBox>(person, "tbAccount").Text = name;
+            Srv.Get<TextBox>(person, "tbPassword").Text = "secret";
+            Assert.Equal(new[] { "Save successfully!" }, Ui.Answer(() => Srv.Click(person, "btnSave")));
+            string stored = (string)Dictionary.Value("select cPassword from Person_List where cAccount = @cAccount", new SqlParameter("@cAccount", name));
+            Assert.True(LoginPassword.Check("secret", stored));
+            person.Dispose();
+            Dictionary.Execute("delete from Person_List where cAccount = @cAccount", new SqlParameter("@cAccount", name));
+        }
+
+        [Fact]
+        public void PermissionGivesAPersonReadWriteAndExportOnAProject()
+        {
+            string name = Dictionary.NewName();
+            Dictionary.Execute("insert into Person_List(cName, cAccount, cPassword) values(@cName, @cName, '')", new SqlParameter("@cName", name));
+            Dictionary.Execute("insert into Project_List(cProjectName, cServer, cUsername, cDefaultDatabase, bIsDefault) values(@cName, '127.0.0.1', 'sa', 'projdb', 0)", new SqlParameter("@cName", name));
+            int personCode = Convert.ToInt32(Dictionary.Value("select iSysCode from Person_List where cAccount = @cName", new SqlParameter("@cName", name)));
+            int projectCode = Convert.ToInt32(Dictionary.Value("select iSysCode from Project_List where cProjectName = @cName", new SqlParameter("@cName", name)));
+            frmPermission permission = new frmPermission();
+            permission.Show();
+            Srv.Get<ComboBox>(permission, "cbPerson").SelectedValue = personCode;
+            Srv.Get<ComboBox>(permission, "cbProject").SelectedValue = projectCode;
+            Srv.Get<CheckBox>(permission, "chkWrite").Checked = true;
+            Srv.Get<CheckBox>(permission, "chkExport").Checked = true;
+            Assert.Equal(new[] { "Save successfully!" }, Ui.Answer(() => Srv.Click(permission, "btnSave")));
+            System.Data.DataTable rows = Information.RetrieveLocalTable("select bRead, bWrite, bExport from PersonProject_List where iPersonCode = @iPersonCode", new SqlParameter("@iPersonCode", personCode));
+            Assert.Single(rows.Rows);
+            Assert.Equal(new object[] { true, true, true }, rows.Rows[0].ItemArray);
+            Assert.Single(Srv.Get<ListView>(permission, "lvPermission").Items.Cast<ListViewItem>());
+            permission.Dispose();
+            Dictionary.Execute("delete from Person_Project_Relationship where iPersonCode = @iPersonCode", new SqlParameter("@iPersonCode", personCode));
+            Dictionary.Execute("delete from Person_List where iSysCode = @iSysCode", new SqlParameter("@iSysCode", personCode));
+            Dictionary.Execute("delete from Project_List where iSysCode = @iSysCode", new SqlParameter("@iSysCode", projectCode));
+        }
+
+        [Fact]
+        public void ManagerChangesThePasswordAndLogsInWithTheNewOne()
+        {
+            string manager = Dictionary.NewName();
+            Dictionary.Manager(manager, "old");
+            Dictionary.LogIn(manager, "old");
+            frmPassword password = new frmPassword();
+            password.Show();
+            Srv.Get<TextBox>(password, "tbOldPassword").Text = "old";
+            Srv.Get<TextBox>(password, "tbNewPassword").Text = "new";
+            Srv.Get<TextBox>(password, "tbConfirmPassword").Text = "new";
+            Assert.Equal(new[] { "Password changed successfully!" }, Ui.Answer(() => Srv.Click(password, "btnSave")));
+            Dictionary.LogIn(manager, "new");
+            Assert.Equal(manager, Information.UserName);
+            password.Dispose();
+            Dictionary.Execute("delete from Manager_List where cName = @cName", new SqlParameter("@cName", manager));
+        }
+
+        [Fact]
+        public void WrongOldPasswordIsRefusedAndNothingIsWritten()
+        {
+            string manager = Dictionary.NewName();
+            Dictionary.Manager(manager, "old");
+            Dictionary.LogIn(manager, "old");
+            frmPassword password = new frmPassword();
+            password.Show();
+            Srv.Get<TextBox>(password, "tbOldPassword").Text = "guess";
+            Srv.Get<TextBox>(password, "tbNewPassword").Text = "new";
+            Srv.Get<TextBox>(password, "tbConfirmPassword").Text = "new";
+            Assert.Equal(new[] { "The old password is wrong!" }, Ui.Answer(() => Srv.Click(password, "btnSave")));
+            string stored = (string)Dictionary.Value("select cPassword from Manager_List where cName = @cName", new SqlParameter("@cName", manager));
+            Assert.True(LoginPassword.Check("old", stored));
+            password.Dispose();
+            Dictionary.Execute("delete from Manager_List where cName = @cName", new SqlParameter("@cName", manager));
+        }
+    }
+
+    /// <summary>
     /// The dictionary database on the SQL Server stand-in (stubs/SqlServer), as the server program reaches it.
     /// </summary>
     static class Dictionary
@@ -123,7 +244,13 @@ namespace Tests
             Information.Database_UserPassword = Password;
             if (!installed)
             {
-                Srv.Run(() => new frmDatabaseUpdate().ShowDialog(), null, d => Srv.Later(d, () => Srv.Click(d, "btnClose")));
+                string result = null;
+                Srv.Run(() => new frmDatabaseUpdate().ShowDialog(), null, d => Srv.Later(d, () =>
+                {
+                    result = Srv.Get<Label>(d, "lblMain").Text;
+                    Srv.Click(d, "btnClose");
+                }));
+                Assert.Equal("Database update successfully", result);
                 installed = true;
             }
             Information.Database_DatabaseName = "DatabaseDictionary";
@@ -152,6 +279,18 @@ namespace Tests
         {
             Execute("insert into Manager_List(cName, cPassword, bUsed) values(@cName, @cPassword, 1)",
                 new SqlParameter("@cName", name), new SqlParameter("@cPassword", LoginPassword.Encrypt(password)));
+        }
+
+        /// <summary>Logs the manager in through frmLogin, which sets the login fields of Information.</summary>
+        public static void LogIn(string name, string password)
+        {
+            frmLogin login = new frmLogin();
+            login.Show();
+            Srv.Get<TextBox>(login, "tbUserName").Text = name;
+            Srv.Get<TextBox>(login, "tbPassword").Text = password;
+            Srv.Click(login, "btnOK");
+            Assert.Equal(DialogResult.OK, login.DialogResult);
+            login.Dispose();
         }
 
         /// <summary>The unregistered state the start expects: no serial left in RegisterSN.</summary>
