@@ -5,6 +5,11 @@ set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build DatabaseDictionary.sln -nologo -v q
+# SQL Server stand-in (stopped again at the end when this script started it)
+if [ ! -f stubs/SqlServer/.run/pid ] || ! kill -0 "$(cat stubs/SqlServer/.run/pid)" 2>/dev/null; then
+    bash stubs/SqlServer/start.sh
+    trap 'bash stubs/SqlServer/stop.sh' EXIT
+fi
 # MariaDB for the MySQL project databases
 if ! mysqladmin ping >/dev/null 2>&1; then
     mysqld_safe --user=mysql >/dev/null 2>&1 &
