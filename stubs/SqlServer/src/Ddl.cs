@@ -10,7 +10,7 @@ namespace SqlServerStandIn;
 
 sealed partial class Session
 {
-    sealed class Param { public string Name; public SqlType Type; public object Default; public bool Output; }
+    sealed class Param { public string Name; public SqlType Type; public object Default; public bool HasDefault, Output; }
 
     void Ddl(Ctx c, Stmt s)
     {
@@ -374,6 +374,7 @@ sealed partial class Session
                 if (toks[k].IsOp("="))
                 {
                     var d = toks[k + 1];
+                    p.HasDefault = true;
                     p.Default = d.Is("null") ? null : d.Kind == T.Num ? decimal.Parse(d.Text, System.Globalization.CultureInfo.InvariantCulture) : d.Text;
                     k += 2;
                 }

@@ -153,8 +153,9 @@ sealed partial class Session
 
     NpgsqlCommand Command(string sql)
     {
+        if (cancelled) throw new SqlError(3617, "The query was cancelled.", 11);
         Alive();
-        return new NpgsqlCommand(sql, conn) { Transaction = tx };
+        return current = new NpgsqlCommand(sql, conn) { Transaction = tx };
     }
 
     /// <summary>Runs one PostgreSQL statement; inside a transaction a failure rolls back only that statement, as SQL Server does.</summary>
@@ -312,8 +313,13 @@ sealed partial class Session
         if (t != null && t.Aliases.Contains(pg) && t.Names.TryGetValue(pg, out var a)) return a;
         if (t != null && t.Names.TryGetValue(pg, out var w)) return w;
         names ??= LoadNames();
-        return names.TryGetValue(pg, out var n) ? n : pg;
+        if (names.TryGetValue(pg, out var n)) return n;
+        return AutoNames.Contains(pg) ? "" : pg;   // SQL Server leaves an expression without alias unnamed
     }
+
+    static readonly HashSet<string> AutoNames = new() { "count", "coalesce", "case", "left", "right", "len", "lower", "upper", "ltrim", "rtrim",
+        "substring", "getdate", "str", "charindex", "style", "max", "min", "sum", "avg", "lastval", "object_id", "object_definition",
+        "ident_seed", "ident_incr", "objectproperty", "db_name", "current_user", "replace", "octet_length", "citext", "int4", "varchar", "bpchar", "numeric", "timestamp" };
 
     string Original(string pg)
     {
@@ -476,7 +482,7 @@ sealed partial class Session
             object v;
             if (arg.name != null) v = arg.value;
             else if (i < args.Count && args[i].name == null) v = args[i].value;
-            else if (p.Default != null) v = p.Default;
+            else if (p.HasDefault) v = p.Default;
             else throw new SqlError(201, $"Procedure or function '{name}' expects parameter '{p.Name}', which was not supplied.");
             scope.Set(p.Name, p.Type, v is DBNull ? null : v);
         }

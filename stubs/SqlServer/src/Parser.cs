@@ -88,6 +88,7 @@ static class Parser
             if (t.Kind != T.Word) continue;
             if (t.Is("case")) { cases++; continue; }
             if (cases > 0) { if (t.Is("end")) cases--; continue; }
+            if (kind == "insert" && t.Is("values")) seenSelect = true;
             if (!Starts.Contains(t.Lower)) continue;
             var prev = toks[i - 1];
             if (t.Is("select") && (prev.Is("union") || prev.Is("all") || prev.Is("except") || prev.Is("intersect"))) continue;

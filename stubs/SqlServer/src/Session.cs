@@ -22,6 +22,8 @@ sealed partial class Session
     bool noCount;
     int depth;                          // > 0 inside procedures and sp_executesql: DONEINPROC
     long lastRowCount;
+    volatile bool cancelled;
+    volatile NpgsqlCommand current;
 
     public Session(TcpClient c) { client = c; }
 
@@ -34,19 +36,45 @@ sealed partial class Session
             net = client.GetStream();
             W.ServerName = S.ServerName;
             W.Collation = CollationBytes(S.Collation);
+            Task<(byte, byte, byte[])?> next = null;
             while (true)
             {
-                var msg = Tds.Read(net);
+                var msg = next != null ? next.Result : Tds.Read(net);
+                next = null;
                 if (msg == null) break;
                 var (type, status, data) = msg.Value;
                 if ((status & 0x18) != 0) ResetConnection((status & 0x08) != 0);
+                Action work = type switch
+                {
+                    Tds.Batch => () => Request(() => Batch(Encoding.Unicode.GetString(data, HeadersLength(data), data.Length - HeadersLength(data)))),
+                    Tds.Rpc => () => Request(() => Rpc(data)),
+                    Tds.TransMgr => () => Request(() => TransactionManager(data)),
+                    _ => null
+                };
+                if (work != null)
+                {   // run the request while listening for an attention (cancel) from the client
+                    cancelled = false;
+                    var task = Task.Run(work);
+                    next = Task.Run(() => Tds.Read(net));
+                    if (Task.WaitAny(task, next) == 1)
+                    {
+                        if (next.Result is { Item1: Tds.Attention })
+                        {
+                            cancelled = true;
+                            try { current?.Cancel(); } catch { }
+                            task.Wait();
+                            W.Done(Tds.DoneAttn, 0, 0); Flush();
+                            next = null;
+                            continue;
+                        }
+                    }
+                    task.Wait();
+                    continue;
+                }
                 switch (type)
                 {
                     case Tds.PreLogin: Tds.Send(net, Tds.Reply, Tds.PreLoginReply(), packetSize); break;
                     case Tds.Login7: if (!Login(data)) return; break;
-                    case Tds.Batch: Request(() => Batch(Encoding.Unicode.GetString(data, HeadersLength(data), data.Length - HeadersLength(data)))); break;
-                    case Tds.Rpc: Request(() => Rpc(data)); break;
-                    case Tds.TransMgr: Request(() => TransactionManager(data)); break;
                     case Tds.Attention: W.Done(Tds.DoneAttn, 0, 0); Flush(); break;
                     default: Console.Error.WriteLine($"unknown TDS packet type {type}"); return;
                 }

@@ -203,7 +203,7 @@ sealed class Translator
                 }
             case "count": return $"cast(count({Tr(a, b)}) as integer)";
         }
-        var name = Functions.TryGetValue(w, out var f) ? f : Name(toks[a - 2]);
+        var name = Functions.TryGetValue(w, out var f) ? f : toks[a - 2].Kind == T.QIdent ? Ident(toks[a - 2].Text) : w;
         if (w == "user_name" || w == "suser_sname") return "current_user::public.citext";
         return name + "(" + Tr(a, b) + ")";
     }
