@@ -6,7 +6,8 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build DatabaseDictionary.sln -nologo -v q
 # SQL Server stand-in (stopped again at the end when this script started it)
-if [ ! -f stubs/SqlServer/.run/pid ] || ! kill -0 "$(cat stubs/SqlServer/.run/pid)" 2>/dev/null; then
+port=$(sed -n 's/.*"Port": *\([0-9]*\).*/\1/p' stubs/SqlServer/settings.json)
+if ! (exec 3<>/dev/tcp/127.0.0.1/${SQLSTANDIN_PORT:-$port}) 2>/dev/null; then
     bash stubs/SqlServer/start.sh
     trap 'bash stubs/SqlServer/stop.sh' EXIT
 fi

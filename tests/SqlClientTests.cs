@@ -14,13 +14,13 @@ namespace Tests
             return conn;
         }
 
-        static SqlDatabaseConnection FreshDatabase()
+        static SqlDatabaseConnection FreshTable()
         {
             SqlDatabaseConnection master = Open("master");
-            master.ExecuteSQL("IF EXISTS (select * from sysdatabases where name = 'SqlClientTest') DROP DATABASE SqlClientTest");
-            Assert.True(master.ExecuteSQL("CREATE DATABASE SqlClientTest"), master.Exceptions);
+            Assert.True(master.ExecuteSQL("IF NOT EXISTS (select * from sysdatabases where name = 'SqlClientTest') CREATE DATABASE SqlClientTest"), master.Exceptions);
             master.Close();
             SqlDatabaseConnection conn = Open("SqlClientTest");
+            conn.ExecuteSQL("IF EXISTS (select * from dbo.sysobjects where id = OBJECT_ID(N'[dbo].[Person_List]')) DROP TABLE [dbo].[Person_List]");
             Assert.True(conn.ExecuteSQL("CREATE TABLE [dbo].[Person_List] ([iSysCode] [int] IDENTITY (1, 1) NOT NULL, [cName] [varchar] (50) NULL, [bStatus] [bit] NULL)"), conn.Exceptions);
             return conn;
         }
@@ -28,7 +28,7 @@ namespace Tests
         [Fact]
         public void TransactionRollsBackAllStatementsWhenOneFails()
         {
-            SqlDatabaseConnection conn = FreshDatabase();
+            SqlDatabaseConnection conn = FreshTable();
             ArrayList sql = new ArrayList();
             sql.Add("insert into Person_List(cName, bStatus) values('Anna', 1)");
             sql.Add("insert into Person_List(cNoSuchColumn) values('Bert')");
@@ -45,7 +45,7 @@ namespace Tests
         [Fact]
         public void StoredValuesComeBackWithTheirTypes()
         {
-            SqlDatabaseConnection conn = FreshDatabase();
+            SqlDatabaseConnection conn = FreshTable();
             Assert.True(conn.ExecuteSQL("insert into Person_List(cName, bStatus) values('O''Brien', 0)"), conn.Exceptions);
             Assert.Equal("O'Brien", conn.RetrieveFirstCellValue("select top 1 cName from Person_List"));
             DataTable table = conn.ExecuteDataSet("select iSysCode, cName, bStatus from Person_List").Tables[0];
