@@ -3,6 +3,7 @@
 # (a PostgreSQL role) and the master database, builds the stand-in and starts it in the
 # background, then waits until its port answers. Settings: settings.json beside this file (or the
 # file named by SQLSTANDIN_SETTINGS); SQLSTANDIN_PORT, SQLSTANDIN_LOGIN, SQLSTANDIN_PASSWORD override it.
+# SQLSTANDIN_RUN names the folder for the pid file, build and log (default .run beside this file).
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"
 settings="${SQLSTANDIN_SETTINGS:-$here/settings.json}"
@@ -12,12 +13,17 @@ login="${SQLSTANDIN_LOGIN:-$(setting Login)}"
 password="${SQLSTANDIN_PASSWORD:-$(setting Password)}"
 pgport="$(setting PgPort)"
 admin="$(setting PgAdminUser)"
-run="$here/.run"
+run="${SQLSTANDIN_RUN:-$here/.run}"
 mkdir -p "$run"
 
 if [ -f "$run/pid" ] && kill -0 "$(cat "$run/pid")" 2>/dev/null; then
   echo "SQL Server stand-in already running (pid $(cat "$run/pid"))"
   exit 0
+fi
+
+if (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
+  echo "port $port is already in use: another SQL Server stand-in (or other program) answers there" >&2
+  exit 1
 fi
 
 if ! pg_lsclusters -h | awk '$1 == "15" && $2 == "main" { print $4 }' | grep -q online; then

@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Stand-in for SQL Server over PostgreSQL: stops the stand-in that start.sh started (PostgreSQL keeps running).
 set -euo pipefail
-run="$(cd "$(dirname "$0")" && pwd)/.run"
+run="${SQLSTANDIN_RUN:-$(cd "$(dirname "$0")" && pwd)/.run}"
 [ -f "$run/pid" ] || { echo "SQL Server stand-in is not running"; exit 0; }
 pid="$(cat "$run/pid")"
 if kill -0 "$pid" 2>/dev/null; then

@@ -46,7 +46,8 @@ sealed partial class Session
         public string Source(int a, int b) => Text.Substring(Toks[a].Start, Toks[b - 1].Stop - Toks[a].Start);
     }
 
-    Translator Tr(Ctx c) => new(c.Toks, v => VarLiteral(c.Scope, v));
+    Translator lastTr;
+    Translator Tr(Ctx c) => lastTr = new(c.Toks, v => VarLiteral(c.Scope, v));
 
     string VarLiteral(Scope scope, string name)
     {
@@ -144,12 +145,12 @@ sealed partial class Session
 
     object Scalar(Ctx c, int a, int b) => Query1("select " + Tr(c).Tr(a, b));
 
-    object Query1(string sql)
+    object Query1(string sql) => Guarded(() =>
     {
         using var cmd = Command(sql);
         var v = cmd.ExecuteScalar();
         return v is DBNull ? null : v;
-    }
+    });
 
     NpgsqlCommand Command(string sql)
     {
@@ -324,6 +325,7 @@ sealed partial class Session
     string Original(string pg)
     {
         if (string.IsNullOrEmpty(pg)) return pg;
+        if (lastTr != null && lastTr.Names.TryGetValue(pg, out var w)) return w;
         try { names ??= LoadNames(); } catch (Exception) { return pg; }
         return names.TryGetValue(pg, out var n) ? n : pg;
     }

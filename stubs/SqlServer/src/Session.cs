@@ -98,7 +98,17 @@ sealed partial class Session
     void Request(Action body)
     {
         depth = 0;
-        try { body(); }
+        names = null;
+        try
+        {
+            try { body(); }
+            catch (NpgsqlException e) when (tx == null && W.Length == 0 && (e is not PostgresException || e is PostgresException { SqlState: "57P01" }))
+            {   // PostgreSQL closed this session's connection (a RESTORE or DROP DATABASE elsewhere): open it again, run once more
+                conn.Dispose();
+                conn = Open(Db);
+                body();
+            }
+        }
         catch (Exception e) when (e is SqlError or PostgresException or NpgsqlException or InvalidOperationException or FormatException or InvalidCastException or OverflowException)
         {
             Error(e);
