@@ -5,17 +5,8 @@ set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build DatabaseDictionary.sln -nologo -v q
-# SQL Server stand-in (stopped again at the end when this script started it)
-port=$(sed -n 's/.*"Port": *\([0-9]*\).*/\1/p' stubs/SqlServer/settings.json)
-if ! (exec 3<>/dev/tcp/127.0.0.1/${SQLSTANDIN_PORT:-$port}) 2>/dev/null; then
-    bash stubs/SqlServer/start.sh
-    trap 'bash stubs/SqlServer/stop.sh' EXIT
-fi
-# MariaDB for the MySQL project databases
-if ! mysqladmin ping >/dev/null 2>&1; then
-    mysqld_safe --user=mysql >/dev/null 2>&1 &
-    for i in $(seq 60); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
-fi
+. ./services.sh
+[ -n "$started_standin" ] && trap 'bash stubs/SqlServer/stop.sh' EXIT
 runner=$(find ~/.nuget/packages/xunit.runner.console/2.9.3 -name xunit.console.exe -path '*net472*' | head -1)
 xvfb=""
 [ -n "$DISPLAY" ] || xvfb="xvfb-run -a"
