@@ -46,7 +46,8 @@ sealed partial class Session
         public string Source(int a, int b) => Text.Substring(Toks[a].Start, Toks[b - 1].Stop - Toks[a].Start);
     }
 
-    Translator Tr(Ctx c) => new(c.Toks, v => VarLiteral(c.Scope, v));
+    Translator lastTr;
+    Translator Tr(Ctx c) => lastTr = new(c.Toks, v => VarLiteral(c.Scope, v));
 
     string VarLiteral(Scope scope, string name)
     {
@@ -144,17 +145,18 @@ sealed partial class Session
 
     object Scalar(Ctx c, int a, int b) => Query1("select " + Tr(c).Tr(a, b));
 
-    object Query1(string sql)
+    object Query1(string sql) => Guarded(() =>
     {
         using var cmd = Command(sql);
         var v = cmd.ExecuteScalar();
         return v is DBNull ? null : v;
-    }
+    });
 
     NpgsqlCommand Command(string sql)
     {
+        if (cancelled) throw new SqlError(3617, "The query was cancelled.", 11);
         Alive();
-        return new NpgsqlCommand(sql, conn) { Transaction = tx };
+        return current = new NpgsqlCommand(sql, conn) { Transaction = tx };
     }
 
     /// <summary>Runs one PostgreSQL statement; inside a transaction a failure rolls back only that statement, as SQL Server does.</summary>
@@ -312,12 +314,18 @@ sealed partial class Session
         if (t != null && t.Aliases.Contains(pg) && t.Names.TryGetValue(pg, out var a)) return a;
         if (t != null && t.Names.TryGetValue(pg, out var w)) return w;
         names ??= LoadNames();
-        return names.TryGetValue(pg, out var n) ? n : pg;
+        if (names.TryGetValue(pg, out var n)) return n;
+        return AutoNames.Contains(pg) ? "" : pg;   // SQL Server leaves an expression without alias unnamed
     }
+
+    static readonly HashSet<string> AutoNames = new() { "count", "coalesce", "case", "left", "right", "len", "lower", "upper", "ltrim", "rtrim",
+        "substring", "getdate", "str", "charindex", "style", "max", "min", "sum", "avg", "lastval", "object_id", "object_definition",
+        "ident_seed", "ident_incr", "objectproperty", "db_name", "current_user", "replace", "octet_length", "citext", "int4", "varchar", "bpchar", "numeric", "timestamp" };
 
     string Original(string pg)
     {
         if (string.IsNullOrEmpty(pg)) return pg;
+        if (lastTr != null && lastTr.Names.TryGetValue(pg, out var w)) return w;
         try { names ??= LoadNames(); } catch (Exception) { return pg; }
         return names.TryGetValue(pg, out var n) ? n : pg;
     }
@@ -476,7 +484,7 @@ sealed partial class Session
             object v;
             if (arg.name != null) v = arg.value;
             else if (i < args.Count && args[i].name == null) v = args[i].value;
-            else if (p.Default != null) v = p.Default;
+            else if (p.HasDefault) v = p.Default;
             else throw new SqlError(201, $"Procedure or function '{name}' expects parameter '{p.Name}', which was not supplied.");
             scope.Set(p.Name, p.Type, v is DBNull ? null : v);
         }
