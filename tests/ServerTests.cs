@@ -226,11 +226,57 @@ namespace Tests
     }
 
     /// <summary>
+    /// The server's backup, revert and purchase.
+    /// </summary>
+    public class ServerDatabaseTests
+    {
+        public ServerDatabaseTests()
+        {
+            Dictionary.Open();
+        }
+
+        [Fact(Skip = "SQL Server stand-in: after RESTORE DATABASE every read of that database fails until the stand-in restarts")]
+        public void BackupThenRevertRestoresTheEarlierRows()
+        {
+            string name = Dictionary.NewName();
+            SqlParameter[] project = { new SqlParameter("@cProjectName", name) };
+            Dictionary.Execute("insert into Project_List(cProjectName, cServer, cUsername, cDefaultDatabase, bIsDefault) values(@cProjectName, '127.0.0.1', 'sa', 'projdb', 0)", project);
+            frmMain main = new frmMain();
+            Assert.Equal(new[] { " Backup successfully!" }, Ui.Answer(() => Srv.Call(main, "linkLabel1_LinkClicked", main, null)));
+            Dictionary.Execute("delete from Project_List where cProjectName = @cProjectName", new SqlParameter("@cProjectName", name));
+
+            frmDatabaseRevert revert = new frmDatabaseRevert();
+            revert.Show();
+            Srv.Get<ListBox>(revert, "lbBackup").SelectedItem = Information.CheckBackupDirectory() + "\\DatabaseDictionary" + DateTime.Now.ToString("yyyy_MM_dd") + ".Bak";
+            List<string> texts = Ui.Answer(() => Srv.Click(revert, "btnRevert"));
+            Assert.Equal("Revert successfully!", texts.Last());
+            Assert.Equal(name, Dictionary.Value("select cProjectName from Project_List where cProjectName = @cProjectName", new SqlParameter("@cProjectName", name)));
+            revert.Dispose();
+            main.Dispose();
+            Dictionary.Execute("delete from Project_List where cProjectName = @cProjectName", new SqlParameter("@cProjectName", name));
+        }
+
+        [Fact]
+        public void MadeUpSerialIsRefusedAndLeavesRegisterSNEmpty()
+        {
+            Dictionary.Unregister();
+            frmPurchase purchase = new frmPurchase();
+            purchase.Show();
+            Srv.Get<TextBox>(purchase, "tbCompanyName").Text = "Made Up Co.";
+            Srv.Get<TextBox>(purchase, "tbSerial").Text = "0123456789ABCDEF0123456789ABCDEF";
+            Assert.Equal(new[] { "The serial number is wrong!" }, Ui.Answer(() => Srv.Click(purchase, "btnRegister")));
+            Assert.Equal(0, Convert.ToInt32(Dictionary.Value("select count(*) from RegisterSN")));
+            Assert.False(Information.IsRegistered);
+            purchase.Dispose();
+        }
+    }
+
+    /// <summary>
     /// The dictionary database on the SQL Server stand-in (stubs/SqlServer), as the server program reaches it.
     /// </summary>
     static class Dictionary
     {
-        public const string DataSource = "127.0.0.1", UserName = "sa", Password = "StandIn_sa1";
+        public static readonly string DataSource = StandIn.DataSource, UserName = StandIn.Setting("Login"), Password = StandIn.Setting("Password");
         static bool installed;
 
         /// <summary>

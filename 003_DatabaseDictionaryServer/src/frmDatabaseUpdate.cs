@@ -301,9 +301,9 @@ namespace DatabaseDictionaryServer
 			scriptLines[90] = "--spliter";
 			scriptLines[0x5b] = "SET ANSI_NULLS ON";
 			scriptLines[0x5c] = "SET QUOTED_IDENTIFIER ON";
-			scriptLines[0x5d] = "IF EXISTS (SELECT * FROM dbo.sysobjects WHERE id = OBJECT_ID(N'[dbo].[Backup_List]') AND OBJECTPROPERTY(id, N'IsUserTable') = 1)";
+			scriptLines[0x5d] = "IF NOT EXISTS (SELECT * FROM dbo.sysobjects WHERE id = OBJECT_ID(N'[dbo].[Backup_List]') AND OBJECTPROPERTY(id, N'IsUserTable') = 1)";
 			scriptLines[0x5e] = "BEGIN";
-			scriptLines[0x5f] = "	drop table [Backup_List]";
+			scriptLines[0x5f] = "	CREATE TABLE [dbo].[Backup_List]([iSysCode] [int] IDENTITY(1,1) NOT NULL, [cBackupPath] [varchar](1000) COLLATE Chinese_PRC_CI_AS NOT NULL) ON [PRIMARY]";
 			scriptLines[0x60] = "END";
 			scriptLines[0x61] = "--spliter";
 			scriptLines[0x62] = "SET ANSI_NULLS ON";
