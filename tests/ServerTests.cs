@@ -50,6 +50,7 @@ namespace Tests
                 Assert.Equal("Unregistered Company", Srv.Get<Label>(main, "lblStatus").Text);
                 main.Dispose();
                 Dictionary.Execute("delete from Manager_List where cName = @cName", new SqlParameter("@cName", manager));
+                Dictionary.Install();
             }
         }
 
@@ -290,17 +291,26 @@ namespace Tests
             Information.Database_UserPassword = Password;
             if (!installed)
             {
-                string result = null;
-                Srv.Run(() => new frmDatabaseUpdate().ShowDialog(), null, d => Srv.Later(d, () =>
-                {
-                    result = Srv.Get<Label>(d, "lblMain").Text;
-                    Srv.Click(d, "btnClose");
-                }));
-                Assert.Equal("Database update successfully", result);
+                Install();
                 installed = true;
             }
             Information.Database_DatabaseName = "DatabaseDictionary";
             Information.CreateLocalConnectionString();
+        }
+
+        /// <summary>
+        /// Runs frmDatabaseUpdate's script (also after frmRemoteConnSet's older one, which re-creates
+        /// the PersonProject_List view without cMemo and cDatabaseType).
+        /// </summary>
+        public static void Install()
+        {
+            string result = null;
+            Srv.Run(() => new frmDatabaseUpdate().ShowDialog(), null, d => Srv.Later(d, () =>
+            {
+                result = Srv.Get<Label>(d, "lblMain").Text;
+                Srv.Click(d, "btnClose");
+            }));
+            Assert.Equal("Database update successfully", result);
         }
 
         public static string NewName()
