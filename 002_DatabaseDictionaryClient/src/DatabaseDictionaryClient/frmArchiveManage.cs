@@ -9,6 +9,7 @@ using SynoRix.Text;
 using SynoRix.Windows.Forms.English;
 using SynoRix.Data.SqlClient;
 using DorbeTor;
+using SqlDatabaseConnectionLocal = DorbeTor.SqlDatabaseConnectionLocal;
 
 namespace DatabaseDictionaryClient
 {
@@ -588,23 +589,23 @@ namespace DatabaseDictionaryClient
             SqlDatabaseConnectionLocal loDBConn = new SqlDatabaseConnectionLocal();
             if (!loDBConn.WindowsOpen())
             {
-                RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                 return;
             }
 
             if (this.tbArchiveId.Text == "")
             {
-                mSql = "select count(*) from Archive_List where iTableID=0 and cTitle='" + SynoRix.Text.StringReplace.Replace(this.tbArchiveTitle.Text) + "' and iProjectID=" + Information.Project_Code.ToString();
+                mSql = "select count(*) from Archive_List where iTableID=0 and cTitle='" + SynoRix.Text.StringReplace.Replace(this.tbArchiveTitle.Text) + "' and iProjectID=" + DorbeTor.Information.Project_Code.ToString();
                 if (Convert.ToInt32(loDBConn.RetrieveFirstCellValue(mSql)) > 0)
                 {
                     RemindMessage.ShowErrorOkBox("this archive is exist!");
                     return;
                 }
-                mSql = "Insert into Archive_List(iTableID, cTitle, cContent, iProjectID) values(0,'" + SynoRix.Text.StringReplace.Replace(this.tbArchiveTitle.Text) + "','" + SynoRix.Text.StringReplace.Replace(this.tbArchiveContent.Text) + "'," + Information.Project_Code.ToString() + ")";
+                mSql = "Insert into Archive_List(iTableID, cTitle, cContent, iProjectID) values(0,'" + SynoRix.Text.StringReplace.Replace(this.tbArchiveTitle.Text) + "','" + SynoRix.Text.StringReplace.Replace(this.tbArchiveContent.Text) + "'," + DorbeTor.Information.Project_Code.ToString() + ")";
             }
             else
             {
-                mSql = "select count(*) from Archive_List where iTableID=0 and cTitle='" + SynoRix.Text.StringReplace.Replace(this.tbArchiveTitle.Text) + "' and iProjectID=" + Information.Project_Code.ToString() + " and iSysCode not in(" + this.tbArchiveId.Text + ")";
+                mSql = "select count(*) from Archive_List where iTableID=0 and cTitle='" + SynoRix.Text.StringReplace.Replace(this.tbArchiveTitle.Text) + "' and iProjectID=" + DorbeTor.Information.Project_Code.ToString() + " and iSysCode not in(" + this.tbArchiveId.Text + ")";
                 if (Convert.ToInt32(loDBConn.RetrieveFirstCellValue(mSql)) > 0)
                 {
                     RemindMessage.ShowErrorOkBox("this archive is exist!");
@@ -656,11 +657,11 @@ namespace DatabaseDictionaryClient
             SqlDatabaseConnectionLocal loDBConn = new SqlDatabaseConnectionLocal();
             if (!loDBConn.WindowsOpen())
             {
-                RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                 return;
             }
 
-            mSql = "select iSysCode, cTitle, cName, cCaption, cProjectName, dDate from Archive_LiftOfAll where iProjectID=" + Information.Project_Code.ToString() + " and cType in (" + mType + ")" + ObjectData.RetrieveConditionSql(Condition) + " order by dDate desc";
+            mSql = "select iSysCode, cTitle, cName, cCaption, cProjectName, dDate from Archive_LiftOfAll where iProjectID=" + DorbeTor.Information.Project_Code.ToString() + " and cType in (" + mType + ")" + ObjectData.RetrieveConditionSql(Condition) + " order by dDate desc";
             SqlDataReader mReader = loDBConn.ExecuteReader(mSql);
 
             this.lvArchive.BeginUpdate();
@@ -695,7 +696,7 @@ namespace DatabaseDictionaryClient
             SqlDatabaseConnectionLocal loDBConn = new SqlDatabaseConnectionLocal();
             if (!loDBConn.WindowsOpen())
             {
-                RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                 return;
             }
 
@@ -720,11 +721,11 @@ namespace DatabaseDictionaryClient
 
         private void tsmiArchiveExportToHtml_Click(object sender, EventArgs e)
         {
-            string cFile = Information.Product_CurrentDirectory + @"\Data\Archive\Archive.html.txt";
+            string cFile = DorbeTor.Information.Product_CurrentDirectory + @"\Data\Archive\Archive.html.txt";
             string cContent = File.ReadAllText(cFile,Encoding.Default);
             cContent = cContent.Replace("$ArchiveTitle$" , StringReplace.Replace(tbArchiveTitle.Text, StringReplaceType.MultiLines));
             cContent = cContent.Replace("$ArchiveContent$", StringReplace.Replace(tbArchiveContent.Text, StringReplaceType.MultiLines));
-            string cArchiveFile = Information.Product_DocumentDirectory + "\\" + tbArchiveTitle.Text + ".html";
+            string cArchiveFile = DorbeTor.Information.Product_DocumentDirectory + "\\" + tbArchiveTitle.Text + ".html";
 
             FileStream fstr = new FileStream(cArchiveFile, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
             StreamWriter swri = new StreamWriter(fstr, Encoding.Default);
@@ -733,10 +734,10 @@ namespace DatabaseDictionaryClient
             fstr.Close();
 
             //拷贝格式文件
-            File.Copy(Information.Product_CurrentDirectory + @"\Data\Archive\Style.css", Information.Product_DocumentDirectory + "\\Style.css", true);
-            File.Copy(Information.Product_CurrentDirectory + @"\Data\Archive\JavaScript.js", Information.Product_DocumentDirectory + "\\JavaScript.js", true);
+            File.Copy(DorbeTor.Information.Product_CurrentDirectory + @"\Data\Archive\Style.css", DorbeTor.Information.Product_DocumentDirectory + "\\Style.css", true);
+            File.Copy(DorbeTor.Information.Product_CurrentDirectory + @"\Data\Archive\JavaScript.js", DorbeTor.Information.Product_DocumentDirectory + "\\JavaScript.js", true);
 
-            Process.Start(Information.Product_DocumentDirectory + "\\" + tbArchiveTitle.Text + ".html");
+            Process.Start(DorbeTor.Information.Product_DocumentDirectory + "\\" + tbArchiveTitle.Text + ".html");
         }
 
         private void tsmiArchiveExport_DropDownOpening(object sender, EventArgs e)
@@ -756,13 +757,13 @@ namespace DatabaseDictionaryClient
             new ObjectData();
 
             object miss = System.Reflection.Missing.Value;
-            string appName = Information.Project_Name;
+            string appName = DorbeTor.Information.Project_Name;
             try
             {
-                object path = Information.Product_DocumentDirectory + "\\" + tbArchiveTitle.Text + ".doc";
+                object path = DorbeTor.Information.Product_DocumentDirectory + "\\" + tbArchiveTitle.Text + ".doc";
 
                 //Word应用程序变量 
-                Application wordApp = new Application();
+                Microsoft.Office.Interop.Word.Application wordApp = new Microsoft.Office.Interop.Word.Application();
                 //文档变量 
                 wordApp.Documents.Add(ref miss, ref miss, ref miss, ref miss);
                 Document mDoc = wordApp.ActiveDocument;

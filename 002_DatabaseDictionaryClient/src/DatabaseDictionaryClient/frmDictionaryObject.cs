@@ -361,7 +361,7 @@ namespace DatabaseDictionaryClient
         {
             tsddbGenerator.DropDownItems.Clear();
             DirectoryInfo dirinfo;
-            string[] strSubDirectory = System.IO.Directory.GetDirectories("" + Information.Product_CurrentDirectory + "\\Template");
+            string[] strSubDirectory = System.IO.Directory.GetDirectories("" + DorbeTor.Information.Product_CurrentDirectory + "\\Template");
             ToolStripMenuItem tsmi;
             ToolStripMenuItem tsmiSub;
             ToolStripMenuItem tsmiSubSub;
@@ -455,12 +455,12 @@ namespace DatabaseDictionaryClient
             //Server
             if (ObjectDataMain.Location == ObjectData.Position.Server)
             {
-                if (Information.Project_DatabaseType == Information.DatabaseType.Sql)
+                if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MSSqlServer)
                 {
                     SqlDatabaseConnectionServer Connection = new SqlDatabaseConnectionServer();
                     if (!Connection.WindowsOpen())
                     {
-                        RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                        RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                         return;
                     }
 
@@ -498,12 +498,12 @@ namespace DatabaseDictionaryClient
                     Connection.Close();
                     Connection.Dispose();
                 }
-                else if (Information.Project_DatabaseType == Information.DatabaseType.MySql)
+                else if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MySql)
                 {
                     MySqlDatabaseConnectionServer Connection = new MySqlDatabaseConnectionServer();
                     if (!Connection.WindowsOpen())
                     {
-                        RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                        RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                         return;
                     }
 
@@ -547,12 +547,12 @@ namespace DatabaseDictionaryClient
                 SqlDatabaseConnectionLocal Connection = new SqlDatabaseConnectionLocal();
                 if (!Connection.WindowsOpen())
                 {
-                    RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                    RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                     return;
                 }
 
                 //Show Object Script
-                strTempSql = ObjectData.RetrieveLocalObjectsSql("cName='" + EscapeSqlLiteral(ObjectDataMain.Name) + "' and iProjectID="+Information.Project_Code, "'" + ObjectDataMain.Type.Abbreviation + "'");
+                strTempSql = ObjectData.RetrieveLocalObjectsSql("cName='" + EscapeSqlLiteral(ObjectDataMain.Name) + "' and iProjectID="+DorbeTor.Information.Project_Code, "'" + ObjectDataMain.Type.Abbreviation + "'");
                 SqlDataReader dr = Connection.ExecuteReader(strTempSql);
                 while (dr.Read())
                 {
@@ -597,10 +597,10 @@ namespace DatabaseDictionaryClient
             }
 
             //working for permission
-            for (int i = 0; i < Information.arrProjectPermission.Length; i++)
+            for (int i = 0; i < DorbeTor.Information.arrProjectPermission.Length; i++)
             {
-                string[] strPermissionProject = Information.arrProjectPermission[i].Split('|');
-                if (Information.Project_Code == Convert.ToInt32(strPermissionProject[0]))
+                string[] strPermissionProject = DorbeTor.Information.arrProjectPermission[i].Split('|');
+                if (DorbeTor.Information.Project_Code == Convert.ToInt32(strPermissionProject[0]))
                 {
                     tsSaveToDictionary.Enabled = Convert.ToBoolean(strPermissionProject[2]);
                     tsmUpdateFromScource.Enabled = Convert.ToBoolean(strPermissionProject[2]);
@@ -732,16 +732,16 @@ namespace DatabaseDictionaryClient
 
             ExportExcel.ExportExcelBottom(oSheet, ObjectDataMain, iRowCount);
             //Set The Border-Line Style.
-            oSheet.get_Range("A1", (char)((int)'A' + Information.arrExportName.Length - 1) + iRowCount.ToString()).Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
+            oSheet.get_Range("A1", (char)((int)'A' + DorbeTor.Information.arrExportName.Length - 1) + iRowCount.ToString()).Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
             //Set The Letter Size.
-            oSheet.get_Range("A1", (char)((int)'A' + Information.arrExportName.Length - 1) + iRowCount.ToString()).Font.Size = 10;
+            oSheet.get_Range("A1", (char)((int)'A' + DorbeTor.Information.arrExportName.Length - 1) + iRowCount.ToString()).Font.Size = 10;
 
             // Save the Workbook and quit Excel.
-            oWB.SaveAs(Information.Product_DictionaryDirectory + "\\" + ObjectDataMain.Name + "Dictionary.xls", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+            oWB.SaveAs(DorbeTor.Information.Product_DictionaryDirectory + "\\" + ObjectDataMain.Name + "Dictionary.xls", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
             oWB.Close();
             oApp.Quit();
 
-            Process.Start(Information.Product_DictionaryDirectory + "\\" + ObjectDataMain.Name + "Dictionary.xls");
+            Process.Start(DorbeTor.Information.Product_DictionaryDirectory + "\\" + ObjectDataMain.Name + "Dictionary.xls");
         }
 
         private void tsmUpdateFromScource_Click(object sender, EventArgs e)
@@ -828,22 +828,22 @@ namespace DatabaseDictionaryClient
             }
 
             //Export
-            string strTemplatePath = Information.Product_CurrentDirectory + "\\Data\\Dictionary\\Object.html.txt";
+            string strTemplatePath = DorbeTor.Information.Product_CurrentDirectory + "\\Data\\Dictionary\\Object.html.txt";
             string strTemplateContent = System.IO.File.ReadAllText(strTemplatePath, System.Text.Encoding.Default);
             string strHtml = "";
             strHtml = Exporting.CommonReplace(strTemplateContent);
             strHtml = Exporting.ReplaceObject(ObjectDataMain, strHtml);
             strHtml = Exporting.PropertyReplace("Field", fieldlist, strHtml);
-            string strTargetPathHtml = Information.Product_DictionaryDirectory + "\\" + ObjectDataMain.Name + ".html";
+            string strTargetPathHtml = DorbeTor.Information.Product_DictionaryDirectory + "\\" + ObjectDataMain.Name + ".html";
             FileStream fs = new FileStream(strTargetPathHtml, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
             StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
             sw.Write(strHtml);
             sw.Close();
             fs.Close();
-            System.IO.File.Copy(Information.Product_CurrentDirectory + "\\Data\\Dictionary\\Style.css", Information.Product_DictionaryDirectory + "\\Style.css", true);
-            System.IO.File.Copy(Information.Product_CurrentDirectory + "\\Data\\Dictionary\\JavaScript.js", Information.Product_DictionaryDirectory + "\\JavaScript.js", true);
+            System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + "\\Data\\Dictionary\\Style.css", DorbeTor.Information.Product_DictionaryDirectory + "\\Style.css", true);
+            System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + "\\Data\\Dictionary\\JavaScript.js", DorbeTor.Information.Product_DictionaryDirectory + "\\JavaScript.js", true);
             RemindMessage.ShowInformationOkBox("Export " + ObjectDataMain.Name + ".html Successfully!");
-            System.Diagnostics.Process.Start(Information.Product_DictionaryDirectory + "\\" + ObjectDataMain.Name + ".html");
+            System.Diagnostics.Process.Start(DorbeTor.Information.Product_DictionaryDirectory + "\\" + ObjectDataMain.Name + ".html");
         }
 
         /// <summary>
@@ -1077,13 +1077,13 @@ namespace DatabaseDictionaryClient
                 //Change Tab Index
                 tbMain.SelectedTab = tpRecord;
 
-                if (Information.Project_DatabaseType == Information.DatabaseType.Sql)
+                if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MSSqlServer)
                 {
                     //Connection
                     SqlDatabaseConnectionServer Connection = new SqlDatabaseConnectionServer();
                     if (!Connection.WindowsOpen())
                     {
-                        RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                        RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                         return;
                     }
 
@@ -1095,13 +1095,13 @@ namespace DatabaseDictionaryClient
                     Connection.Close();
                     Connection.Dispose();
                 }
-                else if (Information.Project_DatabaseType == Information.DatabaseType.MySql)
+                else if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MySql)
                 {
                     //Connection
                     MySqlDatabaseConnectionServer Connection = new MySqlDatabaseConnectionServer();
                     if (!Connection.WindowsOpen())
                     {
-                        RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                        RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                         return;
                     }
 
@@ -1196,7 +1196,7 @@ namespace DatabaseDictionaryClient
             SqlDatabaseConnectionLocal Connection = new SqlDatabaseConnectionLocal();
             if (!Connection.WindowsOpen())
             {
-                RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                 return;
             }
 
@@ -1205,7 +1205,7 @@ namespace DatabaseDictionaryClient
             {
                 //Check If The Title is exist In Current Project
                 strTempSql = "select count(*) from Archive_List where iTableId=" +
-                ObjectDataMain.Id + " and cTitle='" + StringReplace.Replace(tbArchiveTitle.Text, StringReplaceType.None) + "' and iProjectID=" + Information.Project_Code;
+                ObjectDataMain.Id + " and cTitle='" + StringReplace.Replace(tbArchiveTitle.Text, StringReplaceType.None) + "' and iProjectID=" + DorbeTor.Information.Project_Code;
                 if (Convert.ToInt32(Connection.RetrieveFirstCellValue(strTempSql)) > 0)
                 {
                     RemindMessage.ShowErrorOkBox("the archive is exsit, please rename it!");
@@ -1213,14 +1213,14 @@ namespace DatabaseDictionaryClient
                 }
 
                 //String For SQL
-                strTempSql = "Insert into Archive_List(cTitle, cContent, iTableID, iProjectID) values('" + StringReplace.Replace(tbArchiveTitle.Text, StringReplaceType.None) + "','" + StringReplace.Replace(tbArchiveContent.Text, StringReplaceType.None) + "'," + ObjectDataMain.Id + "," + Information.Project_Code + ")";
+                strTempSql = "Insert into Archive_List(cTitle, cContent, iTableID, iProjectID) values('" + StringReplace.Replace(tbArchiveTitle.Text, StringReplaceType.None) + "','" + StringReplace.Replace(tbArchiveContent.Text, StringReplaceType.None) + "'," + ObjectDataMain.Id + "," + DorbeTor.Information.Project_Code + ")";
             }
             //Update Archieve
             else
             {
                 //Check If The Title is exist In Current Project
                 strTempSql = "select count(*) from Archive_List where iTableId=" +
-                ObjectDataMain.Id + " and cTitle='" + StringReplace.Replace(tbArchiveTitle.Text, StringReplaceType.None) + "' and iProjectID=" + Information.Project_Code + " and iSysCode not in(" + tbArchiveId.Text + ")";
+                ObjectDataMain.Id + " and cTitle='" + StringReplace.Replace(tbArchiveTitle.Text, StringReplaceType.None) + "' and iProjectID=" + DorbeTor.Information.Project_Code + " and iSysCode not in(" + tbArchiveId.Text + ")";
                 if (Convert.ToInt32(Connection.RetrieveFirstCellValue(strTempSql)) > 0)
                 {
                     RemindMessage.ShowErrorOkBox("the archive is exsit, please rename it!");
@@ -1268,7 +1268,7 @@ namespace DatabaseDictionaryClient
             SqlDatabaseConnectionLocal Connection = new SqlDatabaseConnectionLocal();
             if (!Connection.WindowsOpen())
             {
-                RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                 return;
             }
 
@@ -1310,7 +1310,7 @@ namespace DatabaseDictionaryClient
             SqlDatabaseConnectionLocal Connection = new SqlDatabaseConnectionLocal();
             if (!Connection.WindowsOpen())
             {
-                RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                 return;
             }
 
@@ -1391,7 +1391,7 @@ namespace DatabaseDictionaryClient
             try
             {
                 SqlDataReader drField;
-                strPath = Information.Product_DictionaryDirectory + "\\" + Information.Project_Name + ".doc";
+                strPath = DorbeTor.Information.Product_DictionaryDirectory + "\\" + DorbeTor.Information.Project_Name + ".doc";
                 // Create an object variable for the Word application.
                 appWord = new Word.Application();
 
@@ -1404,7 +1404,7 @@ namespace DatabaseDictionaryClient
                 appWord.ActiveDocument.PageSetup.Orientation = Word.WdOrientation.wdOrientLandscape;
 
                 //Set Title.
-                appWord.ActiveDocument.Paragraphs.First.Range.Text = Information.Project_Name + " Database Dictionary";
+                appWord.ActiveDocument.Paragraphs.First.Range.Text = DorbeTor.Information.Project_Name + " Database Dictionary";
                 appWord.ActiveDocument.Paragraphs.First.Range.Bold = 2;
                 appWord.ActiveDocument.Paragraphs.First.Range.Font.Size = 15;
                 appWord.ActiveDocument.Paragraphs.First.Alignment = Word.WdParagraphAlignment.wdAlignParagraphCenter;
@@ -1423,12 +1423,12 @@ namespace DatabaseDictionaryClient
                 SqlDatabaseConnectionLocal Connection3 = new SqlDatabaseConnectionLocal();
                 if (!Connection3.WindowsOpen())
                 {
-                    RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                    RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                     return;
                 }
                 if (!Connection2.WindowsOpen())
                 {
-                    RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                    RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                     return;
                 }
 
@@ -1444,11 +1444,11 @@ namespace DatabaseDictionaryClient
                     appWord.ActiveDocument.Paragraphs.Last.Range.Text = StringReplace.Replace(tempTableData.Memo, StringReplaceType.ReplaceBR);
                     object start = appWord.ActiveDocument.Characters.Count - 1;
                     object end = appWord.ActiveDocument.Characters.Count;
-                    appWord.ActiveDocument.Tables.Add(appWord.ActiveDocument.Range(ref start, ref end), 1, Information.arrExportName.Length, ref missing, ref missing);
+                    appWord.ActiveDocument.Tables.Add(appWord.ActiveDocument.Range(ref start, ref end), 1, DorbeTor.Information.arrExportName.Length, ref missing, ref missing);
 
-                    for (int j = 0; j < Information.arrExportName.Length; j++)
+                    for (int j = 0; j < DorbeTor.Information.arrExportName.Length; j++)
                     {
-                        appWord.ActiveDocument.Tables[i].Cell(1, j + 1).Range.Text = ExportEntity.RetrieveExportTitle(Information.arrExportName[j].ToString());
+                        appWord.ActiveDocument.Tables[i].Cell(1, j + 1).Range.Text = ExportEntity.RetrieveExportTitle(DorbeTor.Information.arrExportName[j].ToString());
                     }
                     appWord.ActiveDocument.Tables[i].Borders.InsideLineStyle = Word.WdLineStyle.wdLineStyleSingle;
                     appWord.ActiveDocument.Tables[i].Borders.OutsideLineStyle = Word.WdLineStyle.wdLineStyleSingle;
@@ -1482,19 +1482,19 @@ namespace DatabaseDictionaryClient
         private void tsmiArchiveExportToHtml_Click(object sender, EventArgs e)
         {
             //Export
-            string strTemplatePath = Information.Product_CurrentDirectory + "\\Data\\Archive\\Archive.html.txt";
+            string strTemplatePath = DorbeTor.Information.Product_CurrentDirectory + "\\Data\\Archive\\Archive.html.txt";
             string strTemplateContent = System.IO.File.ReadAllText(strTemplatePath, System.Text.Encoding.Default);
             string strHtml = strTemplateContent.Replace("$ArchiveTitle$", StringReplace.Replace(tbArchiveTitle.Text, StringReplaceType.ReplaceSpace));
             strHtml = strHtml.Replace("$ArchiveContent$", StringReplace.Replace(tbArchiveContent.Text, StringReplaceType.ReplaceSpace));
-            string strTargetPathHtml = Information.Product_DocumentDirectory + "\\" + tbArchiveTitle.Text + ".html";
+            string strTargetPathHtml = DorbeTor.Information.Product_DocumentDirectory + "\\" + tbArchiveTitle.Text + ".html";
             FileStream fs = new FileStream(strTargetPathHtml, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
             StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
             sw.Write(strHtml);
             sw.Close();
             fs.Close();
-            System.IO.File.Copy(Information.Product_CurrentDirectory + "\\Data\\Dictionary\\Style.css", Information.Product_DocumentDirectory + "\\Style.css", true);
-            System.IO.File.Copy(Information.Product_CurrentDirectory + "\\Data\\Dictionary\\JavaScript.js", Information.Product_DocumentDirectory + "\\JavaScript.js", true);
-            Process.Start(Information.Product_DocumentDirectory + "\\" + tbArchiveTitle.Text + ".html");
+            System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + "\\Data\\Dictionary\\Style.css", DorbeTor.Information.Product_DocumentDirectory + "\\Style.css", true);
+            System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + "\\Data\\Dictionary\\JavaScript.js", DorbeTor.Information.Product_DocumentDirectory + "\\JavaScript.js", true);
+            Process.Start(DorbeTor.Information.Product_DocumentDirectory + "\\" + tbArchiveTitle.Text + ".html");
         }
 
         private void tsmiArchiveExportToWord_Click(object sender, EventArgs e)
@@ -1504,7 +1504,7 @@ namespace DatabaseDictionaryClient
             object strPath;
             try
             {
-                strPath = Information.Product_DocumentDirectory + "\\" + tbArchiveTitle.Text + ".doc";
+                strPath = DorbeTor.Information.Product_DocumentDirectory + "\\" + tbArchiveTitle.Text + ".doc";
 
                 // Create an object variable for the Word application.
                 appWord = new Word.Application();
@@ -1609,7 +1609,7 @@ namespace DatabaseDictionaryClient
             if (tsTbRecordCount.Text != "")
             {
 
-                if (Information.Project_DatabaseType == Information.DatabaseType.Sql)
+                if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MSSqlServer)
                 {
                     try
                     {
@@ -1621,7 +1621,7 @@ namespace DatabaseDictionaryClient
                         strSQL = "Select top 20";
                     }
                 }
-                else if (Information.Project_DatabaseType == Information.DatabaseType.MySql)
+                else if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MySql)
                 {
                     strSQL = "Select ";
                 }
@@ -1661,7 +1661,7 @@ namespace DatabaseDictionaryClient
             strSQL = strSQL.Substring(0, strSQL.Length - 1);
 
             //from
-            if (Information.Project_DatabaseType == Information.DatabaseType.Sql)
+            if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MSSqlServer)
             {
                 strSQL = strSQL + " from " + QuoteSqlIdentifier(ObjectDataMain.Owner) + "." + QuoteSqlIdentifier(ObjectDataMain.Name);
 
@@ -1672,7 +1672,7 @@ namespace DatabaseDictionaryClient
                 }
 
             }
-            else if (Information.Project_DatabaseType == Information.DatabaseType.MySql)
+            else if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MySql)
             {
                 strSQL = strSQL + " from " + QuoteMySqlIdentifier(ObjectDataMain.Owner) + "." + QuoteMySqlIdentifier(ObjectDataMain.Name);
 
@@ -1683,7 +1683,7 @@ namespace DatabaseDictionaryClient
                 }
             }
 
-            if (Information.Project_DatabaseType == Information.DatabaseType.MySql)
+            if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MySql)
             {
                 //Limit
                 try
@@ -1705,7 +1705,7 @@ namespace DatabaseDictionaryClient
             string strSQLTemp = " ";
 
             //syntax_sql
-            if (Information.Project_DatabaseType == Information.DatabaseType.Sql)
+            if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MSSqlServer)
             {
                 //byname-field
                 if (cbByname.Checked == true && tbByname.Text.Trim() != "")
@@ -1736,7 +1736,7 @@ namespace DatabaseDictionaryClient
                 }
             }
             // syntax_mysql
-            else if (Information.Project_DatabaseType == Information.DatabaseType.MySql)
+            else if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MySql)
             {
 
                 //byname-field
@@ -1803,12 +1803,12 @@ namespace DatabaseDictionaryClient
             tbMain.SelectedTab = tpRecord;
 
             //Connection
-            if (Information.Project_DatabaseType == Information.DatabaseType.Sql)
+            if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MSSqlServer)
             {
                 SqlDatabaseConnectionServer Connection = new SqlDatabaseConnectionServer();
                 if (!Connection.WindowsOpen())
                 {
-                    RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                    RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                     return;
                 }
 
@@ -1842,12 +1842,12 @@ namespace DatabaseDictionaryClient
                     RemindMessage.ShowErrorOkBox("Action failed!" + Connection.Exceptions);
                 }
             }
-            else if (Information.Project_DatabaseType == Information.DatabaseType.MySql)
+            else if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MySql)
             {
                 MySqlDatabaseConnectionServer Connection = new MySqlDatabaseConnectionServer();
                 if (!Connection.WindowsOpen())
                 {
-                    RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                    RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                     return;
                 }
 

@@ -15,6 +15,7 @@ using SynoRix.Data.SqlClient;
 using SynoRix.Data.MySqlClient;
 using SynoRix.Windows.Forms.English;
 using SynoRix.Text;
+using SqlDatabaseConnectionLocal = DorbeTor.SqlDatabaseConnectionLocal;
 
 using Word = Microsoft.Office.Interop.Word;
 
@@ -99,13 +100,13 @@ namespace DatabaseDictionaryClient
 		
                 if (! sqlDBMS.WindowsOpen()) 
                 { 
-                    RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error); 
+                    RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error); 
                     return; 
                 } 
  
-                // Only the current project, Information.Project_Code, is loaded, so the combo
+                // Only the current project, DorbeTor.Information.Project_Code, is loaded, so the combo
                 // holds at most the rows returned for that code.
-                System.Data.SqlClient.SqlDataReader sqlDR = sqlDBMS.ExecuteReader("select iSysCode, cProjectName from Project_list where iSysCode=" + Information.Project_Code); 
+                System.Data.SqlClient.SqlDataReader sqlDR = sqlDBMS.ExecuteReader("select iSysCode, cProjectName from Project_list where iSysCode=" + DorbeTor.Information.Project_Code); 
                 while(sqlDR.Read()) 
                 { 
 					projectList.Add(sqlDR["cProjectName"].ToString().Replace(StringReplaceType.ToWinForm)) ;
@@ -244,7 +245,7 @@ namespace DatabaseDictionaryClient
 
                 try 
                 { 
-					myDocument = Information.Product_DocumentDirectory + "\\" + Information.Project_Name + ".doc";  
+					myDocument = DorbeTor.Information.Product_DocumentDirectory + "\\" + DorbeTor.Information.Project_Name + ".doc";  
                      
                     // 定义一个Word Application对象Word.ApplicationClass
                     Word.Application wordApp = new Word.ApplicationClass();
@@ -259,7 +260,7 @@ namespace DatabaseDictionaryClient
                     wordDoc.PageSetup.Orientation = Word.WdOrientation.wdOrientLandscape;
                      
                     // 设置第一行的内容 
-                    wordDoc.Paragraphs.First.Range.Text = Information.Project_Name + " Archive" ; 
+                    wordDoc.Paragraphs.First.Range.Text = DorbeTor.Information.Project_Name + " Archive" ; 
                     // 设置第一行的字符格式 
                     wordDoc.Paragraphs.First.Range.Bold = 2 ; 
                     wordDoc.Paragraphs.First.Range.Font.Size = 15 ; 
@@ -276,7 +277,7 @@ namespace DatabaseDictionaryClient
  
                     if ( ! sqlDBMS_Fields.WindowsOpen() || ! sqlDBMS.WindowsOpen())  
                     { 
-                        RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                        RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                         return; 
                     }
 
@@ -423,7 +424,7 @@ namespace DatabaseDictionaryClient
 		
                     if ( ! sqlDBMS_Document.WindowsOpen() || ! sqlDBMS.WindowsOpen())  
                     { 
-                        RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error); 
+                        RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error); 
                         return; 
                     }
 
@@ -458,8 +459,8 @@ namespace DatabaseDictionaryClient
 
 					// This is the single progress step reserved by the +1 above.
 					pbExport.Value += 1 ;
-					lblProgressTip.Text = "Exporting: " + Information.Project_Database + 
-						"[ " + Information.Project_Name + " ] archive";
+					lblProgressTip.Text = "Exporting: " + DorbeTor.Information.Project_Database + 
+						"[ " + DorbeTor.Information.Project_Name + " ] archive";
 					
 					queryArchive = 0 ;  
 					
@@ -535,7 +536,7 @@ namespace DatabaseDictionaryClient
 						sbDocument.Append("showContent( 1)" + "\r" + "\n"); 
 						sbDocument.Append("</script>"); 
 
-						strProjectFileName = Information.Product_DocumentDirectory + "\\" + Information.Project_Database + ".html";   
+						strProjectFileName = DorbeTor.Information.Product_DocumentDirectory + "\\" + DorbeTor.Information.Project_Database + ".html";   
 						FileStream fsProject = new FileStream(strProjectFileName, FileMode.Create, 
 							FileAccess.ReadWrite, FileShare.None); 
 						StreamWriter swProject = new StreamWriter(fsProject, System.Text.Encoding.Default ); 
@@ -559,9 +560,9 @@ namespace DatabaseDictionaryClient
 							" onMouseOut=" + '"' + "Javascript:MouseAction('trDatabase', false)" + '"' + 
 							" title='total [ " + queryArchive.ToString() + " ] archives'>" + "\r" + "\n");
 						sbProjectIndex.Append("\t    <td height=23 style='cursor:hand;padding-left:10px;' colspan=2 " +
-							"onclick=\"JavaScript:showDictionary('" + Information.Project_Database + ".html')\" cospan=2>" +
-							Information.Project_Database + "<br>&nbsp;&nbsp;[ " + 
-							Information.Project_Name.Replace(StringReplaceType.ToSQLInstruction).Replace(StringReplaceType.ToHtmlDocument) +
+							"onclick=\"JavaScript:showDictionary('" + DorbeTor.Information.Project_Database + ".html')\" cospan=2>" +
+							DorbeTor.Information.Project_Database + "<br>&nbsp;&nbsp;[ " + 
+							DorbeTor.Information.Project_Name.Replace(StringReplaceType.ToSQLInstruction).Replace(StringReplaceType.ToHtmlDocument) +
 							" ]</td>" + "\r" + "\n");
 						sbProjectIndex.Append("   </tr>" + "\r" + "\n");
 						sbProjectIndex.Append("</table>" + "\r" + "\n");
@@ -571,7 +572,7 @@ namespace DatabaseDictionaryClient
 					// -------- －－－－－－ 导出项目备忘录 －－－－－－ ----------- //
                     
 					// 无注册码时限制导出试用此功能
-					if ( ( ! Information.Login_CompanyRegistered && queryArchive < 10 ) || Information.Login_CompanyRegistered)
+					if ( ( ! DorbeTor.Information.Login_CompanyRegistered && queryArchive < 10 ) || DorbeTor.Information.Login_CompanyRegistered)
 					{ 
 						sqlDR.Close();
 						sqlDR = sqlDBMS.ExecuteReader(exportSQL[1]) ;
@@ -660,7 +661,7 @@ namespace DatabaseDictionaryClient
 								sbDocument.Append("showContent( 1)" + "\r" + "\n"); 
 								sbDocument.Append("</script>"); 
 								// 3. 创建HTML文件 
-								strProjectFileName = Information.Product_DocumentDirectory + "\\" + objectItem.Name + ".html";   
+								strProjectFileName = DorbeTor.Information.Product_DocumentDirectory + "\\" + objectItem.Name + ".html";   
 								FileStream fsDocument = new FileStream(strProjectFileName, FileMode.Create, 
 									FileAccess.ReadWrite, FileShare.None); 
 								StreamWriter swDocument = new StreamWriter(fsDocument, System.Text.Encoding.Default ); 
@@ -734,7 +735,7 @@ namespace DatabaseDictionaryClient
 
                     // -- 写入内容表文件 -- 
 					sbProjectIndex.Append("</table>" + "\r" + "\n") ;
-					strProjectFileName = Information.Product_DocumentDirectory + "\\main.html" ; 
+					strProjectFileName = DorbeTor.Information.Product_DocumentDirectory + "\\main.html" ; 
 					FileStream fsContent = new FileStream(strProjectFileName, FileMode.Create, 
 						FileAccess.ReadWrite, FileShare.None); 
 					StreamWriter swContent = new StreamWriter(fsContent, System.Text.Encoding.Default); 
@@ -747,7 +748,7 @@ namespace DatabaseDictionaryClient
 					ExportHtml.CopyDefaultHTML(ExportHtml.HTMLType.Main );
 
 					lblProgressTip.Text = "Creating summary page"; 
-					String sDocProjectName = Information.Product_CurrentDirectory + "\\Data\\Archive\\Copyright.html.txt";	
+					String sDocProjectName = DorbeTor.Information.Product_CurrentDirectory + "\\Data\\Archive\\Copyright.html.txt";	
 					
 					string strProHTML = System.IO.File.ReadAllText( sDocProjectName, Encoding.Default ) ;
 
@@ -766,7 +767,7 @@ namespace DatabaseDictionaryClient
 					strProHTML = strProHTML.Replace("$ViewArchivesQuantity$", typeDocCount[2].ToString() ) ;
 					strProHTML = strProHTML.Replace("$TriggerArchivesQuantity$", typeDocCount[3].ToString() ) ;
 
-					strProjectFileName = Information.Product_DocumentDirectory + "\\Copyright.html" ; 
+					strProjectFileName = DorbeTor.Information.Product_DocumentDirectory + "\\Copyright.html" ; 
 					FileStream fsProjectArchive = new FileStream(strProjectFileName, FileMode.Create, 
 						FileAccess.ReadWrite, FileShare.None); 
 					StreamWriter swProjectArchive = new StreamWriter(fsProjectArchive, 
@@ -780,15 +781,15 @@ namespace DatabaseDictionaryClient
 					lblProgressTip.Text = "Creating java script";
 					// Copies overwrite any existing file, so a second export replaces earlier
 					// script and style files.
-					System.IO.File.Copy(Information.Product_CurrentDirectory + 
+					System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + 
 						"\\Data\\Archive\\JavaScript.js", 
-						Information.Product_DocumentDirectory + "\\JavaScript.js", true ) ; 
+						DorbeTor.Information.Product_DocumentDirectory + "\\JavaScript.js", true ) ; 
 					
 					// -- 写入样式表文件 --  
 					lblProgressTip.Text = "Create style sheet";
-					System.IO.File.Copy(Information.Product_CurrentDirectory + 
+					System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + 
 						"\\Data\\Archive\\Style.css", 
-						Information.Product_DocumentDirectory + "\\Style.css", true ) ; 
+						DorbeTor.Information.Product_DocumentDirectory + "\\Style.css", true ) ; 
 					
 					// -- 打开：项目主文件 -- 
 					lblProgressTip.Text = "Saving html archives...";  
@@ -800,7 +801,7 @@ namespace DatabaseDictionaryClient
 					lblProgressTip.Text = "Opening html archives...";
 					// Opens default.html from the document directory. That file isn't written in
 					// this method.
-					System.Diagnostics.Process.Start(Information.Product_DocumentDirectory + "\\default.html") ; 
+					System.Diagnostics.Process.Start(DorbeTor.Information.Product_DocumentDirectory + "\\default.html") ; 
                 }
                 catch 
                 {
@@ -866,7 +867,7 @@ namespace DatabaseDictionaryClient
 		
 				if (! sqlDBMS.WindowsOpen()) 
 				{ 
-					RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error); 
+					RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error); 
 					return; 
 				} 
 

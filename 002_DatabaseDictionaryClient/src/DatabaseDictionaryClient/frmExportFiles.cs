@@ -14,7 +14,7 @@ namespace DatabaseDictionaryClient
         /// <summary>
         /// 默认目录
         /// </summary>
-        public string currentDirection=Information.Product_DictionaryDirectory;
+        public string currentDirection=DorbeTor.Information.Product_DictionaryDirectory;
 
         #endregion
 
@@ -46,11 +46,11 @@ namespace DatabaseDictionaryClient
         private void frmExportFiles_Load(object sender, EventArgs e)
         {
             //设置标题
-            if (currentDirection == Information.Product_DictionaryDirectory)
+            if (currentDirection == DorbeTor.Information.Product_DictionaryDirectory)
             {
                 this.Text = "Dictionary files manage";
             }
-            else if (currentDirection == Information.Product_DocumentDirectory)
+            else if (currentDirection == DorbeTor.Information.Product_DocumentDirectory)
             {
                 this.Text = "Archive files manage";
             }
@@ -271,7 +271,7 @@ namespace DatabaseDictionaryClient
             try
             {
                 // Any exception from the restore shows the failure box and is not rethrown.
-                Information.dataBackup(Information.Product_CurrentDirectory + "\\Template", Information.CheckTemplateDirectory());
+                DorbeTor.Information.dataBackup(DorbeTor.Information.Product_CurrentDirectory + "\\Template", DorbeTor.Information.CheckTemplateDirectory());
                 RemindMessage.ShowInformationOkBox("Retrieve backup successfully!");
             }
             catch

@@ -41,11 +41,11 @@ namespace DatabaseDictionaryClient
                    + ", bDefaultValue = " + Convert.ToInt32(cbfDefaultValue.Checked)
                    + ", bIdentityIncrement = " + Convert.ToInt32(cbfIdentityIncrement.Checked)
                    + ", bIdentitySeed = " + Convert.ToInt32(cbfIdentitySeed.Checked)
-                   + " where iPersonCode=" + Information.Login_UserCode
-                   + "	and iProjectCode = " + Information.Project_Code;
+                   + " where iPersonCode=" + DorbeTor.Information.Login_UserCode
+                   + "	and iProjectCode = " + DorbeTor.Information.Project_Code;
             if (!client.WindowsOpen())
             {
-                RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                 return;
             }
             if (client.ExecuteSQL(strSQL))
@@ -73,7 +73,7 @@ namespace DatabaseDictionaryClient
                 if (cbfIdentitySeed.Checked)
                     strName = strName + ",IdentitySeed";
                 // Later exports use this array, so it changes only after the update succeeds.
-                Information.arrExportName = strName.Split(',');
+                DorbeTor.Information.arrExportName = strName.Split(',');
                 RemindMessage.ShowInformationOkBox("Config Successfully!");
                 this.Close();
             }
@@ -90,12 +90,12 @@ namespace DatabaseDictionaryClient
             SqlDatabaseConnectionLocal client = new SqlDatabaseConnectionLocal();
             if (!client.WindowsOpen())
             {
-                RemindMessage.ShowErrorOkBox(Information.msg_DBConnetion_Error);
+                RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                 return;
             }
             // bLength is not read back, so cbfLength keeps its designer state.
-            strSQL = "Select [bPrecision], [bScale], [bConstraint], [bAllowEmpty], [bMemo], [bOrder], [bCollation], [bDefaultValue], [bIdentityIncrement], [bIdentitySeed] from [dbo].[Generator_Option] where iProjectCode = "+Information.Project_Code
-                    + " and iPersonCode="+Information.Login_UserCode;
+            strSQL = "Select [bPrecision], [bScale], [bConstraint], [bAllowEmpty], [bMemo], [bOrder], [bCollation], [bDefaultValue], [bIdentityIncrement], [bIdentitySeed] from [dbo].[Generator_Option] where iProjectCode = "+DorbeTor.Information.Project_Code
+                    + " and iPersonCode="+DorbeTor.Information.Login_UserCode;
             System.Data.SqlClient.SqlDataReader dr = client.ExecuteReader(strSQL);
             // No matching row leaves the designer defaults: only the fixed fields checked. With
             // several rows, the last one read wins.

@@ -57,7 +57,7 @@ namespace DatabaseDictionaryClient
             {
                 module.iStatus = 1;
             }
-            module.iProjectID = Information.Project_Code;
+            module.iProjectID = DorbeTor.Information.Project_Code;
 
             // The hidden tbiSysCode decides insert or update, not ModuleName. Only the load in
             // edit mode fills it.
@@ -115,7 +115,7 @@ namespace DatabaseDictionaryClient
             {
                 //获取模块信息
                 Project_Module_List module = new Project_Module_List();
-                module.RetrieveObject(Information.Project_Code, ModuleName);
+                module.RetrieveObject(DorbeTor.Information.Project_Code, ModuleName);
                 //填充值
                 this.tbiSysCode.Text = module.iSysCode.ToString();
                 this.tbName.Text = module.cName;

@@ -6,6 +6,7 @@ using SynoRix;
 using SynoRix.Data.MySqlClient;
 using SynoRix.Windows.Forms;
 using SynoRix.Windows.Forms.English;
+using RemindMessage = SynoRix.Windows.Forms.English.RemindMessage;
 
 namespace DatabaseDictionaryClient
 {

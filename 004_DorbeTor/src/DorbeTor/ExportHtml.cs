@@ -13,7 +13,9 @@ namespace DorbeTor
 		public enum HTMLType
 		{
 			xArchive,
-			xDictionary
+			xDictionary,
+			Main = xArchive,
+			Normal = xDictionary
 		};
 
 		/// <summary>

@@ -195,7 +195,9 @@ namespace DorbeTor
         public enum Position
         {
             xServer,
-            xLocal
+            xLocal,
+            Server = xServer,
+            Local = xLocal
         }
     }
 }
