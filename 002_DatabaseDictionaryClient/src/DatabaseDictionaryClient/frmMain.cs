@@ -42,7 +42,8 @@ namespace DatabaseDictionaryClient
         private void frmMain_Load(object sender, EventArgs e)
         {
             #region Load Configuration
-            DorbeTor.Information.Product_CurrentDirectory = System.Windows.Forms.Application.StartupPath;
+            // The program's own folder: Template, Data and Export sit beside the program.
+            DorbeTor.Information.Product_CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
             string ConfigFilePath = "RemoteConnSet.xml";
             try
             {
