@@ -42,6 +42,7 @@ namespace Tests
             Relate(PersonCode2, FullProject, false, true, true, true);
             Relate(PersonCode2, ReadProject, true, true, false, false);
             Relate(PersonCode2, HiddenProject, false, false, false, false);
+            Exec("insert into Project_Table_List(cName, cCaption, iProjectID, cMemo, cType, cScript, cOwner) values('Customer', 'Customers', @p0, '', 'U', '', 'dbo')", FullProject);
             Exec("insert into Generator_Option(cCSharpClass, cDatabaseTableInsert, cDatabaseTableUpdate, cDatabaseTableDelete, cDatabaseTableList, iPersonCode, iProjectCode, " +
                 "bName, bCaption, bType, bLength, bPrecision, bScale, bConstraint, bAllowEmpty, bMemo, bOrder, bCollation, bDefaultValue, bIdentityIncrement, bIdentitySeed) " +
                 "values('@TableName', 'i', 'u', 'd', 'l', @p0, @p1, 1, 1, 1, 1, 1, 0, 1, 1, 0, 1, 1, 1, 0, 0)", PersonCode, FullProject);
@@ -274,20 +275,22 @@ namespace Tests
             frmMain main = new frmMain();
             Start(main, db.Account, db.FullProject, db.Password);
             TreeView tvServer = Find<TreeView>(main, "tvServer");
+            TreeView tvLocal = Find<TreeView>(main, "tvLocal");
             List<string> texts = Ui.Answer(() =>
             {
                 Call(main, "OpenObject", tvServer, tvServer.Nodes["U"].Nodes[0]);
-                Call(main, "OpenObject", tvServer, tvServer.Nodes["V"].Nodes[0]);
+                Call(main, "OpenObject", tvLocal, tvLocal.Nodes["U"].Nodes[0]);
                 Call(main, "OpenObject", tvServer, tvServer.Nodes["U"].Nodes[0]);
             });
             Assert.Empty(texts);
             Assert.Equal(2, main.MdiChildren.Length);
+            Assert.Equal("Server Customer Table Information", main.ActiveMdiChild.Text);
 
             ToolStripMenuItem tsmiDictionary = (ToolStripMenuItem)main.MainMenuStrip.Items["tsmiDictionary"];
-            ToolStripMenuItem tables = (ToolStripMenuItem)tsmiDictionary.DropDownItems["tsmiDictionaryServerTable"];
-            Assert.Equal("Server Customer Table Information", tables.DropDownItems[0].Text);
+            ToolStripMenuItem tables = (ToolStripMenuItem)tsmiDictionary.DropDownItems["tsmiDictionaryLocalTable"];
+            Assert.Equal("Local Customer Table Information", tables.DropDownItems[0].Text);
             tables.DropDownItems[0].PerformClick();
-            Assert.Equal("Server Customer Table Information", main.ActiveMdiChild.Text);
+            Assert.Equal("Local Customer Table Information", main.ActiveMdiChild.Text);
 
             tsmiDictionary.DropDownItems["tsmiCloseAll"].PerformClick();
             Assert.Empty(main.MdiChildren);
@@ -295,6 +298,7 @@ namespace Tests
             Assert.False(tsmiDictionary.DropDownItems["tsmiCloseAll"].Enabled);
             main.Close();
         }
+
         [Fact]
         public void MenusOpenTheirScreens()
         {
