@@ -236,7 +236,7 @@ namespace Tests
             Dictionary.Open();
         }
 
-        [Fact(Skip = "SQL Server stand-in: after RESTORE DATABASE every read of that database fails until the stand-in restarts")]
+        [Fact]
         public void BackupThenRevertRestoresTheEarlierRows()
         {
             string name = Dictionary.NewName();

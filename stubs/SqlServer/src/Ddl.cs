@@ -452,6 +452,8 @@ sealed partial class Session
         if (exists) DropDatabase(db);
         MakeDatabase(name);
         PgTool("pg_restore", $"--no-owner -d {PgName(db)} \"{path}\"", "RESTORE DATABASE");
+        // The restored database has new type oids: the pooled connections' type cache must be read again.
+        using (var nc = new NpgsqlConnection(ConnString(PgName(db)))) { nc.Open(); nc.ReloadTypes(); }
         W.Message(false, 3014, 0, $"RESTORE DATABASE successfully processed database '{name}' from '{path}'.");
     }
 
