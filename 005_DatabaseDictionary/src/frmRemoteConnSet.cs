@@ -130,6 +130,7 @@ namespace DatabaseDictionary
 					+ "End "
 					+ "select @FilePath as FilePath";
 
+				bool bCreated = false;
 				// 检测数据库是否存在
 				try
 				{
@@ -147,6 +148,7 @@ namespace DatabaseDictionary
 					// 数据库不存在时创建
 					if (strFilePath != "")
 					{
+						bCreated = true;
 						sqlback = " 	CREATE DATABASE [DatabaseDictionary] ON  PRIMARY " + 
 							" 	( NAME = N'DatabaseDictionary_Data', FILENAME = N'" + 
 							strFilePath + "DatabaseDictionary_Data.mdf', SIZE = 3612KB , MAXSIZE = UNLIMITED, FILEGROWTH = 10%)" + 
@@ -197,8 +199,10 @@ namespace DatabaseDictionary
 				// "--spliter" line is reached (trimmed, any case). Text after the last spliter
 				// never runs. The first failing batch stops the loop, and earlier batches stay
 				// applied. The scripts use IF NOT EXISTS checks, so running them again is meant to
-				// upgrade rather than duplicate.
-				for(int i=0; i<lbSQL.Items.Count; i++)
+				// upgrade rather than duplicate. This older script runs only on the database it has
+				// just created: on an existing dictionary it would put back its older views, which
+				// the server's frmDatabaseUpdate keeps current.
+				for(int i=0; bCreated && i<lbSQL.Items.Count; i++)
 				{
 					sqls = lbSQL.GetItemText(lbSQL.Items[i]) ;
 					if(sqls.Trim().ToLower() == "--spliter")
