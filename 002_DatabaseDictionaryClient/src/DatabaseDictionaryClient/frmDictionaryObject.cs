@@ -1837,9 +1837,9 @@ namespace DatabaseDictionaryClient
                     dgvRecord.DataSource = DataSetTemp.Tables[0].DefaultView;
 
                 }
-                catch
+                catch (Exception ex)
                 {
-                    RemindMessage.ShowErrorOkBox("Action failed!" + Connection.Exceptions);
+                    RemindMessage.ShowErrorOkBox("Action failed!" + ex.Message);
                 }
             }
             else if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MySql)
@@ -3005,6 +3005,7 @@ namespace DatabaseDictionaryClient
             this.tbTableName.Margin = new System.Windows.Forms.Padding(1, 1, 1, 0);
             this.tbTableName.Name = "tbTableName";
             this.tbTableName.Size = new System.Drawing.Size(250, 24);
+            this.tbTableName.TextBox.MinimumSize = new System.Drawing.Size(250, 0);
             // 
             // toolStripSeparator11
             // 
@@ -3022,6 +3023,7 @@ namespace DatabaseDictionaryClient
             this.tstbField.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tstbField.Name = "tstbField";
             this.tstbField.Size = new System.Drawing.Size(150, 25);
+            this.tstbField.TextBox.MinimumSize = new System.Drawing.Size(150, 0);
             // 
             // tsbFieldSearch
             // 

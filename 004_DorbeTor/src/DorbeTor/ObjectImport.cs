@@ -307,7 +307,7 @@ namespace DorbeTor
             {
                 tsql = "Insert into Project_Table_Field_List( cName, cCaption, cType, iLength,  " +
                     "iPrecision, iScale, bConstraint, bAllowEmpty, cMemo, iOrder, cDefaultValue, cCollation,  " +
-                    "iIdentityIncrement, iIdentitySeed, iTableID)  values('" +
+                    "cIdentityIncrement, cIdentitySeed, iTableID)  values('" +
                     SqlText(lvField.Items[i].SubItems[1].Text) + "' ,'" +  //cName
                     StringReplace.Replace(lvField.Items[i].SubItems[2].Text.ToString(), StringReplaceType.SQLSingleMark) + "' ,'" +  //cCaption
                     SqlText(lvField.Items[i].SubItems[3].Text) + "' ,'" +  //cType
@@ -540,7 +540,7 @@ namespace DorbeTor
             sqlDConn = new SqlDatabaseConnectionLocal();
             sqlDConn.WindowsOpen();
 
-            tsql = ObjectData.RetrieveServerObjectsSingleSql(" b.cDatabase='" + SqlText(ObjectDataMain.Owner) + "' and a.name='" + SqlText(ObjectDataMain.Name) + "'", "'U','P','V','TR',''");
+            tsql = ObjectData.RetrieveServerObjectsSingleSql(" a.name='" + SqlText(ObjectDataMain.Name) + "'", "'U','P','V','TR',''");
 
             loDataReader = sqlConn.ExecuteReader(tsql);
             while (loDataReader.Read())
@@ -617,7 +617,7 @@ namespace DorbeTor
                     tObject.Memo = StringReplace.Replace(tObject.Memo, StringReplaceType.SQLSingleMark);
                     tObject.Type = new ObjectDataType(loDataReader["cType"].ToString().Trim());
                 } //end while
-                tsqlList.Add("update Project_Table_List set  cCaption='" + tObject.Caption + "',  cScript='" + tObject.Script.Replace("'", "''") + "', cMemo='" + tObject.Memo + "', cType='" + SqlText(tObject.Type.Abbreviation) + "' where iSysCode=" + tObject.Id.ToString());
+                tsqlList.Add("update Project_Table_List set  cCaption='" + tObject.Caption + "',  cScript='" + tObject.Script + "', cMemo='" + tObject.Memo + "', cType='" + SqlText(tObject.Type.Abbreviation) + "' where iSysCode=" + tObject.Id.ToString());
               
     
                 loDataReader.Close();
@@ -739,7 +739,7 @@ namespace DorbeTor
                     tObject.Memo = StringReplace.Replace(tObject.Memo, StringReplaceType.SQLSingleMark);
                     tObject.Type = new ObjectDataType(loDataReader["cType"].ToString().Trim());
                 } //end while
-                tsqlList.Add("update Project_Table_List set  cCaption='" + tObject.Caption + "',  cScript='" + tObject.Script.Replace("'", "''") + "', cMemo='" + tObject.Memo + "', cType='" + SqlText(tObject.Type.Abbreviation) + "' where iSysCode=" + tObject.Id.ToString());
+                tsqlList.Add("update Project_Table_List set  cCaption='" + tObject.Caption + "',  cScript='" + tObject.Script + "', cMemo='" + tObject.Memo + "', cType='" + SqlText(tObject.Type.Abbreviation) + "' where iSysCode=" + tObject.Id.ToString());
                 
                 loDataReader.Close();
                 

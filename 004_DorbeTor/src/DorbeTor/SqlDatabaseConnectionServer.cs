@@ -7,7 +7,7 @@ namespace DorbeTor
         public SqlDatabaseConnectionServer()
         {
             base.ConnectionString = Information.Project_ConnectionString();
-            base.DefaultDatabase = Information.Database_Database;
+            base.DefaultDatabase = Information.Project_Database;
         }
 
         public void Main()
