@@ -63,28 +63,28 @@ namespace Tests
             db = fixture;
         }
 
-        static T Get<T>(object form, string name)
+        internal static T Get<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
         }
 
-        static void Call(object target, string method, params object[] args)
+        internal static void Call(object target, string method, params object[] args)
         {
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
         }
 
-        static T Find<T>(Form form, string name) where T : Control
+        internal static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
         }
 
         /// <summary>
-        /// Starts frmMain, logs in and picks the project.
+        /// Starts frmMain, logs in and picks the project; texts gets the messages the start shows.
         /// </summary>
-        frmMain Start(string account, int project)
+        internal static frmMain Start(ClientFixture db, string account, int project, List<string> texts = null)
         {
             frmMain main = new frmMain();
-            Ui.Answer(() => main.Show(), dialog: f => f.BeginInvoke((Action)(() =>
+            List<string> shown = Ui.Answer(() => main.Show(), dialog: f => f.BeginInvoke((Action)(() =>
             {
                 if (f is frmLogin)
                 {
@@ -98,20 +98,26 @@ namespace Tests
                     Find<Button>(f, "btnOK").PerformClick();
                 }
             })));
+            if (texts != null) texts.AddRange(shown);
             return main;
+        }
+
+        frmMain Start(string account, int project)
+        {
+            return Start(db, account, project);
         }
 
         /// <summary>
         /// Opens "owner.name" from the server or local list, as a double-click does.
         /// </summary>
-        static frmDictionaryObject Open(frmMain main, string list, string type, string node)
+        internal static frmDictionaryObject Open(frmMain main, string list, string type, string node)
         {
             TreeView tv = Find<TreeView>(main, list);
             Call(main, "OpenObject", tv, tv.Nodes[type].Nodes.Cast<TreeNode>().First(n => n.Text == node));
             return (frmDictionaryObject)main.ActiveMdiChild;
         }
 
-        static ListViewItem Field(frmDictionaryObject form, string name)
+        internal static ListViewItem Field(frmDictionaryObject form, string name)
         {
             return Get<ListView>(form, "lvField").Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == name);
         }
@@ -119,7 +125,7 @@ namespace Tests
         /// <summary>
         /// Double-clicks a field and saves caption and memo in frmDictionaryField.
         /// </summary>
-        static void EditField(frmDictionaryObject form, string name, string caption, string memo)
+        internal static void EditField(frmDictionaryObject form, string name, string caption, string memo)
         {
             Field(form, name).Selected = true;
             Ui.Answer(() => Call(form, "lvField_DoubleClick", form, EventArgs.Empty), dialog: f => f.BeginInvoke((Action)(() =>
@@ -130,7 +136,7 @@ namespace Tests
             })));
         }
 
-        static List<string> Click(frmDictionaryObject form, string button, Func<string, DialogResult> answer = null)
+        internal static List<string> Click(frmDictionaryObject form, string button, Func<string, DialogResult> answer = null)
         {
             return Ui.Answer(() => Get<ToolStripItem>(form, button).PerformClick(), answer);
         }
@@ -138,9 +144,9 @@ namespace Tests
         /// <summary>
         /// Opens the server table, gives it a description and imports it.
         /// </summary>
-        frmDictionaryObject Import(frmMain main, string table)
+        internal static frmDictionaryObject Import(frmMain main, string table, string owner = "dbo")
         {
-            frmDictionaryObject form = Open(main, "tvServer", "U", "dbo." + table);
+            frmDictionaryObject form = Open(main, "tvServer", "U", owner + "." + table);
             Get<ToolStripTextBox>(form, "tbTableName").Text = table + " list";
             Assert.Equal(new[] { "Table add successfully!" }, Click(form, "tsSaveToDictionary"));
             return form;

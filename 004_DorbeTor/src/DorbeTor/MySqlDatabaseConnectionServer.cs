@@ -17,7 +17,7 @@ namespace DorbeTor
             // The connection string and default database are read from Information once, when the
             // object is built. Later changes there do not affect an existing instance.
             base.ConnectionString = Information.Project_ConnectionString();
-            base.DefaultDatabase = Information.Database_Database;
+            base.DefaultDatabase = Information.Project_Database;
         }
 
         public void Main()

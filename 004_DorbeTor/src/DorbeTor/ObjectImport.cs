@@ -450,7 +450,7 @@ namespace DorbeTor
                     "  when 'View' then 'V' end as cType " +
                     "from information_schema.routines " +
                     ") b where a.Schema_Name=b.cDatabase and b.cType in ('" + MySqlText(ObjectDataMain.Type.Abbreviation) + "') and b.cName ='" + MySqlText(ObjectDataMain.Name) +
-                    "' and a.Schema_Name not in('Information_Schema','MySql','Test');";
+                    "' and b.cDatabase='" + MySqlText(ObjectDataMain.Owner) + "' and a.Schema_Name not in('Information_Schema','MySql','Test');";
 
                 if (Convert.ToInt32(sqlConn.RetrieveFirstCellValue(tsql)) <= 0)
                 {
@@ -468,7 +468,7 @@ namespace DorbeTor
                     "  when 'View' then 'V' end as cType " +
                     "from information_schema.routines " +
                     ") b where a.Schema_Name=b.cDatabase and b.cName ='" + MySqlText(ObjectDataMain.Name) +
-                    "' and a.Schema_Name not in('Information_Schema','MySql','Test');";
+                    "' and b.cDatabase='" + MySqlText(ObjectDataMain.Owner) + "' and a.Schema_Name not in('Information_Schema','MySql','Test');";
                     if (Convert.ToInt32(sqlConn.RetrieveFirstCellValue(tsql)) <= 0)
                     {
                         iStatus = 1;
