@@ -10,6 +10,7 @@ dotnet build DatabaseDictionary.sln -nologo -v q
 runner=$(find ~/.nuget/packages/xunit.runner.console/2.9.3 -name xunit.console.exe -path '*net472*' | head -1)
 xvfb=""
 [ -n "$DISPLAY" ] || xvfb="xvfb-run -a"
+rm -f tests/bin/results.xml
 status=0
 $xvfb mono "$runner" tests/bin/Debug/net48/Tests.dll -xml tests/bin/results.xml "$@" || status=$?
 sed -n 's/.*<assembly [^>]*total="\([0-9]*\)" passed="\([0-9]*\)" failed="\([0-9]*\)" skipped="\([0-9]*\)".*/\2 passed, \3 failed, \4 skipped/p' tests/bin/results.xml

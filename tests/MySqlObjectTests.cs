@@ -34,6 +34,8 @@ namespace Tests
             string project = "update Project_List set cServer = @p0, cUsername = @p1, cPassword = @p2, cDefaultDatabase = @p3, cDatabaseType = 'MySql', cCompatibilityLevel = '' where iSysCode = @p4";
             ObjectFixture.Value("DatabaseDictionary", project, MariaDb.Setting("Server"), MariaDb.Setting("Login"), MariaDb.Setting("Password"), MySqlDatabase, FullProject);
             ObjectFixture.Value("DatabaseDictionary", project, MariaDb.Setting("Server"), MariaDb.Setting("Login"), MariaDb.Setting("Password") + "x", MySqlDatabase, ReadProject);
+            // The client fixture's SQL Server object does not belong to this MySQL project.
+            ObjectFixture.Value("DatabaseDictionary", "delete from Project_Table_List where iProjectID = @p0", FullProject);
         }
     }
 
