@@ -368,7 +368,7 @@ namespace DatabaseDictionaryClient
             for (int i = 0; i < strSubDirectory.Length; i++)
             {
                 tsmi = new ToolStripMenuItem();
-                tsmi.Text = strSubDirectory[i].Substring(strSubDirectory[i].LastIndexOf("\\") + 1).ToString();
+                tsmi.Text = Path.GetFileName(strSubDirectory[i]);
                 dirinfo = new DirectoryInfo(strSubDirectory[i]);
 
                 string[] strSubSubDirectory = System.IO.Directory.GetDirectories(strSubDirectory[i]);
@@ -379,7 +379,7 @@ namespace DatabaseDictionaryClient
                     {
                         dirinfoSub = new DirectoryInfo(strSubSubDirectory[j]);
                         tsmiSub = new ToolStripMenuItem();
-                        tsmiSub.Text = strSubSubDirectory[j].Substring(strSubSubDirectory[j].LastIndexOf("\\") + 1).ToString();
+                        tsmiSub.Text = Path.GetFileName(strSubSubDirectory[j]);
                         FileInfo[] fileFormsXmlConfigSub = dirinfoSub.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
                         for (int k = 0; k < fileFormsXmlConfigSub.Length; k++)
                         {
@@ -825,6 +825,9 @@ namespace DatabaseDictionaryClient
             for (int i = 0; i < lvField.Items.Count; i++)
             {
                 fieldlist.Add(CommonInfo.RetrieveFieldObject(lvField.Items[i]));
+                //The page shows captions and memos as text, not as markup
+                fieldlist[i].Caption = StringReplace.Replace(fieldlist[i].Caption, StringReplaceType.All);
+                fieldlist[i].Memo = StringReplace.Replace(fieldlist[i].Memo, StringReplaceType.All);
             }
 
             //Export
@@ -832,6 +835,7 @@ namespace DatabaseDictionaryClient
             string strTemplateContent = System.IO.File.ReadAllText(strTemplatePath, System.Text.Encoding.Default);
             string strHtml = "";
             strHtml = Exporting.CommonReplace(strTemplateContent);
+            strHtml = strHtml.Replace("$ObjectCaption$", StringReplace.Replace(ObjectDataMain.Caption, StringReplaceType.All));
             strHtml = Exporting.ReplaceObject(ObjectDataMain, strHtml);
             strHtml = Exporting.PropertyReplace("Field", fieldlist, strHtml);
             string strTargetPathHtml = DorbeTor.Information.Product_DictionaryDirectory + "\\" + ObjectDataMain.Name + ".html";
@@ -1433,7 +1437,7 @@ namespace DatabaseDictionaryClient
                 }
 
                 //Retrieve The Object And Its Fields And Write To The Word
-                drTable = Connection2.ExecuteReader(ObjectData.RetrieveLocalObjectsSql("iSysCode=" + ObjectDataMain.Id, ObjectDataMain.Type.ToString()));
+                drTable = Connection2.ExecuteReader(ObjectData.RetrieveLocalObjectsSql("iSysCode=" + ObjectDataMain.Id, "'" + ObjectDataMain.Type.Abbreviation + "'"));
                 while (drTable.Read())
                 {
                     tempTableData = CommonInfo.RetrieveLocalObjectData(drTable);
@@ -1492,8 +1496,8 @@ namespace DatabaseDictionaryClient
             sw.Write(strHtml);
             sw.Close();
             fs.Close();
-            System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + "\\Data\\Dictionary\\Style.css", DorbeTor.Information.Product_DocumentDirectory + "\\Style.css", true);
-            System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + "\\Data\\Dictionary\\JavaScript.js", DorbeTor.Information.Product_DocumentDirectory + "\\JavaScript.js", true);
+            System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + "\\Data\\Archive\\Style.css", DorbeTor.Information.Product_DocumentDirectory + "\\Style.css", true);
+            System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + "\\Data\\Archive\\JavaScript.js", DorbeTor.Information.Product_DocumentDirectory + "\\JavaScript.js", true);
             Process.Start(DorbeTor.Information.Product_DocumentDirectory + "\\" + tbArchiveTitle.Text + ".html");
         }
 

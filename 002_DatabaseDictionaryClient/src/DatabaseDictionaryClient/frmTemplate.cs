@@ -37,12 +37,12 @@ namespace DatabaseDictionaryClient
                 // Top-level folders under Template become level-0 category nodes with image 0 and
                 // selected image 1. The SelectedImageIndex of 1 is what the handlers below test to
                 // recognise a category.
-                TreeNode Rt = new TreeNode(Category[i].Substring(Category[i].LastIndexOf("\\") + 1).ToString(), 0, 1);
+                TreeNode Rt = new TreeNode(Path.GetFileName(Category[i]), 0, 1);
                 sarrPath = new DirectoryInfo(Category[i]);
                 String[] Category1 = Directory.GetDirectories(Category[i]);
                 for (int k = 0; k < Category1.Length; k++)
                 {
-                    TreeNode Tnd_Cat = new TreeNode(Category1[k].Substring(Category1[k].LastIndexOf("\\") + 1).ToString(), 0, 1);
+                    TreeNode Tnd_Cat = new TreeNode(Path.GetFileName(Category1[k]), 0, 1);
                     DirectoryInfo Dir1 = new DirectoryInfo(Category1[k]);
                     FileInfo[] File1 = Dir1.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
                     for (int j = 0; j < File1.Length; j++)

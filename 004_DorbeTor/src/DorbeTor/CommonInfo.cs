@@ -25,7 +25,7 @@ namespace DorbeTor
         /// </summary>
         public static void ExportExcelTop(Microsoft.Office.Interop.Excel.Worksheet m_objSheet, ObjectData ObjectDataMain, int RowIndex)
         {
-            ObjectDataType ObjectDataTypeMain = new ObjectDataType(ObjectDataMain.Type.ToString());
+            ObjectDataType ObjectDataTypeMain = new ObjectDataType(ObjectDataMain.Type.Abbreviation);
             m_objSheet.get_Range("A" + RowIndex.ToString(), Type.Missing).Value2 = ObjectDataMain.Name + "[ " + StringReplace.Replace(ObjectDataMain.Caption, StringReplaceType.DBCharacter) + " ] " + ObjectDataTypeMain.FullName + " Dictionary";
             // The last column is 'A' + Length - 1. With 3 names this merges A to C.
             m_objSheet.get_Range("A" + RowIndex.ToString(), ((char)(65 + Information.arrExportName.Length - 1)).ToString() + RowIndex.ToString()).Merge(Type.Missing);
