@@ -406,7 +406,8 @@ namespace DatabaseDictionaryClient
 				string strDocumentSql = "" ; 
 				string strObjectName = cmbProjectName.Text ;  
 				
-				ObjectType strOldType = ObjectType.Table ; 
+				// No section is open before the first object.
+				ObjectType? strOldType = null ; 
 				ObjectData objectItem = new ObjectData() ; 
 
                 string[] exportSQL = RetrieveExportSQL() ;
@@ -697,12 +698,14 @@ namespace DatabaseDictionaryClient
 								// -- 导出表和视图 --  
 								if (strOldType != objectItem.Type.Name)
 								{
-									strOldType = objectItem.Type.Name ;
-                            
 									// Closes the section opened for the previous type before the
 									// next one starts.
-									sbProjectIndex.Append("    </table>" + "\r" + "\n");
-									sbProjectIndex.Append("</tr>" + "\r" + "\n");
+									if (strOldType != null)
+									{
+										sbProjectIndex.Append("    </table>" + "\r" + "\n");
+										sbProjectIndex.Append("</tr>" + "\r" + "\n");
+									}
+									strOldType = objectItem.Type.Name ;
 									sbProjectIndex.Append("<tr bgcolor='#F0F0F0'>" + "\r" + "\n");
 									sbProjectIndex.Append("   <td colspan='2' align=left height=23 onclick=\"" + 
 										"JavaScript:changNavigatorTab('td" + objectItem.Type.FullName + "')\"><b>[ " +

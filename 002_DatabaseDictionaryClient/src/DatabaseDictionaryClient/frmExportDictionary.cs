@@ -430,8 +430,12 @@ namespace DatabaseDictionaryClient
                     while (myFieldReader.Read())
                     {
                         fields.Add(DorbeTor.CommonInfo.RetrieveFieldObject(myFieldReader));
+                        // The pages show captions and memos as text, not as markup.
+                        fields[fields.Count - 1].Caption = StringReplace.Replace(fields[fields.Count - 1].Caption, StringReplaceType.All);
+                        fields[fields.Count - 1].Memo = StringReplace.Replace(fields[fields.Count - 1].Memo, StringReplaceType.All);
                     }
                     myFieldReader.Close();
+                    myObject.Caption = StringReplace.Replace(myObject.Caption, StringReplaceType.All);
                     // Order matters. Common tokens first, then object properties, then the field
                     // list, each applied to the output of the step before.
                     contentStr = DorbeTor.Exporting.CommonReplace(objectPreStr);

@@ -48,6 +48,14 @@ namespace DatabaseDictionaryClient
                 RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
                 return;
             }
+            // Each person has a Generator_Option row, with the names the install script gives it;
+            // the person's row for this project is made when it is missing, so the update has a row.
+            System.Data.SqlClient.SqlCommand sqlComm = new System.Data.SqlClient.SqlCommand("if not exists(select * from Generator_Option where iPersonCode = @iPersonCode and iProjectCode = @iProjectCode) "
+                   + "insert into Generator_Option(cCSharpClass, cDatabaseTableInsert, cDatabaseTableUpdate, cDatabaseTableDelete, cDatabaseTableList, cConnection, cNameSpace, iPersonCode, iProjectCode) "
+                   + "values('@TableName', 'p_@TableName_Insert', 'p_@TableName_Update', 'p_@TableName_Delete', 'p_@TableName_List', 'ConnectionString', 'SynoRix', @iPersonCode, @iProjectCode)");
+            sqlComm.Parameters.Add("@iPersonCode", SqlDbType.Int).Value = DorbeTor.Information.Login_UserCode;
+            sqlComm.Parameters.Add("@iProjectCode", SqlDbType.Int).Value = DorbeTor.Information.Project_Code;
+            client.ExecuteSQLCommand(sqlComm);
             if (client.ExecuteSQL(strSQL))
             {
                 // Order, Name, Caption, Type and Length always head the export list, whatever is

@@ -384,17 +384,17 @@ namespace DatabaseDictionaryClient
                 {
                     if (tvCategory.SelectedNode.SelectedImageIndex == 2)
                     {
-                        tvCategory.SelectedNode.Parent.Nodes.Add(tc.CategoryName);
+                        tvCategory.SelectedNode.Parent.Nodes.Add(new TreeNode(tc.CategoryName, 0, 1));
                     }
                     else
                     {
-                        tvCategory.SelectedNode.Nodes.Add(tc.CategoryName);
+                        tvCategory.SelectedNode.Nodes.Add(new TreeNode(tc.CategoryName, 0, 1));
                     }
                     
                 }
                 else
                 {
-                    tvCategory.Nodes.Add(tc.CategoryName);
+                    tvCategory.Nodes.Add(new TreeNode(tc.CategoryName, 0, 1));
                 }
             }
             // A form shown with ShowDialog is not disposed when it closes, so it is disposed here.
