@@ -83,7 +83,15 @@ sealed class Translator
                     else if (t.Text == ";") { }
                     else Emit(t.Text switch { "!<" => ">=", "!>" => "<=", _ => t.Text });
                     break;
-                case T.Str: Emit(Literal(t.Text)); break;
+                case T.Str:
+                    if (t.Text == "" && i - 2 >= a && (toks[i - 1].IsOp("=") || toks[i - 1].IsOp("<>") || toks[i - 1].IsOp("!=")) && toks[i - 2].IsName && !toks[i - 2].Is("end"))
+                    {   // column = '': '' takes the column's type (0 for a number) through standin.empty
+                        int j = i - 2;
+                        while (j - 2 >= a && toks[j - 1].IsOp(".") && toks[j - 2].IsName) j -= 2;
+                        Emit("standin.empty(" + Tr(j, i - 1) + ")");
+                    }
+                    else Emit(Literal(t.Text));
+                    break;
                 case T.Num: Emit(t.Text); break;
                 case T.Var: Emit(variable(t.Text)); break;
                 case T.QIdent: Emit(Name(t)); break;

@@ -39,6 +39,14 @@ begin
   end if;
   return $1::text;
 end $$;
+-- '' compared with a column takes the column's type, as SQL Server converts it: 0 for a number, '' for a string
+create or replace function standin.empty(anyelement) returns anyelement language plpgsql immutable as $$
+begin
+  if pg_typeof($1) in ('smallint'::regtype, 'integer'::regtype, 'bigint'::regtype, 'numeric'::regtype, 'real'::regtype, 'double precision'::regtype, 'standin.bit'::regtype) then
+    return 0;
+  end if;
+  return '';
+end $$;
 create or replace function standin.db_name() returns text language sql stable as $$
   select coalesce(shobj_description(oid, 'pg_database'), datname) from pg_database where datname = current_database() $$;
 create or replace function standin.unquote(text) returns text language sql immutable as $$
