@@ -83,7 +83,7 @@ namespace Tests
             Assert.Contains("3. v_Customer（Customer names）", word);
         }
 
-        [Fact(Skip = "SQL Server stand-in: \"iTableID=''\" on a bigint column fails (\"Conversion failed: invalid input syntax for type bigint\"), where SQL Server reads '' as 0")]
+        [Fact]
         public void ExportArchiveWritesTheNotesSite()
         {
             Scalar("insert into Archive_List(iTableID, cTitle, cContent, iProjectID) values(0, 'Naming', 'Names in <English>', @p0)", db.FullProject);
