@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using DatabaseDictionaryClient;
@@ -27,7 +26,8 @@ namespace Tests
 
         public ClientFixture()
         {
-            InstallDictionary();
+            // The dictionary database, installed through the server's own frmDatabaseUpdate.
+            Dictionary.Open();
             MakeProjectDatabase();
 
             Account2 = Account + "b";
@@ -112,40 +112,6 @@ namespace Tests
         {
             Exec(sql, values);
             using (SqlConnection conn = Open("DatabaseDictionary")) return Convert.ToInt32(Command(conn, select, values).ExecuteScalar());
-        }
-
-        /// <summary>
-        /// Creates DatabaseDictionary when missing and runs the install script of 003
-        /// frmDatabaseUpdate.cs (which also upgrades an older dictionary), its lines joined with CR
-        /// and run at each "--spliter" line as that form does.
-        /// </summary>
-        static void InstallDictionary()
-        {
-            using (SqlConnection master = Open("master"))
-            {
-                if (new SqlCommand("select * from sysdatabases where name = 'DatabaseDictionary'", master).ExecuteScalar() == null)
-                    new SqlCommand("CREATE DATABASE [DatabaseDictionary]", master).ExecuteNonQuery();
-            }
-            string source = File.ReadAllText(Path.Combine(StandIn.Root, "003_DatabaseDictionaryServer", "src", "frmDatabaseUpdate.cs"));
-            SortedDictionary<int, string> lines = new SortedDictionary<int, string>();
-            foreach (Match m in Regex.Matches(source, "scriptLines\\[(0x[0-9a-fA-F]+|\\d+)\\] = \"((?:[^\"\\\\]|\\\\.)*)\";"))
-            {
-                string index = m.Groups[1].Value;
-                lines[index.StartsWith("0x") ? Convert.ToInt32(index.Substring(2), 16) : int.Parse(index)] = Regex.Replace(m.Groups[2].Value, "\\\\(.)", "$1");
-            }
-            using (SqlConnection conn = Open("DatabaseDictionary"))
-            {
-                string sql = "";
-                foreach (string line in lines.Values)
-                {
-                    if (line.Trim().ToLower() == "--spliter")
-                    {
-                        new SqlCommand(sql.Trim(), conn).ExecuteNonQuery();
-                        sql = "";
-                    }
-                    else sql += line + '\r';
-                }
-            }
         }
 
         void MakeProjectDatabase()

@@ -50,7 +50,6 @@ namespace Tests
                 Assert.Equal("Unregistered Company", Srv.Get<Label>(main, "lblStatus").Text);
                 main.Dispose();
                 Dictionary.Execute("delete from Manager_List where cName = @cName", new SqlParameter("@cName", manager));
-                Dictionary.Install();
             }
         }
 
@@ -299,8 +298,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs frmDatabaseUpdate's script (also after frmRemoteConnSet's older one, which re-creates
-        /// the PersonProject_List view without cMemo and cDatabaseType).
+        /// Runs frmDatabaseUpdate's script, which creates the dictionary when missing and upgrades it.
         /// </summary>
         public static void Install()
         {
