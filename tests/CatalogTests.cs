@@ -19,13 +19,15 @@ namespace Tests
             master.Close();
             SqlDatabaseConnection conn = new SqlDatabaseConnection();
             Assert.True(conn.WindowsOpen(StandIn.ConnectionString("CatalogProject")), conn.Exceptions);
+            conn.ExecuteSQL("IF EXISTS (select * from dbo.sysobjects where id = OBJECT_ID(N'[dbo].[OrderCities]')) DROP VIEW [dbo].[OrderCities]");
             conn.ExecuteSQL("IF EXISTS (select * from dbo.sysobjects where id = OBJECT_ID(N'[dbo].[Orders]')) DROP TABLE [dbo].[Orders]");
             Assert.True(conn.ExecuteSQL("CREATE TABLE [dbo].[Orders] ([iOrderID] [int] IDENTITY (100, 5) NOT NULL, [cCity] [nvarchar] (40) NULL CONSTRAINT [DF_Orders_cCity] DEFAULT ('Paris'), [nAmount] [decimal] (10, 2) NOT NULL DEFAULT (0))"), conn.Exceptions);
+            Assert.True(conn.ExecuteSQL("CREATE VIEW [dbo].[OrderCities] AS select iOrderID, cCity, nAmount * 2 as nDouble from Orders"), conn.Exceptions);
             Assert.True(conn.ExecuteSQL("EXEC sp_addextendedproperty N'MS_Description', N'City of delivery', N'user', N'dbo', N'table', N'Orders', N'column', N'cCity'"), conn.Exceptions);
             conn.Close();
         }
 
-        static Dictionary<string, DataField> Fields(string version)
+        static Dictionary<string, DataField> Fields(string version, string table)
         {
             Information.Project_DatabaseType = Information.DatabaseType.MSSqlServer;
             Information.Project_Version = version;
@@ -36,7 +38,7 @@ namespace Tests
             SqlDatabaseConnectionServer conn = new SqlDatabaseConnectionServer();
             Assert.True(conn.WindowsOpen(), conn.Exceptions);
             Dictionary<string, DataField> fields = new Dictionary<string, DataField>();
-            SqlDataReader reader = conn.ExecuteReader(DataField.RetrieveServerDataFieldSql("", "Orders"));
+            SqlDataReader reader = conn.ExecuteReader(DataField.RetrieveServerDataFieldSql("", table));
             while (reader.Read())
             {
                 DataField field = CommonInfo.RetrieveFieldObject(reader);
@@ -52,7 +54,7 @@ namespace Tests
         [InlineData("90")]
         public void TableFieldsComeWithLengthsIdentityAndDefaults(string version)
         {
-            Dictionary<string, DataField> fields = Fields(version);
+            Dictionary<string, DataField> fields = Fields(version, "Orders");
             Assert.Equal(3, fields.Count);
             Assert.Equal("int", fields["iOrderID"].Type);
             Assert.Equal("5", fields["iOrderID"].IdentityIncrement);
@@ -66,6 +68,11 @@ namespace Tests
             Assert.Equal(2, fields["nAmount"].Scale);
             Assert.Equal(version == "80" ? "City of delivery" : "", fields["cCity"].Caption);
             Assert.Equal(version == "80" ? "iOrderID" : "", fields["iOrderID"].Caption);
+
+            Dictionary<string, DataField> view = Fields(version, "OrderCities");
+            Assert.Equal("nvarchar", view["cCity"].Type);
+            Assert.Equal(40, view["cCity"].Length);
+            Assert.Equal("int", view["iOrderID"].Type);
         }
     }
 }

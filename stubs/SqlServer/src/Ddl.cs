@@ -312,6 +312,27 @@ sealed partial class Session
         Remember(name);
         Remember(tr.Names.Values.ToArray());
         SaveModule(name, "V", null, ModuleText(c, s));
+        ViewColumnTypes(name, select);
+    }
+
+    /// <summary>A view's column that selects a column takes that column's SQL Server type and sizes, as in SQL Server's
+    /// catalog; PostgreSQL names the column each result column comes from when it describes the select.</summary>
+    void ViewColumnTypes(string name, string select)
+    {
+        var origins = Guarded(() =>
+        {
+            using var cmd = Command(select);
+            using var r = cmd.ExecuteReader(System.Data.CommandBehavior.SchemaOnly);
+            return r.GetColumnSchema().Select((col, i) => (i + 1, col.TableOID, col.ColumnAttributeNumber)).Where(o => o.TableOID != 0)
+                .Select(o => $"({o.Item1}, {o.TableOID}::oid, {o.ColumnAttributeNumber})").ToList();
+        });
+        string view = Translator.Literal(name.ToLowerInvariant());
+        NonQuery($"delete from standin.columns where tbl = {view}");
+        if (origins.Count == 0) return;
+        NonQuery("insert into standin.columns(tbl, col, type, length, prec, scale, coll) select v.relname, va.attname, m.type, m.length, m.prec, m.scale, m.coll"
+            + $" from (values {string.Join(", ", origins)}) as o(vnum, toid, tnum) join pg_class v on v.relname = {view} and v.relnamespace = 'dbo'::regnamespace"
+            + " join pg_attribute va on va.attrelid = v.oid and va.attnum = o.vnum join pg_attribute ta on ta.attrelid = o.toid and ta.attnum = o.tnum"
+            + " join pg_class t on t.oid = o.toid join standin.columns m on m.tbl = t.relname and m.col = ta.attname");
     }
 
     void CreateModule(Ctx c, Stmt s, string type)

@@ -94,6 +94,7 @@ static class Parser
             if (t.Is("select") && (prev.Is("union") || prev.Is("all") || prev.Is("except") || prev.Is("intersect"))) continue;
             if (kind == "insert" && !seenSelect && (t.Is("select") || t.Is("exec") || t.Is("execute"))) { seenSelect = true; continue; }
             if (kind == "update" && !seenSet && t.Is("set")) { seenSet = true; continue; }
+            if (kind == "alter" && t.Is("alter") && toks[i + 1].Is("column")) continue; // ALTER TABLE ... ALTER COLUMN
             return i;
         }
         return i;
