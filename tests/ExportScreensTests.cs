@@ -95,7 +95,9 @@ namespace Tests
             form.Close();
 
             Assert.Contains("Names in &lt;English&gt;", File.ReadAllText(Document(DorbeTor.Information.Project_Database + ".html")));
-            Assert.Contains("iOrder is the key", File.ReadAllText(Document("Orders.html")));
+            string orders = File.ReadAllText(Document("Orders.html"));
+            Assert.Contains("iOrder is the key", orders);
+            Assert.Contains("SELNEREX Version: " + DatabaseDictionaryClient.Information.ProductVersion + " auto created", orders);
             Assert.True(File.Exists(Document("v_Customer.html")));
             Assert.False(File.Exists(Document("Customer.html")));
             string main = File.ReadAllText(Document("main.html"));

@@ -44,6 +44,7 @@ namespace DatabaseDictionaryClient
             #region Load Configuration
             // The program's own folder: Template, Data and Export sit beside the program.
             DorbeTor.Information.Product_CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
+            DorbeTor.Information.Product_Version = Information.ProductVersion;
             string ConfigFilePath = "RemoteConnSet.xml";
             try
             {
