@@ -289,7 +289,7 @@ namespace SynoRix.Data.SqlClient
 		public string RetrieveFirstCellValue(string SQL) //返回第一个单元格的值
 		{							
 			SqlCommand SQLcmd = new SqlCommand(SQL, dbConn);
-			return SQLcmd.ExecuteScalar().ToString();		
+			return Convert.ToString(SQLcmd.ExecuteScalar());		
 		}	
 		#endregion
 	
@@ -403,7 +403,7 @@ namespace SynoRix.Data.SqlClient
 		public string RetrieveFieldValue(string TableName,string FieldName,string Condition) 
 		{					
 			SqlCommand SQLcmd = new SqlCommand("Select " + FieldName + " from " + TableName + " where " + Condition, dbConn);
-			return SQLcmd.ExecuteScalar().ToString();		
+			return Convert.ToString(SQLcmd.ExecuteScalar());		
 		}	
 		#endregion
 

@@ -141,7 +141,7 @@ namespace SynoRix.Data.SqlClient
 		public	    string   RetrieveFirstCellValue(string   SQL)
 		{
             SqlCommand cmd = new SqlCommand(SQL, this.dbConn);
-			return cmd.ExecuteScalar().ToString();	
+			return System.Convert.ToString(cmd.ExecuteScalar());	
 		}
 
 		public    bool     ExecuteTransation(ArrayList   SQL)
@@ -180,7 +180,7 @@ namespace SynoRix.Data.SqlClient
 		public string  RetrieveFieldValue(string        TableName,string      FieldName,string     Condition)
 		{
             SqlCommand cmd = new SqlCommand("Select "+FieldName+" from "+TableName+" where " + Condition, this.dbConn);    
-			return cmd.ExecuteScalar().ToString();		
+			return System.Convert.ToString(cmd.ExecuteScalar());		
 		}
 
 		#region 组件设计器生成的代码
