@@ -146,7 +146,7 @@ namespace DatabaseDictionary
 		public string RetrieveFirstCellValue(string SQL)
 		{
 			SqlCommand dbComm = new System.Data.SqlClient.SqlCommand(SQL, dbConn);			
-			return dbComm.ExecuteScalar().ToString();			
+			return System.Convert.ToString(dbComm.ExecuteScalar());			
 		}
 
 		/// <summary>
@@ -217,7 +217,7 @@ namespace DatabaseDictionary
 		{
 			SqlCommand dbComm = new 
 				System.Data.SqlClient.SqlCommand("Select "+FieldName+ " from "+TableName+" where "+Condition, dbConn);
-			return dbComm.ExecuteScalar().ToString();			
+			return System.Convert.ToString(dbComm.ExecuteScalar());			
 		}		
 	}
 }
