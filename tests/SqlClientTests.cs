@@ -56,6 +56,32 @@ namespace Tests
         }
 
         [Fact]
+        public void NoRowGivesAnEmptyValueInEveryConnectionClass()
+        {
+            FreshTable().Close();
+            string cs = StandIn.ConnectionString("SqlClientTest"), noRow = "select cName from Person_List where 1 = 0";
+            SqlDatabaseConnection full = Open("SqlClientTest");
+            Assert.Equal("", full.RetrieveFirstCellValue(noRow));
+            Assert.Equal("", full.RetrieveFieldValue("Person_List", "cName", "1 = 0"));
+            full.Close();
+            SqlDatabaseConnectionLocal local = new SqlDatabaseConnectionLocal();
+            Assert.True(local.WindowsOpen(cs));
+            Assert.Equal("", local.RetrieveFirstCellValue(noRow));
+            Assert.Equal("", local.RetrieveFieldValue("Person_List", "cName", "1 = 0"));
+            local.Close();
+            DatabaseDictionary.SqlDatabaseConnection setup = new DatabaseDictionary.SqlDatabaseConnection();
+            Assert.True(setup.WindowsOpen(cs));
+            Assert.Equal("", setup.RetrieveFirstCellValue(noRow));
+            Assert.Equal("", setup.RetrieveFieldValue("Person_List", "cName", "1 = 0"));
+            setup.Close();
+            DatabaseDictionary.SqlDatabaseConnectionLocal setupLocal = new DatabaseDictionary.SqlDatabaseConnectionLocal();
+            Assert.True(setupLocal.WindowsOpen(cs));
+            Assert.Equal("", setupLocal.RetrieveFirstCellValue(noRow));
+            Assert.Equal("", setupLocal.RetrieveFieldValue("Person_List", "cName", "1 = 0"));
+            setupLocal.Close();
+        }
+
+        [Fact]
         public void WrongPasswordFailsWithTheMessageInExceptions()
         {
             SqlDatabaseConnection conn = new SqlDatabaseConnection();
