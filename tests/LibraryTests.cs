@@ -60,6 +60,9 @@ namespace Tests
             Assert.Contains("'Title' is not allow empty.", texts[0]);
             tb.Text = "x";
             Assert.True(v.Validate());
+            v.Add(new DataGridViewTextBoxEditingControl(), "Cell", ContentType.NotEmpty);
+            Assert.Contains("'Cell' is not allow empty.", Ui.Answer(() => result = v.Validate())[0]);
+            Assert.False(result);
         }
     }
 }

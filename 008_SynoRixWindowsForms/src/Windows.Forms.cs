@@ -376,9 +376,9 @@ namespace SynoRix.Windows.Forms
 			for ( int intIndex = 0; intIndex < ControlDataBase.Length; intIndex ++ )
 			{
 				#region 区分各种控件类型
-				// Matching the exact runtime type name means a subclass of TextBox or ComboBox, or
-				// any other control, is skipped and counts as passing. A null control throws here.
-				if ( ControlDataBase[intIndex].ControlName.GetType().ToString() == "System.Windows.Forms.TextBox" )
+				// A TextBox or ComboBox, subclasses included, is checked; any other control is
+				// skipped and counts as passing.
+				if ( ControlDataBase[intIndex].ControlName is System.Windows.Forms.TextBox )
 				{
 					// Validation stops at the first failing control, so only one error dialog is
 					// shown and only that control gets focus.
@@ -387,7 +387,7 @@ namespace SynoRix.Windows.Forms
 					else
 						continue;
 				}
-				else if ( ControlDataBase[intIndex].ControlName.GetType().ToString() == "System.Windows.Forms.ComboBox" )
+				else if ( ControlDataBase[intIndex].ControlName is System.Windows.Forms.ComboBox )
 				{
 					if ( ValidateComboBox( ControlDataBase[intIndex] ) == false )
 						return false;

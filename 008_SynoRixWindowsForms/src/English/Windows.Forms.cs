@@ -355,9 +355,9 @@ namespace SynoRix.Windows.Forms.English
 			for ( int intIndex = 0; intIndex < ControlDataBase.Length; intIndex ++ )
 			{
 				#region 区分各种控件类型
-				// Only the exact TextBox and ComboBox types are checked. Other types, including
-				// subclasses, pass without any check, and a null control throws.
-				if ( ControlDataBase[intIndex].ControlName.GetType().ToString() == "System.Windows.Forms.TextBox" )
+				// TextBox and ComboBox controls, subclasses included, are checked. Other types pass
+				// without any check.
+				if ( ControlDataBase[intIndex].ControlName is System.Windows.Forms.TextBox )
 				{
 					// The first failure stops the loop, so the user sees one message and focus
 					// moves to that control.
@@ -366,7 +366,7 @@ namespace SynoRix.Windows.Forms.English
 					else
 						continue;
 				}
-				else if ( ControlDataBase[intIndex].ControlName.GetType().ToString() == "System.Windows.Forms.ComboBox" )
+				else if ( ControlDataBase[intIndex].ControlName is System.Windows.Forms.ComboBox )
 				{
 					if ( ValidateComboBox( ControlDataBase[intIndex] ) == false )
 						return false;
