@@ -57,6 +57,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ConnectionGivesEmptyForNoRowAndCountsAffectedRows()
+        {
+            SynoRix.Data.MySqlClient.MySqlDatabaseConnection conn = new SynoRix.Data.MySqlClient.MySqlDatabaseConnection();
+            Assert.True(conn.WindowsOpen("server=" + MariaDb.Setting("Server") + ";user id=" + MariaDb.Setting("Login") + ";pwd=" + MariaDb.Setting("Password") + ";database=" + db.MySqlDatabase + "2"), conn.Exceptions);
+            Assert.Equal("", conn.RetrieveFirstCellValue("select iInvoiceID from Invoice where 1 = 0"));
+            Assert.Equal("", conn.RetrieveFieldValue("Invoice", "iInvoiceID", "1 = 0"));
+            Assert.Equal(2, conn.RetrieveAffectRecordNum("insert into Invoice values (1), (2)"));
+            Assert.Equal(2, conn.RetrieveAffectRecordNum("select * from Invoice"));
+            Assert.Equal(2, conn.RetrieveAffectRecordNum("delete from Invoice"));
+            conn.Close();
+        }
+
+        [Fact]
         public void ImportTakesTheColumnCommentAsCaption()
         {
             frmMain main = ObjectTests.Start(db, db.Account, db.FullProject);

@@ -18,8 +18,8 @@ namespace SynoRix.Data.MySqlClient
 	/// </summary>
 	public class MySqlDatabaseConnection : System.ComponentModel.Component
 	{
-		protected static string _ConnectionString = string.Empty;   //store connection string  
-		protected static string _DefaultDatabase = string.Empty; //store default database  
+		protected string _ConnectionString = string.Empty;   //store connection string  
+		protected string _DefaultDatabase = string.Empty; //store default database  
         
 		//the connection string  
 		public string ConnectionString 
@@ -239,10 +239,11 @@ namespace SynoRix.Data.MySqlClient
 		public string[]  ExecuteSQLCommandToArray(MySqlCommand mysqlComm) 
 		{
 			string[] rtn={"1","出错"};
+			MySqlDataReader sqlReader = null;
 			try 
 			{
 				mysqlComm.Connection = this.dbConn;
-				MySqlDataReader sqlReader = mysqlComm.ExecuteReader();
+				sqlReader = mysqlComm.ExecuteReader();
 				while (sqlReader.Read()) 
 				{
 					rtn[0]=sqlReader[0].ToString() ;
@@ -253,6 +254,7 @@ namespace SynoRix.Data.MySqlClient
 			} 
 			catch (Exception e) 
 			{   
+				if (sqlReader != null) sqlReader.Close();
 				rtn[1]=this.SetException(e.Message.ToString());
 			}  
 			return rtn;
@@ -354,7 +356,7 @@ namespace SynoRix.Data.MySqlClient
 		public string RetrieveFirstCellValue(string SQL) 
 		{
 			MySqlCommand SQLComm = new MySqlCommand(SQL, this.dbConn);
-			return  SQLComm.ExecuteScalar().ToString();
+			return  Convert.ToString(SQLComm.ExecuteScalar());
 
 		}  
         
@@ -389,6 +391,7 @@ namespace SynoRix.Data.MySqlClient
 			MySqlDataAdapter SQLCAdapter = new MySqlDataAdapter(SQL, this.dbConn);
             DataSet DS1 = new DataSet();
             SQLCAdapter.Fill(DS1, "_TableName");
+			if (DS1.Tables["_TableName"] == null) return Convert.ToInt32(RetrieveFirstCellValue("select row_count()"));
 			return DS1.Tables["_TableName"].Rows.Count;
 		}  
               
@@ -479,7 +482,7 @@ namespace SynoRix.Data.MySqlClient
         {
             MySqlCommand SQLComm = new MySqlCommand("Select " + FieldName
                    + " from " + TableName + " where " + Condition, this.dbConn);
-            return SQLComm.ExecuteScalar().ToString();
+            return Convert.ToString(SQLComm.ExecuteScalar());
         }
         /// <summary>
         /// bind dropdownlist
