@@ -257,6 +257,18 @@ namespace Tests
         }
 
         [Fact]
+        public void UpdateGivesAPersonWithoutOptionsTheDefaultOnesBesideAnOlderOptionRow()
+        {
+            string name = Dictionary.NewName();
+            Dictionary.Execute("insert into Generator_Option(cCSharpClass, cDatabaseTableInsert, cDatabaseTableUpdate, cDatabaseTableDelete, cDatabaseTableList, cNameSpace) values('a', 'b', 'c', 'd', 'e', @cName)", new SqlParameter("@cName", name));
+            Dictionary.Execute("insert into Person_List(cName, cAccount, cPassword) values(@cName, @cName, '')", new SqlParameter("@cName", name));
+            Dictionary.Install();
+            Assert.Equal(1, Convert.ToInt32(Dictionary.Value("select count(*) from Generator_Option where iPersonCode = (select iSysCode from Person_List where cAccount = @cName)", new SqlParameter("@cName", name))));
+            Dictionary.Execute("delete from Generator_Option where cNameSpace = @cName or iPersonCode = (select iSysCode from Person_List where cAccount = @cName)", new SqlParameter("@cName", name));
+            Dictionary.Execute("delete from Person_List where cAccount = @cName", new SqlParameter("@cName", name));
+        }
+
+        [Fact]
         public void MadeUpSerialIsRefusedAndLeavesRegisterSNEmpty()
         {
             Dictionary.Unregister();

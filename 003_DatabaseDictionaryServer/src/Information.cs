@@ -173,7 +173,7 @@ namespace DatabaseDictionaryServer
         {
             // Keys are the UI culture name with hyphens turned to underscores, then the resource
             // name: "en-US" and "Save" give "en_US_Save".
-            return MainResources.GetString(Thread.CurrentThread.CurrentUICulture.Name.Replace('-', '_') + "_" + ResourceName);
+            return rmMain.GetString(Thread.CurrentThread.CurrentUICulture.Name.Replace('-', '_') + "_" + ResourceName);
         }
 
 

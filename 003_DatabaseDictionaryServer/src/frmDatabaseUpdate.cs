@@ -92,12 +92,16 @@ namespace DatabaseDictionaryServer
 					isOK= databaseConnection.ExecuteSQL(sqlCreate);
 					if(!isOK) {
 						lblMain.Text= "Database Create failed!";
+						databaseConnection.Close();
+						databaseConnection.Dispose();
 						IsBusy(false);
 						return;
 					}
 				}
 			} catch {
 				lblMain.Text= "Database Create failed!";
+				databaseConnection.Close();
+				databaseConnection.Dispose();
 				IsBusy(false);
 				return;
 			}
@@ -457,7 +461,7 @@ namespace DatabaseDictionaryServer
 			scriptLines[0xf6] = "	select '@TableName', 'p_@TableName_Insert', 'p_@TableName_Update', 'p_@TableName_Delete',";
 			scriptLines[0xf7] = "		'p_@TableName_List','ConnectionString','SynoRix',iSysCode";
 			scriptLines[0xf8] = "	from Person_List where isyscode not in(";
-			scriptLines[0xf9] = "		select iPersonCode from Generator_Option";
+			scriptLines[0xf9] = "		select iPersonCode from Generator_Option where iPersonCode is not null";
 			scriptLines[250] = "		)";
 			scriptLines[0xfb] = "--spliter";
 			scriptLines[0xfc] = "if not Exists(select * from syscolumns where id=(select id from sysobjects where name='Generator_Option')";
