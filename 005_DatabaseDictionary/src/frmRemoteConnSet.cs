@@ -38,7 +38,13 @@ namespace DatabaseDictionary
 		private void IsBusy(bool status)
 		{
 			// Disables both buttons while busy and sets SystemBusy, which FormClosing reads to
-			// refuse closing until the setup thread calls IsBusy(false).
+			// refuse closing until the setup thread calls IsBusy(false). Called from the setup
+			// thread, it changes the buttons on the window's own thread.
+			if(InvokeRequired)
+			{
+				Invoke(new Action<bool>(IsBusy), status);
+				return;
+			}
 			if(status)
 			{
 				btnSave.Enabled = false;
@@ -73,15 +79,18 @@ namespace DatabaseDictionary
 
 		private void SetupSQL()
 		{
+			// The setup thread reads the boxes on the window's own thread.
+			string dataSource = "", username = "", password = "";
+			Invoke(new MethodInvoker(delegate { dataSource = tbDataSource.Text; username = tbUsername.Text; password = tbPassword.Text; }));
 			// Checks run before IsBusy(true), so these early returns leave the buttons enabled.
-			if(tbDataSource.Text == "")
+			if(dataSource == "")
 			{
 				MessageBox.Show("请输入数据源！", "安装程序",
 					System.Windows.Forms.MessageBoxButtons.OK);
 				return;
 			}
 
-			if(tbUsername.Text == "")
+			if(username == "")
 			{
 				MessageBox.Show("请输入登录名！", "安装程序",
 					System.Windows.Forms.MessageBoxButtons.OK);
@@ -94,8 +103,8 @@ namespace DatabaseDictionary
 			// ConnectionString and DefaultDatabase are set on the type, not on pubDBLocal, so they
 			// apply to every SqlDatabaseConnectionLocal. The first connection targets master,
 			// because the catalogue database may not exist yet.
-			SqlDatabaseConnectionLocal.ConnectionString = "server=" + tbDataSource.Text
-				+ ";uid=" + tbUsername.Text + ";pwd=" + tbPassword.Text + ";database=master";
+			SqlDatabaseConnectionLocal.ConnectionString = "server=" + dataSource
+				+ ";uid=" + username + ";pwd=" + password + ";database=master";
 			SqlDatabaseConnectionLocal.DefaultDatabase = "master";
 
 			if(!pubDBLocal.WindowsOpen())
@@ -160,6 +169,8 @@ namespace DatabaseDictionary
 						{
 							MessageBox.Show("数据库创建失败！", "安装程序",
 								System.Windows.Forms.MessageBoxButtons.OK);
+							pubDBLocal.Close();
+							pubDBLocal.Dispose();
 							IsBusy(false);
 							return;
 						}
@@ -169,6 +180,8 @@ namespace DatabaseDictionary
 				{
 					MessageBox.Show("数据库创建失败！", "安装程序",
 						System.Windows.Forms.MessageBoxButtons.OK);
+					pubDBLocal.Close();
+					pubDBLocal.Dispose();
 					IsBusy(false);
 					return;
 				}
@@ -179,8 +192,8 @@ namespace DatabaseDictionary
 
 				pubDBLocal = new SqlDatabaseConnectionLocal();
 				SqlDatabaseConnectionLocal.ConnectionString = "server=" +
-					tbDataSource.Text
-					+ ";uid=" + tbUsername.Text + ";pwd=" + tbPassword.Text
+					dataSource
+					+ ";uid=" + username + ";pwd=" + password
 					+ ";database=DatabaseDictionary";
 				SqlDatabaseConnectionLocal.DefaultDatabase = "DatabaseDictionary";
 
@@ -218,7 +231,7 @@ namespace DatabaseDictionary
 
 				if(bCheckOver)
 				{
-					SaveConfig();
+					Invoke(new MethodInvoker(SaveConfig));
 					MessageBox.Show("数据库安装/升级成功！", "安装程序",
 						System.Windows.Forms.MessageBoxButtons.OK);
 
