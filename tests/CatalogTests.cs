@@ -58,7 +58,7 @@ namespace Tests
             Assert.Equal(3, fields.Count);
             Assert.Equal("int", fields["iOrderID"].Type);
             Assert.Equal("5", fields["iOrderID"].IdentityIncrement);
-            Assert.Equal("1", fields["iOrderID"].IdentitySeed.Substring(0, 1));
+            Assert.Equal("100", fields["iOrderID"].IdentitySeed);
             Assert.False(fields["iOrderID"].AllowEmpty);
             Assert.Equal("nvarchar", fields["cCity"].Type);
             Assert.Equal(40, fields["cCity"].Length);

@@ -55,6 +55,26 @@ namespace Tests
         }
 
         [Fact]
+        public void GenerateGivesCSharpTypesAndLeavesStrayCloseTags()
+        {
+            int measure = db.AddObject("Measure", "U", "Measures", "");
+            db.AddField(measure, 1, "sCount", "Count", "smallint", 2);
+            db.AddField(measure, 2, "rRate", "Rate", "real", 4);
+            db.AddField(measure, 3, "fValue", "Value", "float", 8);
+            string template = Path.Combine(Path.GetTempPath(), "Types.xml");
+            File.WriteAllText(template, "<Templates><Template><Directory>x</Directory><Content>[Field]$FieldName$ $Field.DataType.CSharpVariant$ is a field[/Separator];[/Field] [/Field]</Content></Template></Templates>");
+
+            frmDictionaryObject form = Open("Measure");
+            foreach (ListViewItem item in Find<ListView>(form, "lvField").Items) item.Checked = true;
+            Call(form, "DoGenerator", new ToolStripMenuItem { Tag = template }, EventArgs.Empty);
+
+            frmCodeShow show = (frmCodeShow)OpenForms<frmCodeShow>().Single();
+            Assert.Equal("sCount short is a field[/Separator];rRate float is a field[/Separator];fValue double is a field[/Separator]; [/Field]", Find<TextBox>(show, "tbCode").Text);
+            show.Close();
+            form.Close();
+        }
+
+        [Fact]
         public void GenerateWithNoFieldCheckedIsRefused()
         {
             frmDictionaryObject form = Open("Customer");

@@ -104,14 +104,14 @@ namespace Tests
             }
         }
 
-        int AddObject(string name, string type, string caption, string memo)
+        public int AddObject(string name, string type, string caption, string memo)
         {
             Scalar("insert into Project_Table_List(cName, cCaption, iProjectID, cMemo, cType, cScript, cOwner) values(@p0, @p1, @p2, @p3, @p4, '', 'dbo')",
                 name, caption, FullProject, memo, type);
             return Convert.ToInt32(Scalar("select max(iSysCode) from Project_Table_List where cName = @p0 and iProjectID = @p1", name, FullProject));
         }
 
-        void AddField(int table, int order, string name, string caption, string type, int length)
+        public void AddField(int table, int order, string name, string caption, string type, int length)
         {
             Scalar("insert into Project_Table_Field_List(cName, cCaption, cType, iLength, iPrecision, iScale, bConstraint, bAllowEmpty, cMemo, iOrder, iTableID, cCollation, cDefaultValue, cIdentityIncrement, cIdentitySeed) " +
                 "values(@p0, @p1, @p2, @p3, 0, 0, @p4, @p5, @p6, @p7, @p8, '', '', '', '')",

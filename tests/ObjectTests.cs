@@ -190,6 +190,12 @@ namespace Tests
             Assert.Equal(new[] { "Items list update successfully!" }, Click(form, "tsmUpdateFromScource"));
             Assert.Equal(new[] { "iItemID", "cLabel" }, Get<ListView>(form, "lvField").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
             Assert.Equal("varchar", Field(form, "cLabel").SubItems[3].Text);
+
+            Get<ToolStripTextBox>(form, "tbTableName").Text = "Items' list";
+            Assert.Equal(new[] { "Table field edit successfully!" }, Click(form, "tsSaveToDictionary"));
+            Click(form, "tsmUpdateFromScource");
+            Assert.Equal(new[] { "Items' list update successfully!" }, Click(form, "tsmUpdateFromScource"));
+            Assert.Equal("Items' list", ObjectFixture.Value("DatabaseDictionary", "select cCaption from Project_Table_List where cName = 'Items' and iProjectID = @p0", db.FullProject));
             main.Close();
         }
 

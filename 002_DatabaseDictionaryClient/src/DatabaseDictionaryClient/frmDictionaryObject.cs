@@ -749,7 +749,7 @@ namespace DatabaseDictionaryClient
             string[] strUpdateStatus;
             string[] strObjectInfo;
             int iLocalExistStatus = ObjectImport.ObjectExistStatus(ObjectDataMain);
-            if (iLocalExistStatus == 0)
+            if (iLocalExistStatus == 3)
             {
                 strUpdateStatus = ObjectImport.Refresh(ObjectDataMain, lvField);
                 if (Convert.ToInt32(strUpdateStatus[1].ToString()) == 0)

@@ -181,8 +181,8 @@ namespace DorbeTor
                          " d.value As cMemo, b.colOrder as iOrder," +
                          " case when IsNUll(e.text, '') = '' Then ''  when charindex('(''',e.text) = 1 then SubString(e.text, 3,Len(e.text) - 4) else SubString(e.text, 2, Len(e.text) - 2) end as cDefaultValue," +
                          " ISNULL(b.Collation,'') as cCollation," +
-                         " Case convert(char(1), colstat) when '1' then convert(char(1), ident_Incr('" + TableName + "')) else '' end as cIdentityIncrement, " +
-                         " Case convert(char(1), colstat) when '1' then convert(char(1), ident_Seed('" + TableName + "')) else '' end as cIdentitySeed, "+
+                         " Case convert(char(1), colstat) when '1' then convert(varchar(10), ident_Incr('" + TableName + "')) else '' end as cIdentityIncrement, " +
+                         " Case convert(char(1), colstat) when '1' then convert(varchar(10), ident_Seed('" + TableName + "')) else '' end as cIdentitySeed, "+
                          " Lower(a.xtype) " + 
                          " from sysobjects a " +
                          " inner join syscolumns b on a.id=b.id " +

@@ -54,7 +54,7 @@ namespace DorbeTor
 
                     break;
                 case "smallint":
-                    _CSharpVariant = "ushort";
+                    _CSharpVariant = "short";
                     _CSharpSqlDbType = "SqlDbType.SmallInt";
                     _CSharpSqlDbLength = "";
                     _CSharpDefaultValue = "0";
@@ -72,7 +72,7 @@ namespace DorbeTor
                     _CSharpDefaultValue = "0";
                     break;
                 case "float":
-                    _CSharpVariant = "float";
+                    _CSharpVariant = "double";
                     _CSharpSqlDbType = "SqlDbType.Float";
                     _CSharpSqlDbLength = "";
                     _CSharpDefaultValue = "0";
@@ -90,7 +90,7 @@ namespace DorbeTor
                     _CSharpDefaultValue = "0";
                     break;
                 case "real":
-                    _CSharpVariant = "Real";
+                    _CSharpVariant = "float";
                     _CSharpSqlDbType = "SqlDbType.Real";
                     _CSharpSqlDbLength = "";
                     _CSharpDefaultValue = "0";

@@ -139,21 +139,21 @@ namespace DorbeTor
             string subContent2 = "";
             string content = "";
 
-            // IndexOf returns -1 when the open tag is missing, giving Length - 1 here, which is
-            // never above zero for a one-character property name; a missing open tag therefore
-            // fails the check below and the text is returned unchanged.
+            // IndexOf returns -1 when the open tag is missing, giving Length - 1 here, below the
+            // Length of a tag found at the start; a missing open tag therefore fails the check
+            // below and the text is returned unchanged.
             int ListTagNameIndex = exportText.IndexOf(ListTagName) + ListTagName.Length;
             int ListEndTagNameIndex = exportText.IndexOf(ListEndTagName);
             // The block is handled only when the close tag comes after the end of the open tag, so
             // a template with "[/Name]" before "[Name]" is left as it is.
-            if (ListTagNameIndex > 0 && ListEndTagNameIndex > ListTagNameIndex)
+            if (ListTagNameIndex >= ListTagName.Length && ListEndTagNameIndex > ListTagNameIndex)
             {
                 subContent = exportText.Substring(ListTagNameIndex, ListEndTagNameIndex - ListTagNameIndex);
 
                 int SeparatorTagNameIndex = subContent.IndexOf(SeparatorTagName) + SeparatorTagName.Length;
                 int SeparatorEndTagNameIndex = subContent.IndexOf(SeparatorEndTagName);
 
-                if (SeparatorTagNameIndex > 0 && SeparatorEndTagNameIndex > SeparatorTagNameIndex)
+                if (SeparatorTagNameIndex >= SeparatorTagName.Length && SeparatorEndTagNameIndex > SeparatorTagNameIndex)
                 {
                     Separator = subContent.Substring(SeparatorTagNameIndex, SeparatorEndTagNameIndex - SeparatorTagNameIndex);
                     // Removes the whole "[Separator]...[/Separator]" span from the item body, so
@@ -206,7 +206,7 @@ namespace DorbeTor
 
             int ListTagNameIndex = exportText.IndexOf(ListTagName) + ListTagName.Length;
             int ListEndTagNameIndex = exportText.IndexOf(ListEndTagName);
-            if (ListTagNameIndex > 0 && ListEndTagNameIndex > ListTagNameIndex)
+            if (ListTagNameIndex >= ListTagName.Length && ListEndTagNameIndex > ListTagNameIndex)
             {
                 subContent = exportText.Substring(ListTagNameIndex, ListEndTagNameIndex - ListTagNameIndex);
 
@@ -214,7 +214,7 @@ namespace DorbeTor
                 int SeparatorEndTagNameIndex = subContent.IndexOf("[/Separator]");
                 // The extra check against zero does not change the result, since the end index
                 // must already exceed the start index, which is above zero.
-                if (SeparatorTagNameIndex > 0 && SeparatorEndTagNameIndex > 0 && SeparatorEndTagNameIndex > SeparatorTagNameIndex)
+                if (SeparatorTagNameIndex >= SeparatorTagName.Length && SeparatorEndTagNameIndex > 0 && SeparatorEndTagNameIndex > SeparatorTagNameIndex)
                 {
                     Separator = subContent.Substring(SeparatorTagNameIndex, SeparatorEndTagNameIndex - SeparatorTagNameIndex);
                     subContent = subContent.Replace(subContent.Substring(SeparatorTagNameIndex - SeparatorTagName.Length, SeparatorEndTagNameIndex - SeparatorTagNameIndex + SeparatorTagName.Length + SeparatorEndTagName.Length), "");

@@ -547,8 +547,8 @@ namespace DorbeTor {
 
         #region UpdateObject TEXTPARAMETER
         /// <summary>
-        /// Updates through plain SQL text with the same named parameters as the insert. The return
-        /// array works as in the insert methods.
+        /// Updates the row of iPersonCode and iProjectCode through plain SQL text with the same
+        /// named parameters as the insert. The return array works as in the insert methods.
         /// </summary>
         public string[] UpdateObjectByTextParameter() {
             string[] cReturn = { "1", "" };
@@ -582,7 +582,7 @@ namespace DorbeTor {
             cSQL.Append(", bIdentityIncrement=@bIdentityIncrement");
             cSQL.Append(", bIdentitySeed=@bIdentitySeed");
             cSQL.Append(", iProjectCode=@iProjectCode");
-            cSQL.Append(" where ");
+            cSQL.Append(" where iPersonCode=@iPersonCode and iProjectCode=@iProjectCode");
 
             try {
                 // The parameters are added after the SQL text is built. Only their names must line

@@ -79,7 +79,7 @@ namespace DorbeTor
             int strPosition = 0;
             strPosition = Name.IndexOf(".");
 
-            strSplit[0] = Name.Substring(0, strPosition);
+            strSplit[0] = Name.Substring(0, Math.Max(strPosition, 0));
             strSplit[1] = Name.Substring(strPosition + 1);
 
             return strSplit;

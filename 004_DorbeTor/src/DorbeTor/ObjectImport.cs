@@ -53,7 +53,7 @@ namespace DorbeTor
             //2.1保存对象
             tsql = "Insert Into Project_Table_List(cName, cOwner, cCaption, cMemo, cScript, cType, iProjectID) values('" +
                 SqlText(ObjectDataMain.Name) + "','" + SqlText(ObjectDataMain.Owner) + "','" + ObjectDataMain.Caption + "','','" +
-                StringReplace.Replace(ObjectDataMain.Script, StringReplaceType.SQLSingleMark) + "','" +
+                ObjectDataMain.Script + "','" +
                 SqlText(ObjectDataMain.Type.Abbreviation) + "','" + Information.Project_Code.ToString() + "')";
             if (SqlDConn.ExecuteSQL(tsql) == false)
             {
@@ -173,7 +173,7 @@ namespace DorbeTor
             //2.1保存对象
             tsql = "Insert Into Project_Table_List(cName, cOwner, cCaption, cMemo, cScript, cType, iProjectID) values('" +
                 SqlText(ObjectDataMain.Name) + "','" + SqlText(ObjectDataMain.Owner) + "','" + ObjectDataMain.Caption + "','','" +
-                StringReplace.Replace(ObjectDataMain.Script, StringReplaceType.SQLSingleMark) + "','" +
+                ObjectDataMain.Script + "','" +
                 SqlText(ObjectDataMain.Type.Abbreviation) + "','" + Information.Project_Code.ToString() + "')";
             if (SqlDConn.ExecuteSQL(tsql) == false)
             {
@@ -426,6 +426,10 @@ namespace DorbeTor
                         iStatus = 2;
                     }
                 }
+                else
+                {
+                    iStatus = 3;
+                }
                 sqlConn.Close();
                 sqlConn.Dispose();
             }
@@ -477,6 +481,10 @@ namespace DorbeTor
                     {
                         iStatus = 2;
                     }
+                }
+                else
+                {
+                    iStatus = 3;
                 }
                 sqlConn.Close();
                 sqlConn.Dispose();
@@ -612,12 +620,10 @@ namespace DorbeTor
                 loDataReader = sqlConn.ExecuteReader(tsql);
                 while (loDataReader.Read())
                 {
-                    tObject.Caption = StringReplace.Replace(tObject.Caption, StringReplaceType.SQLSingleMark);
-                    tObject.Script += StringReplace.Replace(loDataReader["cScript"].ToString(), StringReplaceType.SQLSingleMark);
-                    tObject.Memo = StringReplace.Replace(tObject.Memo, StringReplaceType.SQLSingleMark);
+                    tObject.Script += loDataReader["cScript"].ToString();
                     tObject.Type = new ObjectDataType(loDataReader["cType"].ToString().Trim());
                 } //end while
-                tsqlList.Add("update Project_Table_List set  cCaption='" + tObject.Caption + "',  cScript='" + tObject.Script + "', cMemo='" + tObject.Memo + "', cType='" + SqlText(tObject.Type.Abbreviation) + "' where iSysCode=" + tObject.Id.ToString());
+                tsqlList.Add("update Project_Table_List set  cCaption='" + SqlText(tObject.Caption) + "',  cScript='" + SqlText(tObject.Script) + "', cMemo='" + SqlText(tObject.Memo) + "', cType='" + SqlText(tObject.Type.Abbreviation) + "' where iSysCode=" + tObject.Id.ToString());
               
     
                 loDataReader.Close();
@@ -734,12 +740,10 @@ namespace DorbeTor
 
                 while (loDataReader.Read())
                 {
-                    tObject.Caption = StringReplace.Replace(tObject.Caption, StringReplaceType.SQLSingleMark);
-                    tObject.Script += StringReplace.Replace(loDataReader["cScript"].ToString(), StringReplaceType.SQLSingleMark);
-                    tObject.Memo = StringReplace.Replace(tObject.Memo, StringReplaceType.SQLSingleMark);
+                    tObject.Script += loDataReader["cScript"].ToString();
                     tObject.Type = new ObjectDataType(loDataReader["cType"].ToString().Trim());
                 } //end while
-                tsqlList.Add("update Project_Table_List set  cCaption='" + tObject.Caption + "',  cScript='" + tObject.Script + "', cMemo='" + tObject.Memo + "', cType='" + SqlText(tObject.Type.Abbreviation) + "' where iSysCode=" + tObject.Id.ToString());
+                tsqlList.Add("update Project_Table_List set  cCaption='" + SqlText(tObject.Caption) + "',  cScript='" + SqlText(tObject.Script) + "', cMemo='" + SqlText(tObject.Memo) + "', cType='" + SqlText(tObject.Type.Abbreviation) + "' where iSysCode=" + tObject.Id.ToString());
                 
                 loDataReader.Close();
                 
@@ -908,7 +912,7 @@ namespace DorbeTor
             }
             catch
             {
-                Bef = new string[] { tObject.Caption + " update failed!", "1", "" };
+                return new string[] { tObject.Caption + " update failed!", "1", "" };
 
             }
 
@@ -927,7 +931,7 @@ namespace DorbeTor
             }
             catch
             {
-                Bef = new string[] { tObject.Caption + " update failed!", "1", "" };
+                return new string[] { tObject.Caption + " update failed!", "1", "" };
             }
             try
             {
@@ -977,7 +981,9 @@ namespace DorbeTor
             }
             catch
             {
-                Bef = new string[] { tObject.Caption + " update failed!", "1", "" };
+                loDataReader.Close();
+                loDataReader.Dispose();
+                return new string[] { tObject.Caption + " update failed!", "1", "" };
             }
             loDataReader.Close();
             loDataReader.Dispose();
@@ -1085,7 +1091,7 @@ namespace DorbeTor
             }
             catch
             {
-                Bef = new string[] { tObject.Caption + " update failed!", "1", "" };
+                return new string[] { tObject.Caption + " update failed!", "1", "" };
 
             }
 
@@ -1104,7 +1110,7 @@ namespace DorbeTor
             }
             catch
             {
-                Bef = new string[] { tObject.Caption + " update failed!", "1", "" };
+                return new string[] { tObject.Caption + " update failed!", "1", "" };
             }
 
             try
@@ -1156,7 +1162,9 @@ namespace DorbeTor
             }
             catch
             {
-                Bef = new string[] { tObject.Caption + " update failed!", "1", "" };
+                loMyDataReader.Close();
+                loMyDataReader.Dispose();
+                return new string[] { tObject.Caption + " update failed!", "1", "" };
             }
             loMyDataReader.Close();
             loMyDataReader.Dispose();

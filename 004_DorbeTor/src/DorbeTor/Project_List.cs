@@ -138,66 +138,76 @@ namespace DorbeTor
             SqlDatabaseConnectionServer objSqlDatabaseConnection = new SqlDatabaseConnectionServer();
             objSqlDatabaseConnection.WebOpen("ConnectionString");
 
-            System.Data.SqlClient.SqlDataReader SqlObjectReader = objSqlDatabaseConnection.ExecuteReader(paraSQL);
-            while (SqlObjectReader.Read())
+            System.Data.SqlClient.SqlDataReader SqlObjectReader = null;
+            try
             {
-                // Reading a missing column name throws, so the query must return every column
-                // tested below.
-                if (!Convert.IsDBNull(SqlObjectReader["iSysCode"]))
+                SqlObjectReader = objSqlDatabaseConnection.ExecuteReader(paraSQL);
+                while (SqlObjectReader.Read())
                 {
-                    // Goes through ToString, so a non-numeric value makes ToInt32 throw.
-                    this.iSysCode = Convert.ToInt32(SqlObjectReader["iSysCode"].ToString());
-                }
+                    // Reading a missing column name throws, so the query must return every column
+                    // tested below.
+                    if (!Convert.IsDBNull(SqlObjectReader["iSysCode"]))
+                    {
+                        // Goes through ToString, so a non-numeric value makes ToInt32 throw.
+                        this.iSysCode = Convert.ToInt32(SqlObjectReader["iSysCode"].ToString());
+                    }
 
-                if (!Convert.IsDBNull(SqlObjectReader["cProjectName"]))
-                {
-                    this.cProjectName = SqlObjectReader["cProjectName"].ToString();
-                }
+                    if (!Convert.IsDBNull(SqlObjectReader["cProjectName"]))
+                    {
+                        this.cProjectName = SqlObjectReader["cProjectName"].ToString();
+                    }
 
-                if (!Convert.IsDBNull(SqlObjectReader["cServer"]))
-                {
-                    this.cServer = SqlObjectReader["cServer"].ToString();
-                }
+                    if (!Convert.IsDBNull(SqlObjectReader["cServer"]))
+                    {
+                        this.cServer = SqlObjectReader["cServer"].ToString();
+                    }
 
-                if (!Convert.IsDBNull(SqlObjectReader["cUsername"]))
-                {
-                    this.cUsername = SqlObjectReader["cUsername"].ToString();
-                }
+                    if (!Convert.IsDBNull(SqlObjectReader["cUsername"]))
+                    {
+                        this.cUsername = SqlObjectReader["cUsername"].ToString();
+                    }
 
-                if (!Convert.IsDBNull(SqlObjectReader["cPassword"]))
-                {
-                    this.cPassword = SqlObjectReader["cPassword"].ToString();
-                }
+                    if (!Convert.IsDBNull(SqlObjectReader["cPassword"]))
+                    {
+                        this.cPassword = SqlObjectReader["cPassword"].ToString();
+                    }
 
-                if (!Convert.IsDBNull(SqlObjectReader["cDefaultDatabase"]))
-                {
-                    this.cDefaultDatabase = SqlObjectReader["cDefaultDatabase"].ToString();
-                }
+                    if (!Convert.IsDBNull(SqlObjectReader["cDefaultDatabase"]))
+                    {
+                        this.cDefaultDatabase = SqlObjectReader["cDefaultDatabase"].ToString();
+                    }
 
-                if (!Convert.IsDBNull(SqlObjectReader["bIsDefault"]))
-                {
-                    // Convert.ToBoolean on a string accepts only "True" or "False", in any case. A
-                    // bit column's ToString gives exactly those values.
-                    this.bIsDefault = Convert.ToBoolean(SqlObjectReader["bIsDefault"].ToString());
-                }
+                    if (!Convert.IsDBNull(SqlObjectReader["bIsDefault"]))
+                    {
+                        // Convert.ToBoolean on a string accepts only "True" or "False", in any case. A
+                        // bit column's ToString gives exactly those values.
+                        this.bIsDefault = Convert.ToBoolean(SqlObjectReader["bIsDefault"].ToString());
+                    }
 
-                if (!Convert.IsDBNull(SqlObjectReader["cMemo"]))
-                {
-                    this.cMemo = SqlObjectReader["cMemo"].ToString();
-                }
+                    if (!Convert.IsDBNull(SqlObjectReader["cMemo"]))
+                    {
+                        this.cMemo = SqlObjectReader["cMemo"].ToString();
+                    }
 
-                if (!Convert.IsDBNull(SqlObjectReader["cCompatibilityLevel"]))
-                {
-                    this.cCompatibilityLevel = SqlObjectReader["cCompatibilityLevel"].ToString();
-                }
+                    if (!Convert.IsDBNull(SqlObjectReader["cCompatibilityLevel"]))
+                    {
+                        this.cCompatibilityLevel = SqlObjectReader["cCompatibilityLevel"].ToString();
+                    }
 
-                bResult = true;
+                    bResult = true;
+                }
             }
-
-            // The reader is closed before its connection.
-            SqlObjectReader.Close();
-            objSqlDatabaseConnection.Close();
-            objSqlDatabaseConnection.Dispose();
+            finally
+            {
+                // The reader is closed before its connection, also when the query or a column
+                // conversion throws.
+                if (SqlObjectReader != null)
+                {
+                    SqlObjectReader.Close();
+                }
+                objSqlDatabaseConnection.Close();
+                objSqlDatabaseConnection.Dispose();
+            }
 
             return bResult;
         }
@@ -285,9 +295,9 @@ namespace DorbeTor
                  System.Data.SqlClient.SqlParameter _bIsDefault = new System.Data.SqlClient.SqlParameter("@bIsDefault", System.Data.SqlDbType.Bit, 1);
                  _bIsDefault.Value = this.bIsDefault;
                  cmdSql.Parameters.Add(_bIsDefault);
-                 // cMemo is sent as the Text type rather than VarChar. Size 16 is the length given
-                 // for Text.
-                 System.Data.SqlClient.SqlParameter _cMemo = new System.Data.SqlClient.SqlParameter("@cMemo", System.Data.SqlDbType.Text, 16);
+                 // cMemo is sent as the Text type rather than VarChar, with no size, so the whole
+                 // memo is sent.
+                 System.Data.SqlClient.SqlParameter _cMemo = new System.Data.SqlClient.SqlParameter("@cMemo", System.Data.SqlDbType.Text);
                  _cMemo.Value = this.cMemo;
                  cmdSql.Parameters.Add(_cMemo);
                  System.Data.SqlClient.SqlParameter _cCompatibilityLevel = new System.Data.SqlClient.SqlParameter("@cCompatibilityLevel", System.Data.SqlDbType.VarChar, 50);
@@ -328,8 +338,7 @@ namespace DorbeTor
 
             System.Text.StringBuilder strSQLText = new System.Text.StringBuilder();
             strSQLText.Append("UPDATE Project_List SET ");
-            strSQLText.Append(" iSysCode=@iSysCode");
-            strSQLText.Append(", cProjectName=@cProjectName");
+            strSQLText.Append(" cProjectName=@cProjectName");
             strSQLText.Append(", cServer=@cServer");
             strSQLText.Append(", cUsername=@cUsername");
             strSQLText.Append(", cPassword=@cPassword");
@@ -337,7 +346,7 @@ namespace DorbeTor
             strSQLText.Append(", bIsDefault=@bIsDefault");
             strSQLText.Append(", cMemo=@cMemo");
             strSQLText.Append(", cCompatibilityLevel=@cCompatibilityLevel");
-            strSQLText.Append(" where ");
+            strSQLText.Append(" where iSysCode=@iSysCode");
 
             try
             {
@@ -366,7 +375,7 @@ namespace DorbeTor
                  System.Data.SqlClient.SqlParameter _bIsDefault = new System.Data.SqlClient.SqlParameter("@bIsDefault", System.Data.SqlDbType.Bit, 1);
                  _bIsDefault.Value = this.bIsDefault;
                  cmdSql.Parameters.Add(_bIsDefault);
-                 System.Data.SqlClient.SqlParameter _cMemo = new System.Data.SqlClient.SqlParameter("@cMemo", System.Data.SqlDbType.Text, 16);
+                 System.Data.SqlClient.SqlParameter _cMemo = new System.Data.SqlClient.SqlParameter("@cMemo", System.Data.SqlDbType.Text);
                  _cMemo.Value = this.cMemo;
                  cmdSql.Parameters.Add(_cMemo);
                  System.Data.SqlClient.SqlParameter _cCompatibilityLevel = new System.Data.SqlClient.SqlParameter("@cCompatibilityLevel", System.Data.SqlDbType.VarChar, 50);

@@ -93,8 +93,7 @@ namespace DorbeTor
 		}
 
 		/// <summary>
-		/// The ModuleSysCode argument is not used: every module is read in name order and the last
-		/// row's values are the ones left.
+		/// Reads the module whose iSysCode is ModuleSysCode.
 		/// </summary>
 		public bool RetrieveObject(int ModuleSysCode)
 		{
@@ -103,26 +102,36 @@ namespace DorbeTor
 			SqlDatabaseConnectionServer dbAIIS = new SqlDatabaseConnectionServer();
 			dbAIIS.WindowsOpen();
 
-			string Query = "Select iSysCode, cName, iProjectID, cProjectName, iStatus, iStatusName from v_Project_Module_List order by cName";
+			SqlCommand Query = new SqlCommand("Select iSysCode, cName, iProjectID, cProjectName, iStatus, iStatusName from v_Project_Module_List where iSysCode=@iSysCode order by cName");
+			Query.Parameters.AddWithValue("@iSysCode", ModuleSysCode);
 
-			SqlDataReader drProjectModule = dbAIIS.ExecuteReader(Query);
-			// When several rows match, each one overwrites the properties, so the last row wins;
-			// with no rows the properties keep their values and false is returned.
-			while (drProjectModule.Read())
+			SqlDataReader drProjectModule = null;
+			try
 			{
-				// The value is converted through ToString, so a NULL column becomes an empty
-				// string and ToInt32 throws.
-				this.iSysCode = System.Convert.ToInt32(drProjectModule["iSysCode"].ToString());
-				this.cName = drProjectModule["cName"].ToString();
-				this.iProjectID = System.Convert.ToInt32(drProjectModule["iProjectID"].ToString());
-				this.iStatus = System.Convert.ToInt32(drProjectModule["iStatus"].ToString());
-				this.iStatusName = drProjectModule["iStatusName"].ToString();
+				drProjectModule = dbAIIS.ExecuteSQLCommandToReader(Query);
+				// With no row the properties keep their values and false is returned.
+				while (drProjectModule.Read())
+				{
+					// The value is converted through ToString, so a NULL column becomes an empty
+					// string and ToInt32 throws.
+					this.iSysCode = System.Convert.ToInt32(drProjectModule["iSysCode"].ToString());
+					this.cName = drProjectModule["cName"].ToString();
+					this.iProjectID = System.Convert.ToInt32(drProjectModule["iProjectID"].ToString());
+					this.iStatus = System.Convert.ToInt32(drProjectModule["iStatus"].ToString());
+					this.iStatusName = drProjectModule["iStatusName"].ToString();
 
-				IsFound = true;
+					IsFound = true;
+				}
 			}
-			drProjectModule.Close();
-			dbAIIS.Close();
-			dbAIIS.Dispose();
+			finally
+			{
+				if (drProjectModule != null)
+				{
+					drProjectModule.Close();
+				}
+				dbAIIS.Close();
+				dbAIIS.Dispose();
+			}
 
 			return IsFound;
 		}

@@ -35,9 +35,9 @@ namespace SynoRix.Windows.Forms
 			{
 				Graphics g = Graphics.FromHwnd(this.Handle);
 
-				// Here the full width and height are used, so the right and bottom lines fall one
-				// pixel outside the client area and are not visible.
-				g.DrawRectangle(new Pen(_BorderColor), this.ClientRectangle.Left, this.ClientRectangle.Top, this.ClientRectangle.Width, this.ClientRectangle.Height);
+				// DrawRectangle covers width + 1 and height + 1 pixels, so one less keeps the right and
+				// bottom lines inside the client area.
+				g.DrawRectangle(new Pen(_BorderColor), this.ClientRectangle.Left, this.ClientRectangle.Top, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
 
 				g.Dispose();
 			}
