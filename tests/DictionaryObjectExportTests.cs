@@ -128,6 +128,8 @@ namespace Tests
             lvArchive.Items[0].Selected = true;
             Call(form, "lvArchive_DoubleClick", lvArchive, EventArgs.Empty);
             Assert.Equal("Sum of <amount>\r\nper order", content.Text);
+            Assert.Equal(new[] { "Archieve save successfully!" }, Ui.Answer(() => Field<ToolStripButton>(form, "tsbArchiveSave").PerformClick()));
+            Assert.Equal(new[] { "Totals " + tag }, lvArchive.Items.Cast<ListViewItem>().Select(i => i.Text));
             Exported(() => Field<ToolStripMenuItem>(form, "tsmiArchiveExportToHtml").PerformClick());
             Ui.Answer(() => Field<ToolStripMenuItem>(form, "tsmiArchiveExportToWord").PerformClick());
 

@@ -40,6 +40,8 @@ namespace Tests
         {
             Find<ComboBox>(form, "cmbFileType").SelectedIndex = fileType;
             Button btnExport = Find<Button>(form, "btnExport");
+            // The export thread must leave the form's controls to the form's own thread.
+            Control.CheckForIllegalCrossThreadCalls = true;
             Ui.Answer(() =>
             {
                 btnExport.PerformClick();
@@ -47,6 +49,7 @@ namespace Tests
                 while (!btnExport.Enabled && DateTime.Now < end)
                     Application.DoEvents();
             });
+            Control.CheckForIllegalCrossThreadCalls = false;
             Assert.True(btnExport.Enabled);
         }
 
@@ -129,6 +132,8 @@ namespace Tests
             lvArchive.Items[0].Selected = true;
             Call(form, "lvArchive_DoubleClick", lvArchive, EventArgs.Empty);
             Assert.Equal("Every table has\r\na <key>", Find<TextBox>(form, "tbArchiveContent").Text);
+            Assert.Equal(new[] { "Save Successfully!" }, Ui.Answer(() => Field<ToolStripButton>(form, "tsbArchiveSave").PerformClick()));
+            Assert.Equal(new[] { title }, lvArchive.Items.Cast<ListViewItem>().Select(i => i.Text));
 
             Exported(() => Field<ToolStripMenuItem>(form, "tsmiArchiveExportToHtml").PerformClick());
             Ui.Answer(() => Field<ToolStripMenuItem>(form, "tsmiArchiveExportToWord").PerformClick());
@@ -206,6 +211,9 @@ namespace Tests
             Call(form, "tvCategory_AfterLabelEdit", tree, new NodeLabelEditEventArgs(template, "Entity"));
             Assert.True(File.Exists(Path.Combine(root, category, "Entity.xml")));
             template.Text = "Entity";
+            Find<TextBox>(form, "tbText").Text = "class Entity {}";
+            Field<ToolStripButton>(form, "tsbSave").PerformClick();
+            Assert.Equal("class Entity {}", new DorbeTor.CodeTemplate().retieveContent(Path.Combine(root, category, "Entity.xml"), "Template", 1));
             Ui.Answer(() => Field<ToolStripMenuItem>(form, "tsmiTemplateDelete").PerformClick());
             Assert.False(File.Exists(Path.Combine(root, category, "Entity.xml")));
 

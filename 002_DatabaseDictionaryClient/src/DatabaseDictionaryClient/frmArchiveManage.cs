@@ -531,7 +531,7 @@ namespace DatabaseDictionaryClient
 
         private void tsbArchiveSearch_Click(object sender, EventArgs e)
         {
-            ShowArchiveList(" cTitle like '%" + SynoRix.Text.StringReplace.Replace(tscmbArchiveSearch.Text) + "%'");
+            ShowArchiveList(tscmbArchiveSearch.Text);
             cSearchText = tscmbArchiveSearch.Text;
             this.tsbArchiveNew_Click(this.tsbArchiveNew, EventArgs.Empty);
         }
@@ -599,6 +599,8 @@ namespace DatabaseDictionaryClient
                 if (Convert.ToInt32(loDBConn.RetrieveFirstCellValue(mSql)) > 0)
                 {
                     RemindMessage.ShowErrorOkBox("this archive is exist!");
+                    loDBConn.Close();
+                    loDBConn.Dispose();
                     return;
                 }
                 mSql = "Insert into Archive_List(iTableID, cTitle, cContent, iProjectID) values(0,'" + SynoRix.Text.StringReplace.Replace(this.tbArchiveTitle.Text) + "','" + SynoRix.Text.StringReplace.Replace(this.tbArchiveContent.Text) + "'," + DorbeTor.Information.Project_Code.ToString() + ")";
@@ -609,6 +611,8 @@ namespace DatabaseDictionaryClient
                 if (Convert.ToInt32(loDBConn.RetrieveFirstCellValue(mSql)) > 0)
                 {
                     RemindMessage.ShowErrorOkBox("this archive is exist!");
+                    loDBConn.Close();
+                    loDBConn.Dispose();
                     return;
                 }
                 mSql = "Update Archive_List set  cTitle='" + SynoRix.Text.StringReplace.Replace(this.tbArchiveTitle.Text) + "', cContent='" + SynoRix.Text.StringReplace.Replace(this.tbArchiveContent.Text) + "' where iSysCode=" + this.tbArchiveId.Text;
@@ -627,7 +631,7 @@ namespace DatabaseDictionaryClient
             loDBConn.Dispose();
         }
 
-        private void ShowArchiveList(string Condition)
+        private void ShowArchiveList(string SearchText)
         {
             string mSql = "";
             string mType = "''";
@@ -661,8 +665,10 @@ namespace DatabaseDictionaryClient
                 return;
             }
 
-            mSql = "select iSysCode, cTitle, cName, cCaption, cProjectName, dDate from Archive_LiftOfAll where iProjectID=" + DorbeTor.Information.Project_Code.ToString() + " and cType in (" + mType + ")" + ObjectData.RetrieveConditionSql(Condition) + " order by dDate desc";
-            SqlDataReader mReader = loDBConn.ExecuteReader(mSql);
+            mSql = "select iSysCode, cTitle, cName, cCaption, cProjectName, dDate from Archive_LiftOfAll where iProjectID=" + DorbeTor.Information.Project_Code.ToString() + " and cType in (" + mType + ")" + ObjectData.RetrieveConditionSql(SearchText == "" ? "" : "cTitle like @cTitle") + " order by dDate desc";
+            SqlCommand sqlComm = new SqlCommand(mSql);
+            sqlComm.Parameters.Add("@cTitle", System.Data.SqlDbType.VarChar, 255).Value = "%" + SearchText + "%";
+            SqlDataReader mReader = loDBConn.ExecuteSQLCommandToReader(sqlComm);
 
             this.lvArchive.BeginUpdate();
             this.lvArchive.Items.Clear();
@@ -786,6 +792,8 @@ namespace DatabaseDictionaryClient
 
                 //保存为Word文件 
                 mDoc.SaveAs(ref path, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss);
+                // Word is quit before the file is opened again through the shell.
+                wordApp.Quit(ref miss, ref miss, ref miss);
 
                 Process.Start(path.ToString());
             }

@@ -775,6 +775,7 @@ namespace DatabaseDictionaryClient
                     {
                         RemindMessage.ShowInformationOkBox(strUpdateStatus[0].ToString());
                         this.Close();
+                        return;
                     }
                     else
                     {
@@ -1213,6 +1214,8 @@ namespace DatabaseDictionaryClient
                 if (Convert.ToInt32(Connection.RetrieveFirstCellValue(strTempSql)) > 0)
                 {
                     RemindMessage.ShowErrorOkBox("the archive is exsit, please rename it!");
+                    Connection.Close();
+                    Connection.Dispose();
                     return;
                 }
 
@@ -1228,6 +1231,8 @@ namespace DatabaseDictionaryClient
                 if (Convert.ToInt32(Connection.RetrieveFirstCellValue(strTempSql)) > 0)
                 {
                     RemindMessage.ShowErrorOkBox("the archive is exsit, please rename it!");
+                    Connection.Close();
+                    Connection.Dispose();
                     return;
                 }
 
@@ -1266,7 +1271,7 @@ namespace DatabaseDictionaryClient
             Connection.Dispose();
         }
 
-        private void ShowArchiveList(string Condition)
+        private void ShowArchiveList(string SearchText)
         {
             //Connection
             SqlDatabaseConnectionLocal Connection = new SqlDatabaseConnectionLocal();
@@ -1277,7 +1282,9 @@ namespace DatabaseDictionaryClient
             }
 
             //retrieve the list of the archive to the list view
-            SqlDataReader dr = Connection.ExecuteReader("select iSysCode, cTitle, convert(char(10), dDate ,120) as dDate from Archive_List where iTableID=" + ObjectDataMain.Id + ObjectData.RetrieveConditionSql(Condition) + " order by dDate desc");
+            SqlCommand sqlComm = new SqlCommand("select iSysCode, cTitle, convert(char(10), dDate ,120) as dDate from Archive_List where iTableID=" + ObjectDataMain.Id + ObjectData.RetrieveConditionSql(SearchText == "" ? "" : "cTitle like @cTitle") + " order by dDate desc");
+            sqlComm.Parameters.Add("@cTitle", SqlDbType.VarChar, 255).Value = "%" + SearchText + "%";
+            SqlDataReader dr = Connection.ExecuteSQLCommandToReader(sqlComm);
             lvArchive.BeginUpdate();
             lvArchive.Items.Clear();
             if (!IsOpened)
@@ -1350,7 +1357,7 @@ namespace DatabaseDictionaryClient
 
         private void tsbArchiveSearch_Click(object sender, EventArgs e)
         {
-            ShowArchiveList(" cTitle like '%" + this.tscmbArchiveSearch.Text.Replace("'", "''") + "%'");
+            ShowArchiveList(this.tscmbArchiveSearch.Text);
             cSearchText = this.tscmbArchiveSearch.Text;
             tsbArchiveNew_Click(this.tsbArchiveNew, EventArgs.Empty);
         }
@@ -1474,6 +1481,8 @@ namespace DatabaseDictionaryClient
 
                 // Save document into the file.
                 appWord.ActiveDocument.SaveAs(ref strPath, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+                // Word is quit before the file is opened again through the shell.
+                appWord.Quit(ref missing, ref missing, ref missing);
 
                 Process.Start(strPath.ToString());
             }
@@ -1545,6 +1554,8 @@ namespace DatabaseDictionaryClient
                 // Save document into the file.
                 object fileName = strPath;
                 appWord.ActiveDocument.SaveAs(ref fileName, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+                // Word is quit before the file is opened again through the shell.
+                appWord.Quit(ref missing, ref missing, ref missing);
 
                 Process.Start(fileName.ToString());
             }
@@ -1829,6 +1840,8 @@ namespace DatabaseDictionaryClient
                 else
                 {
                     RemindMessage.ShowErrorOkBox("Please write SQL first!");
+                    Connection.Close();
+                    Connection.Dispose();
                     return;
                 }
 
@@ -1845,6 +1858,8 @@ namespace DatabaseDictionaryClient
                 {
                     RemindMessage.ShowErrorOkBox("Action failed!" + ex.Message);
                 }
+                Connection.Close();
+                Connection.Dispose();
             }
             else if (DorbeTor.Information.Project_DatabaseType == DorbeTor.Information.DatabaseType.MySql)
             {
@@ -1868,6 +1883,8 @@ namespace DatabaseDictionaryClient
                 else
                 {
                     RemindMessage.ShowErrorOkBox("Please write SQL first!");
+                    Connection.Close();
+                    Connection.Dispose();
                     return;
                 }
 
@@ -1884,6 +1901,8 @@ namespace DatabaseDictionaryClient
                 {
                     RemindMessage.ShowErrorOkBox("Action failed!");
                 }
+                Connection.Close();
+                Connection.Dispose();
 
             }
 

@@ -96,6 +96,10 @@ namespace DatabaseDictionaryClient
                 // form is shown.
                 cbHigh_CheckedChanged(cbHigh, EventArgs.Empty); 
 
+				// Builds CheckValues before the project combo is bound, since binding it reloads
+				// the object list with those types.
+				cbTable_Click( this.cbTable, System.EventArgs.Empty );
+
                 SqlDatabaseConnectionLocal sqlDBMS = new SqlDatabaseConnectionLocal(); 
 		
                 if (! sqlDBMS.WindowsOpen()) 
@@ -124,8 +128,7 @@ namespace DatabaseDictionaryClient
                 // Selects the first file type so cmbFileType.Text is never empty at export time.
                 cmbFileType.SelectedIndex = 0;
 
-				// Builds CheckValues from the check boxes' designer defaults and fills the object
-				// list.
+				// Fills the object list again now that the project name is bound.
 				cbTable_Click( this.cbTable, System.EventArgs.Empty );
 
 			}
@@ -237,18 +240,24 @@ namespace DatabaseDictionaryClient
 				object missing = System.Reflection.Missing.Value;
   				object myDocument; 
 
-				string[] exportSQL = RetrieveExportSQL() ;
+				string[] exportSQL = (string[])Invoke(new Func<string[]>(RetrieveExportSQL)) ;
  				
                 System.Data.SqlClient.SqlDataReader sqlDR;
                 int fields_rowCount = 0; 
                 System.Data.SqlClient.SqlDataReader sqlDR_Fields;
+
+				// Word closes without saving when the export stops before the file is saved.
+				object doNotSave = false ;
+				Word.Application wordApp = null ;
+				SqlDatabaseConnectionLocal sqlDBMS = new SqlDatabaseConnectionLocal(); 
+				SqlDatabaseConnectionLocal sqlDBMS_Fields = new SqlDatabaseConnectionLocal(); 
 
                 try 
                 { 
 					myDocument = DorbeTor.Information.Product_DocumentDirectory + "\\" + DorbeTor.Information.Project_Name + ".doc";  
                      
                     // 定义一个Word Application对象Word.ApplicationClass
-                    Word.Application wordApp = new Word.ApplicationClass();
+                    wordApp = new Word.ApplicationClass();
                     
                     // 添加新文档（此处添加的文档基于中文模板Normal.dot）
                     wordApp.Documents.Add( ref missing, ref missing, ref missing, ref missing); 
@@ -272,27 +281,24 @@ namespace DatabaseDictionaryClient
                     wordDoc.Paragraphs.Last.Range.Font.Size = 10 ; 
                     wordDoc.Paragraphs.Last.Alignment = Word.WdParagraphAlignment.wdAlignParagraphLeft ; 
 
-                    SqlDatabaseConnectionLocal sqlDBMS = new SqlDatabaseConnectionLocal(); 
-                    SqlDatabaseConnectionLocal sqlDBMS_Fields = new SqlDatabaseConnectionLocal(); 
- 
                     if ( ! sqlDBMS_Fields.WindowsOpen() || ! sqlDBMS.WindowsOpen())  
                     { 
-                        RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
+                        Invoke((MethodInvoker)delegate { RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error); });
                         return; 
                     }
 
  					// The Word path reads no project notes, so the maximum is just the object
  					// count, with no +1.
- 					pbExport.Maximum = Convert.ToInt32(sqlDBMS.RetrieveFirstCellValue(exportSQL[0])) ;
+ 					Invoke((MethodInvoker)delegate { pbExport.Maximum = Convert.ToInt32(sqlDBMS.RetrieveFirstCellValue(exportSQL[0])) ; });
 					sqlDR = sqlDBMS.ExecuteReader( exportSQL[1] ) ;
 
 
                     while(sqlDR.Read()) 
                     { 
                         objectItem = CommonInfo.RetrieveLocalObjectData(sqlDR) ; 
-						pbExport.Value += 1 ;
-                        lblProgressTip.Text = "Exporting: " + objectItem.Name + 
-							"[ " + objectItem.Caption + " ] Archive File";
+						Invoke((MethodInvoker)delegate { pbExport.Value += 1 ; });
+                        Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exporting: " + objectItem.Name + 
+							"[ " + objectItem.Caption + " ] Archive File"; });
 
                         wordDoc.Paragraphs.Add(ref missing); 
                         wordDoc.Paragraphs.Last.Range.Text = tabTableCount + ". " + objectItem.Name + "（" + 
@@ -367,30 +373,42 @@ namespace DatabaseDictionaryClient
                         tabTableCount += 1; 
                     } 
 					
-					lblProgressTip.Text = "Saving Archive Files ...";
+					Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Saving Archive Files ..."; });
                      
                     // 将wordDocument文档对象的内容保存为 
                     wordDoc.SaveAs(ref myDocument, ref missing, ref missing, ref missing, 
                         ref missing, ref missing, ref missing, ref missing, ref missing, 
                         ref missing, ref missing, ref missing, ref missing, ref missing, 
                         ref missing, ref missing);  
+                    // Word is quit before the file is opened again through the shell.
+                    wordApp.Quit(ref doNotSave, ref missing, ref missing) ;
+                    wordApp = null ;
                      
-                    lblProgressTip.Text = "Opening Archive Files...";
+                    Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Opening Archive Files..."; });
 
                     // 打开word文件 
                     System.Diagnostics.Process.Start(myDocument.ToString()); 
                 } 
                 catch (Exception e) 
                 { 
-                    System.Windows.Forms.MessageBox.Show(e.ToString()); 
+                    Invoke((MethodInvoker)delegate { System.Windows.Forms.MessageBox.Show(e.ToString()); });
                 }
 				finally
 				{ 
 					// Runs even after an early return on a connection failure, so the form is
-					// always unlocked.
-					BusySystem( false ) ;
-					lblProgressTip.Text = "Waiting..."; 
-					pbExport.Value = 0 ; 
+					// always unlocked and no hidden Word or connection stays open.
+					if ( wordApp != null )
+						wordApp.Quit(ref doNotSave, ref missing, ref missing) ;
+					sqlDBMS.Close();
+					sqlDBMS.Dispose();
+					sqlDBMS_Fields.Close();
+					sqlDBMS_Fields.Dispose();
+					Invoke((MethodInvoker)delegate
+					{
+						BusySystem( false ) ;
+						lblProgressTip.Text = "Waiting..."; 
+						pbExport.Value = 0 ; 
+					});
 				}
 			} 
 
@@ -404,13 +422,13 @@ namespace DatabaseDictionaryClient
 				System.Data.SqlClient.SqlDataReader sqlDR_Document;
 				
 				string strDocumentSql = "" ; 
-				string strObjectName = cmbProjectName.Text ;  
+				string strObjectName = (string)Invoke((Func<string>)delegate { return cmbProjectName.Text ; }) ;  
 				
 				// No section is open before the first object.
 				ObjectType? strOldType = null ; 
 				ObjectData objectItem = new ObjectData() ; 
 
-                string[] exportSQL = RetrieveExportSQL() ;
+                string[] exportSQL = (string[])Invoke(new Func<string[]>(RetrieveExportSQL)) ;
 
                 int[] typeCount = new int[5] ;
                 int[] typeDocCount = new int[5] ;
@@ -418,20 +436,21 @@ namespace DatabaseDictionaryClient
 				int queryCount = 0  ;
 				int queryArchive = 0 ;
 
+				SqlDatabaseConnectionLocal sqlDBMS = new SqlDatabaseConnectionLocal(); 
+				SqlDatabaseConnectionLocal sqlDBMS_Document = new SqlDatabaseConnectionLocal(); 
+
 				try 
                 { 
-                    SqlDatabaseConnectionLocal sqlDBMS = new SqlDatabaseConnectionLocal(); 
-                    SqlDatabaseConnectionLocal sqlDBMS_Document = new SqlDatabaseConnectionLocal(); 
 		
                     if ( ! sqlDBMS_Document.WindowsOpen() || ! sqlDBMS.WindowsOpen())  
                     { 
-                        RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error); 
+                        Invoke((MethodInvoker)delegate { RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error); });
                         return; 
                     }
 
 					// The extra 1 covers the project notes step, which bumps the bar once before
 					// any object is read.
-					pbExport.Maximum = Convert.ToInt32(sqlDBMS.RetrieveFirstCellValue(exportSQL[0])) + 1 ;
+					Invoke((MethodInvoker)delegate { pbExport.Maximum = Convert.ToInt32(sqlDBMS.RetrieveFirstCellValue(exportSQL[0])) + 1 ; });
 					
 
 					// 项目主文件
@@ -459,9 +478,9 @@ namespace DatabaseDictionaryClient
 					sqlDR = sqlDBMS.ExecuteReader(exportSQL[2]) ;
 
 					// This is the single progress step reserved by the +1 above.
-					pbExport.Value += 1 ;
-					lblProgressTip.Text = "Exporting: " + DorbeTor.Information.Project_Database + 
-						"[ " + DorbeTor.Information.Project_Name + " ] archive";
+					Invoke((MethodInvoker)delegate { pbExport.Value += 1 ; });
+					Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exporting: " + DorbeTor.Information.Project_Database + 
+						"[ " + DorbeTor.Information.Project_Name + " ] archive"; });
 					
 					queryArchive = 0 ;  
 					
@@ -580,12 +599,12 @@ namespace DatabaseDictionaryClient
 					
 						while(sqlDR.Read()) 
 						{ 
-							pbExport.Value += 1 ;
+							Invoke((MethodInvoker)delegate { pbExport.Value += 1 ; });
 
 							objectItem = CommonInfo.RetrieveLocalObjectData(sqlDR) ; 
 
-							lblProgressTip.Text = "Exporting:" + objectItem.Name +
-								"[ " + objectItem.Caption + " ] archive file" ;
+							Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exporting:" + objectItem.Name +
+								"[ " + objectItem.Caption + " ] archive file" ; });
 
 							// 导出Document   ------------ 数据库 --------------
 							queryArchive = 0 ;  
@@ -750,7 +769,7 @@ namespace DatabaseDictionaryClient
 					ExportHtml.RetrieveDictionaryTop(ExportHtml.HTMLType.Main ); 
 					ExportHtml.CopyDefaultHTML(ExportHtml.HTMLType.Main );
 
-					lblProgressTip.Text = "Creating summary page"; 
+					Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Creating summary page"; });
 					String sDocProjectName = DorbeTor.Information.Product_CurrentDirectory + "\\Data\\Archive\\Copyright.html.txt";	
 					
 					string strProHTML = System.IO.File.ReadAllText( sDocProjectName, Encoding.Default ) ;
@@ -781,7 +800,7 @@ namespace DatabaseDictionaryClient
 
 
 					// -- 写入JavaScript --
-					lblProgressTip.Text = "Creating java script";
+					Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Creating java script"; });
 					// Copies overwrite any existing file, so a second export replaces earlier
 					// script and style files.
 					System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + 
@@ -789,19 +808,19 @@ namespace DatabaseDictionaryClient
 						DorbeTor.Information.Product_DocumentDirectory + "\\JavaScript.js", true ) ; 
 					
 					// -- 写入样式表文件 --  
-					lblProgressTip.Text = "Create style sheet";
+					Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Create style sheet"; });
 					System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + 
 						"\\Data\\Archive\\Style.css", 
 						DorbeTor.Information.Product_DocumentDirectory + "\\Style.css", true ) ; 
 					
 					// -- 打开：项目主文件 -- 
-					lblProgressTip.Text = "Saving html archives...";  
+					Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Saving html archives..."; });
 					Thread.Sleep(1000);
 
 					sqlDBMS.Close();
 					sqlDBMS.Dispose();
 					
-					lblProgressTip.Text = "Opening html archives...";
+					Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Opening html archives..."; });
 					// Opens default.html from the document directory. That file isn't written in
 					// this method.
 					System.Diagnostics.Process.Start(DorbeTor.Information.Product_DocumentDirectory + "\\default.html") ; 
@@ -810,15 +829,23 @@ namespace DatabaseDictionaryClient
                 {
 					// Any failure ends the HTML export at the point it was reached. Files already
 					// written stay on disk.
-					RemindMessage.ShowErrorOkBox( strObjectName + " Archive export failed!");
+					Invoke((MethodInvoker)delegate { RemindMessage.ShowErrorOkBox( strObjectName + " Archive export failed!"); });
                 }
 				finally
 				{
+					// Closing the connections also closes their readers.
+					sqlDBMS.Close();
+					sqlDBMS.Dispose();
+					sqlDBMS_Document.Close();
+					sqlDBMS_Document.Dispose();
 					// Always re-enables the controls. This also lets the form close again, since
 					// closing is gated on btnCancel.Enabled.
-					BusySystem( false ) ;
-					pbExport.Value = 0 ; 
-					lblProgressTip.Text = "Waiting..." ; 
+					Invoke((MethodInvoker)delegate
+					{
+						BusySystem( false ) ;
+						pbExport.Value = 0 ; 
+						lblProgressTip.Text = "Waiting..." ; 
+					});
 				}
             }
 

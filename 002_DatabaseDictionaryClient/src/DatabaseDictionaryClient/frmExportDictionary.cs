@@ -218,7 +218,7 @@ namespace DatabaseDictionaryClient
         private void DictionaryExportToWord()
         {
             object unknow = System.Reflection.Missing.Value;
-            Microsoft.Office.Interop.Word.Application msWord;
+            Microsoft.Office.Interop.Word.Application msWord = null;
             Microsoft.Office.Interop.Word.Document msDoc;
             Microsoft.Office.Interop.Word.Range rang;
             int intCount = 1;
@@ -226,7 +226,11 @@ namespace DatabaseDictionaryClient
 
             DorbeTor.ObjectData objectInformation = new DorbeTor.ObjectData();
             DorbeTor.DataField fieldInformation = new DorbeTor.DataField();
-            String[] strSQL = RetrieveExportSQL();
+            String[] strSQL = (String[])Invoke(new Func<String[]>(RetrieveExportSQL));
+            // Word closes without saving when the export stops before the file is saved.
+            object doNotSave = false;
+            DorbeTor.SqlDatabaseConnectionLocal myDBLocal = new DorbeTor.SqlDatabaseConnectionLocal();
+            DorbeTor.SqlDatabaseConnectionLocal mySqlConncetor = new DorbeTor.SqlDatabaseConnectionLocal();
             try
             {
                 // The file is named after the project and lives in the dictionary directory.
@@ -255,11 +259,9 @@ namespace DatabaseDictionaryClient
                 msDoc.Paragraphs.Last.Range.Font.Size = 10;
                 msDoc.Paragraphs.Last.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphLeft;
 
-                DorbeTor.SqlDatabaseConnectionLocal myDBLocal = new DorbeTor.SqlDatabaseConnectionLocal();
-                DorbeTor.SqlDatabaseConnectionLocal mySqlConncetor = new DorbeTor.SqlDatabaseConnectionLocal();
                 if (!mySqlConncetor.WindowsOpen() || !myDBLocal.WindowsOpen())
                 {
-                    RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
+                    Invoke((MethodInvoker)delegate { RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error); });
                     return;
                 }
 
@@ -278,7 +280,7 @@ namespace DatabaseDictionaryClient
 
 
                 // The count query sets the range of the progress bar. Each object read adds one.
-                pbExport.Maximum = Convert.ToInt32(myDBLocal.RetrieveFirstCellValue(strSQL[0]));
+                Invoke((MethodInvoker)delegate { pbExport.Maximum = Convert.ToInt32(myDBLocal.RetrieveFirstCellValue(strSQL[0])); });
 
                 tempReader = myDBLocal.ExecuteReader(strSQL[1]);
                 SqlDataReader myReader;
@@ -286,8 +288,8 @@ namespace DatabaseDictionaryClient
                 while (tempReader.Read())
                 {
                     objectInformation = DorbeTor.CommonInfo.RetrieveLocalObjectData(tempReader);
-                    pbExport.Value += 1;
-                    lblProgressTip.Text = "Exporting " + objectInformation.Name + "[ " + objectInformation.Caption + " ] Dictionary" ;
+                    Invoke((MethodInvoker)delegate { pbExport.Value += 1; });
+                    Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exporting " + objectInformation.Name + "[ " + objectInformation.Caption + " ] Dictionary" ; });
                     //加入一个新段落，数据表sheet页的名字
 
                     msDoc.Paragraphs.Add(ref unknow);
@@ -335,50 +337,64 @@ namespace DatabaseDictionaryClient
                     right1 = 0;
                     intCount += 1;
                 }
-                lblProgressTip.Text = "Saving dictionary file...";
+                Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Saving dictionary file..."; });
                 //保存创建的文档到文件路径
                 msDoc.SaveAs(ref fileName, ref unknow, ref unknow, ref unknow, ref unknow, ref unknow,
                 ref unknow, ref unknow, ref unknow, ref unknow, ref unknow, ref unknow, ref unknow,
                 ref unknow, ref unknow, ref unknow);
-                lblProgressTip.Text = "Openning dictionary file...";
+                // Word is quit before the file is opened again through the shell.
+                msWord.Quit(ref doNotSave, ref unknow, ref unknow);
+                msWord = null;
+                Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Openning dictionary file..."; });
                 
                 // Opens the saved file with whatever program the shell links to its extension.
                 System.Diagnostics.Process.Start(fileName.ToString());    
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(ex.ToString());
+                Invoke((MethodInvoker)delegate { System.Windows.Forms.MessageBox.Show(ex.ToString()); });
             }
             finally {
                 // Runs on every exit, including the early return after a failed connection, so the
-                // form never stays locked.
-                BusySystem(false);
-                lblProgressTip.Text = "Waiting...";
-                pbExport.Value = 0;
+                // form never stays locked and no hidden Word or connection stays open.
+                if (msWord != null)
+                {
+                    msWord.Quit(ref doNotSave, ref unknow, ref unknow);
+                }
+                myDBLocal.Close();
+                myDBLocal.Dispose();
+                mySqlConncetor.Close();
+                mySqlConncetor.Dispose();
+                Invoke((MethodInvoker)delegate
+                {
+                    BusySystem(false);
+                    lblProgressTip.Text = "Waiting...";
+                    pbExport.Value = 0;
+                });
             }
         }
 
         private void DictionaryExportToHTML()
         {
             SqlDataReader myObjectReader, myFieldReader;
-            String projectName = cmbProjectName.Text;
+            String projectName = (String)Invoke((Func<String>)delegate { return cmbProjectName.Text; });
             DorbeTor.ObjectData myObject = new DorbeTor.ObjectData();
-            String[] strSQL = RetrieveExportSQL();
+            String[] strSQL = (String[])Invoke(new Func<String[]>(RetrieveExportSQL));
             // Counters: [0] tables, [1] procedures, [2] views, [3] triggers, [4] all objects read.
             // The indexes are tied to the $...Quantity$ placeholders below.
             System.Int32[] intArray = new System.Int32[] { 0,0,0,0,0};
+            DorbeTor.SqlDatabaseConnectionLocal myConnector1 = new DorbeTor.SqlDatabaseConnectionLocal();
+            DorbeTor.SqlDatabaseConnectionLocal myConnector2 = new DorbeTor.SqlDatabaseConnectionLocal();
             try
             {
-                DorbeTor.SqlDatabaseConnectionLocal myConnector1 = new DorbeTor.SqlDatabaseConnectionLocal();
-                DorbeTor.SqlDatabaseConnectionLocal myConnector2 = new DorbeTor.SqlDatabaseConnectionLocal();
                 // Two connections are needed because the object reader stays open while each field
                 // reader runs on the other one.
                 if (!myConnector2.WindowsOpen() || !myConnector1.WindowsOpen())
                 {
-                    RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
+                    Invoke((MethodInvoker)delegate { RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error); });
                     return;
                 }
-                pbExport.Maximum = Convert.ToInt32(myConnector1.RetrieveFirstCellValue(strSQL[0]));
+                Invoke((MethodInvoker)delegate { pbExport.Maximum = Convert.ToInt32(myConnector1.RetrieveFirstCellValue(strSQL[0])); });
                 myObjectReader = myConnector1.ExecuteReader(strSQL[1]);
                 
                 String fileName = "";
@@ -398,7 +414,7 @@ namespace DatabaseDictionaryClient
                 {
                     // A fresh list for each object, so no fields carry over from the previous one.
                     System.Collections.Generic.List<DorbeTor.DataField> fields = new System.Collections.Generic.List<DorbeTor.DataField>();
-                    pbExport.Value += 1;
+                    Invoke((MethodInvoker)delegate { pbExport.Value += 1; });
                     myObject = DorbeTor.CommonInfo.RetrieveLocalObjectData(myObjectReader);
                     if (myObject.Type.Name == DorbeTor.ObjectType.Table)
                     {
@@ -423,7 +439,7 @@ namespace DatabaseDictionaryClient
                     // Counts every object, including one whose kind matches none of the four
                     // branches.
                     intArray[4]++;
-                    lblProgressTip.Text = "Exporting: " + myObject.Name + "[ " + myObject.Caption + " ] Dictionary";
+                    Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exporting: " + myObject.Name + "[ " + myObject.Caption + " ] Dictionary"; });
                     myFieldReader = myConnector2.ExecuteReader(DorbeTor.DataField.RetrieveLocalTableFieldSql(myObject.Id));
                     
                     
@@ -456,7 +472,7 @@ namespace DatabaseDictionaryClient
                 projectPreStr = DorbeTor.Exporting.PropertyReplace("ViewObject", viewObject, projectPreStr);
                 projectPreStr = DorbeTor.Exporting.PropertyReplace("ProcedureObject", procedureObject, projectPreStr);
                 projectPreStr = DorbeTor.Exporting.PropertyReplace("TriggerObject", triggerObject, projectPreStr);
-                lblProgressTip.Text="Exporting main page";
+                Invoke((MethodInvoker)delegate { lblProgressTip.Text="Exporting main page"; });
                 fileName = DorbeTor.Information.Product_DictionaryDirectory + @"\main.html";
                 FileStream fs1 = new System.IO.FileStream(fileName, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite, System.IO.FileShare.None);
                 StreamWriter sw1 = new StreamWriter(fs1, System.Text.Encoding.Default);
@@ -464,13 +480,13 @@ namespace DatabaseDictionaryClient
                 sw1.Close();
                 fs1.Close();
 
-                lblProgressTip.Text = "Exporting top page";
+                Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exporting top page"; });
                 DorbeTor.ExportHtml.RetrieveDictionaryTop(DorbeTor.ExportHtml.HTMLType.Normal);
-                lblProgressTip.Text = "Exporting default page";
+                Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exporting default page"; });
                 DorbeTor.ExportHtml.CopyDefaultHTML(DorbeTor.ExportHtml.HTMLType.Normal);
 
 
-                lblProgressTip.Text = "Exporting count page";
+                Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exporting count page"; });
                 // The counts page uses the same template steps, then fills in the four totals.
                 projectPreFileName = DorbeTor.Information.Product_CurrentDirectory + @"\Data\Dictionary\Copyright.html.txt";
                 projectPreStr = System.IO.File.ReadAllText(projectPreFileName, System.Text.Encoding.Default);
@@ -486,30 +502,37 @@ namespace DatabaseDictionaryClient
                 sw1.Close();
                 fs1.Close();
 
-                lblProgressTip.Text = "Creating script file";
+                Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Creating script file"; });
                 // Overwrite is true, so a repeated export replaces the copies.
                 System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + @"\Data\Dictionary\JavaScript.js", DorbeTor.Information.Product_DictionaryDirectory + @"\JavaScript.js", true);
-                lblProgressTip.Text = "Creating style sheet";
+                Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Creating style sheet"; });
                 System.IO.File.Copy(DorbeTor.Information.Product_CurrentDirectory + @"\Data\Dictionary\Style.css", DorbeTor.Information.Product_DictionaryDirectory + @"\Style.css", true);
 
                 
 
-                lblProgressTip.Text = "Saving HTML files...";
+                Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Saving HTML files..."; });
                 System.Threading.Thread.Sleep(1000);
                 myConnector1.Close();
                 myConnector1.Dispose();
-                lblProgressTip.Text = "Openning HTML files...";
+                Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Openning HTML files..."; });
                 System.Diagnostics.Process.Start(DorbeTor.Information.Product_DictionaryDirectory + @"\default.html");
             }
             catch
             {
-                RemindMessage.ShowErrorOkBox("Exporting " + projectName + " Dictionary failed!");
+                Invoke((MethodInvoker)delegate { RemindMessage.ShowErrorOkBox("Exporting " + projectName + " Dictionary failed!"); });
             }          
             finally
             {
-                BusySystem(false);
-                pbExport.Value = 0;
-                lblProgressTip.Text = "Waiting...";
+                myConnector1.Close();
+                myConnector1.Dispose();
+                myConnector2.Close();
+                myConnector2.Dispose();
+                Invoke((MethodInvoker)delegate
+                {
+                    BusySystem(false);
+                    pbExport.Value = 0;
+                    lblProgressTip.Text = "Waiting...";
+                });
             }
         }
 
@@ -521,36 +544,37 @@ namespace DatabaseDictionaryClient
         {
             int right = 0;
             String strSql = "";
-            String projectName = cmbProjectName.Text;
+            String projectName = (String)Invoke((Func<String>)delegate { return cmbProjectName.Text; });
             SqlDataReader myObjectReader, myFieldReader;
             DorbeTor.DataField myField = new DorbeTor.DataField();
             DorbeTor.ObjectData myObject = new DorbeTor.ObjectData();
-            String[] strSQL = RetrieveExportSQL();
+            String[] strSQL = (String[])Invoke(new Func<String[]>(RetrieveExportSQL));
+            Microsoft.Office.Interop.Excel.ApplicationClass myExcel = null;
+            DorbeTor.SqlDatabaseConnectionLocal myDBLocal = new DorbeTor.SqlDatabaseConnectionLocal();
+            DorbeTor.SqlDatabaseConnectionLocal mySqlConncetor = new DorbeTor.SqlDatabaseConnectionLocal();
             
             try
             {
                 System.Reflection.Missing missing = System.Reflection.Missing.Value;
                 //创建对象
-                Microsoft.Office.Interop.Excel.ApplicationClass myExcel = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                myExcel = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 Microsoft.Office.Interop.Excel.Workbooks myWorkBooks = myExcel.Workbooks;
                 //创建工作薄
                 Microsoft.Office.Interop.Excel.Workbook myWorkBook = myWorkBooks.Add(missing);
                 //获得工作表sheet
                 Microsoft.Office.Interop.Excel.Worksheet myWorkSheet = (Microsoft.Office.Interop.Excel.Worksheet)myWorkBook.ActiveSheet;
                 right++;
-                myWorkSheet.get_Range("A" + right.ToString(), System.Reflection.Missing.Value).Value2 = cmbProjectName.Text + " Database Dictionary";
+                myWorkSheet.get_Range("A" + right.ToString(), System.Reflection.Missing.Value).Value2 = projectName + " Database Dictionary";
                 // The title is merged across all export columns. The last column letter is 65
                 // ('A') plus the count minus 1: 5 export names give "A" to "E". A single letter
                 // covers at most 26 columns.
                 myWorkSheet.get_Range("A" + right.ToString(), ((char)(65 + DorbeTor.Information.arrExportName.Length - 1)).ToString() + right.ToString()).Merge(null);
                 right++;
-                lblProgressTip.Text = "Exportin: " + DorbeTor.Information.Project_Name + " data";
+                Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exportin: " + DorbeTor.Information.Project_Name + " data"; });
                 String projectMemo = "";
-                DorbeTor.SqlDatabaseConnectionLocal myDBLocal = new DorbeTor.SqlDatabaseConnectionLocal();
-                DorbeTor.SqlDatabaseConnectionLocal mySqlConncetor = new DorbeTor.SqlDatabaseConnectionLocal();
                 if (!mySqlConncetor.WindowsOpen() || !myDBLocal.WindowsOpen())
                 {
-                    RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error);
+                    Invoke((MethodInvoker)delegate { RemindMessage.ShowErrorOkBox(DorbeTor.Information.msg_DBConnetion_Error); });
                     return;
                 }
 
@@ -566,14 +590,14 @@ namespace DatabaseDictionaryClient
                 right++;
                 myObjectReader.Close();      
 
-                pbExport.Maximum = Convert.ToInt32(myDBLocal.RetrieveFirstCellValue(strSQL[0]));
+                Invoke((MethodInvoker)delegate { pbExport.Maximum = Convert.ToInt32(myDBLocal.RetrieveFirstCellValue(strSQL[0])); });
 
                 myObjectReader = myDBLocal.ExecuteReader(strSQL[1]);
                 while (myObjectReader.Read())
                 {
                     myObject = DorbeTor.CommonInfo.RetrieveLocalObjectData(myObjectReader);
-                    pbExport.Value += 1;
-                    lblProgressTip.Text = "Exporting: " + myObject.Name.ToString() + "[ " + myObject.Caption + " ] dictionary";
+                    Invoke((MethodInvoker)delegate { pbExport.Value += 1; });
+                    Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exporting: " + myObject.Name.ToString() + "[ " + myObject.Caption + " ] dictionary"; });
                     strSql = "select iSysCode, cName, cCaption, cType, iLength, iPrecision, iScale, bConstraint, cCollation, cDefaultValue, cIdentityIncrement, cIdentitySeed, bAllowEmpty, cMemo, iOrder  from Project_Table_Field_List where iTableID=" + myObject.Id.ToString() + " order by iOrder asc";
                     myFieldReader = mySqlConncetor.ExecuteReader(strSql);
 
@@ -600,7 +624,7 @@ namespace DatabaseDictionaryClient
                 right -= 1;
                 myWorkSheet.get_Range("A1", ((char)(65 + DorbeTor.Information.arrExportName.Length - 1)).ToString() + right.ToString()).Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
                 myWorkSheet.get_Range("A1", ((char)(65 + DorbeTor.Information.arrExportName.Length - 1)).ToString() + right.ToString()).Font.Size = 10;
-                lblProgressTip.Text = "Saving excel file...";
+                Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Saving excel file..."; });
                 // Any earlier file of the same name is removed before saving under that name.
                 if (File.Exists(DorbeTor.Information.Product_DictionaryDirectory + @"\" + projectName + " Dictionary.xls"))
                 {
@@ -615,19 +639,31 @@ namespace DatabaseDictionaryClient
 
                 System.GC.GetGeneration(myExcel);
                 myExcel = null;
-                lblProgressTip.Text = "Openning Excel file...";
+                Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Openning Excel file..."; });
 
                 System.Diagnostics.Process.Start(DorbeTor.Information.Product_DictionaryDirectory + @"\" + projectName + " Dictionary.xls");
             }
             catch
             {
-                RemindMessage.ShowErrorOkBox("Exporting " + projectName + " failed!");
+                Invoke((MethodInvoker)delegate { RemindMessage.ShowErrorOkBox("Exporting " + projectName + " failed!"); });
             }
             finally
             {
-                BusySystem(false);
-                pbExport.Value = 0;
-                lblProgressTip.Text = "Waiting...";
+                // Excel is still set only when the export stopped before quitting it.
+                if (myExcel != null)
+                {
+                    myExcel.Quit();
+                }
+                myDBLocal.Close();
+                myDBLocal.Dispose();
+                mySqlConncetor.Close();
+                mySqlConncetor.Dispose();
+                Invoke((MethodInvoker)delegate
+                {
+                    BusySystem(false);
+                    pbExport.Value = 0;
+                    lblProgressTip.Text = "Waiting...";
+                });
             }        
         }
 

@@ -107,25 +107,32 @@ namespace DatabaseDictionaryClient
             System.Data.SqlClient.SqlDataReader dr = client.ExecuteReader(strSQL);
             // No matching row leaves the designer defaults: only the fixed fields checked. With
             // several rows, the last one read wins.
-            while (dr.Read())
+            // The reader and the connection are closed even when a conversion below throws.
+            try
             {
-                // ToString on a bit column gives "True" or "False", which Convert.ToBoolean
-                // parses. A NULL gives an empty string, which throws.
-                cbfPrecision.Checked = Convert.ToBoolean(dr["bPrecision"].ToString());
-                cbfScale.Checked = Convert.ToBoolean(dr["bScale"].ToString());
-                cbfConstraint.Checked = Convert.ToBoolean(dr["bConstraint"].ToString());
-                cbfAllowEmpty.Checked = Convert.ToBoolean(dr["bAllowEmpty"].ToString());
-                cbfMemo.Checked = Convert.ToBoolean(dr["bMemo"].ToString());
-                cbfOrder.Checked = Convert.ToBoolean(dr["bOrder"].ToString());
-                cbfCollation.Checked = Convert.ToBoolean(dr["bCollation"].ToString());
-                cbfDefaultValue.Checked = Convert.ToBoolean(dr["bDefaultValue"].ToString());
-                cbfIdentityIncrement.Checked = Convert.ToBoolean(dr["bIdentityIncrement"].ToString());
-                cbfIdentitySeed.Checked = Convert.ToBoolean(dr["bIdentitySeed"].ToString());
+                while (dr.Read())
+                {
+                    // ToString on a bit column gives "True" or "False", which Convert.ToBoolean
+                    // parses. A NULL gives an empty string, which throws.
+                    cbfPrecision.Checked = Convert.ToBoolean(dr["bPrecision"].ToString());
+                    cbfScale.Checked = Convert.ToBoolean(dr["bScale"].ToString());
+                    cbfConstraint.Checked = Convert.ToBoolean(dr["bConstraint"].ToString());
+                    cbfAllowEmpty.Checked = Convert.ToBoolean(dr["bAllowEmpty"].ToString());
+                    cbfMemo.Checked = Convert.ToBoolean(dr["bMemo"].ToString());
+                    cbfOrder.Checked = Convert.ToBoolean(dr["bOrder"].ToString());
+                    cbfCollation.Checked = Convert.ToBoolean(dr["bCollation"].ToString());
+                    cbfDefaultValue.Checked = Convert.ToBoolean(dr["bDefaultValue"].ToString());
+                    cbfIdentityIncrement.Checked = Convert.ToBoolean(dr["bIdentityIncrement"].ToString());
+                    cbfIdentitySeed.Checked = Convert.ToBoolean(dr["bIdentitySeed"].ToString());
+                }
             }
-            dr.Close();
-            dr.Dispose();
-            client.Close();
-            client.Dispose();
+            finally
+            {
+                dr.Close();
+                dr.Dispose();
+                client.Close();
+                client.Dispose();
+            }
         }
     }
 }

@@ -105,6 +105,8 @@ namespace DatabaseDictionaryClient
                         TmpFile = new FileInfo(source);
                         TmpFile.MoveTo(dest);
                     }
+                    // The title names the file that Save writes, so it follows the rename.
+                    tbTitle.Text = e.Label;
                 }
                 catch (System.Exception ex)
                 {
@@ -196,6 +198,7 @@ namespace DatabaseDictionaryClient
                 }
                 else
                 {
+                    this.tsmiCategoryDelete.Enabled = false;
                     tvCategory.LabelEdit = false;
                 }
                 // Subcategories can only be created under a top-level category, which keeps the
@@ -320,7 +323,7 @@ namespace DatabaseDictionaryClient
             if (tvCategory.SelectedNode.Text.ToLower() == "default")
             {
                 RemindMessage.ShowErrorOkBox("default category is not allow to be deleted!");
-                tsmiCategoryDelete.Enabled = true;
+                tsmiCategoryDelete.Enabled = false;
                 return;
             }
             if (RemindMessage.ShowQuestionOkCancelBox("Are you sure to delete category " + tvCategory.SelectedNode.Text + "?") == DialogResult.Cancel)

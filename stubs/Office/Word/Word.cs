@@ -32,6 +32,12 @@ namespace Microsoft.Office.Interop.Word
                 return Documents.List[Documents.List.Count - 1];
             }
         }
+
+        // Closes every document; what was not saved is dropped.
+        public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
+        {
+            Documents.List.Clear();
+        }
     }
 
     public class Application : _Application { }

@@ -9,8 +9,8 @@ namespace SynoRix.CSharpClass
     internal class Evaluation8
     {
         /// <summary>
-        /// Builds a C# default assignment from the column's SQL type. A type not listed still gets
-        /// "Name = ;", which is not valid C#.
+        /// Builds a C# default assignment from the column's SQL type. A type not listed gets no
+        /// assignment, so its field keeps the C# default value.
         /// </summary>
         public static string RetrieveVariantEvalution(USField objField)
         {
@@ -55,6 +55,9 @@ namespace SynoRix.CSharpClass
                     case "ntext":
                         str2 = str2 + "string.Empty";
                         break;
+
+                    default:
+                        return "";
                 }
             }
             return (str2 + ";");

@@ -31,7 +31,7 @@ namespace SynoRix.CSharpClass
                     break;
 
                 case "smallint":
-                    strProperty += "ushort";
+                    strProperty += "short";
                     break;
 
                 case "numeric":
@@ -40,9 +40,12 @@ namespace SynoRix.CSharpClass
                     break;
 
                 case "float":
+                    strProperty += "double";
+                    break;
+
                 case "money":
                 case "smallmoney":
-                    strProperty += "float";
+                    strProperty += "decimal";
                     break;
 
                 case "real":

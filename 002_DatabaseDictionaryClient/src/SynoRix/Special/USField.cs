@@ -182,20 +182,24 @@ namespace SynoRix.Special
 		private string RetrieveFloat(USField objField, xKind KindType)
 		{
 			string strResult = "";
+			// Only decimal and numeric take a precision and scale; real, float and money take none.
+			string strSize = "";
+			if (objField.Type.ToLower() == "decimal" || objField.Type.ToLower() == "numeric")
+				strSize = "(" + objField.Precision.ToString() + "," + objField._Scale.ToString() + ")";
 			if (KindType == xKind.xFieldSelection)
 				strResult = "[" + objField.Name + "]";
 			else if (KindType == xKind.xFieldDefination)
-				strResult = "[" + objField.Name + "][" + objField.Type.ToUpper() + "](" + objField.Precision.ToString() + "," + objField._Scale.ToString() + ")";
+				strResult = "[" + objField.Name + "][" + objField.Type.ToUpper() + "]" + strSize;
 			else if (KindType == xKind.xFieldDeclare)
-				strResult = "DECLARE @" + objField.Name + "	" + objField.Type.ToUpper() + "(" + objField.Precision.ToString() + "," + objField._Scale.ToString() + ")";
+				strResult = "DECLARE @" + objField.Name + "	" + objField.Type.ToUpper() + strSize;
 			else if (KindType == xKind.xFieldParameter)
-				strResult = "@" + objField.Name + "	" + objField.Type.ToUpper() + "(" + objField.Precision.ToString() + "," + objField._Scale.ToString() + ")";
+				strResult = "@" + objField.Name + "	" + objField.Type.ToUpper() + strSize;
 			else if (KindType == xKind.xFieldColumn)
 			{
 				// Unlike the definition form, the column form keeps Type as stored. The clauses
 				// follow a fixed order: DEFAULT, then COLLATE, then NULL or NOT NULL. For example:
 				// "[Price] [decimal](18,2) DEFAULT 0 NOT NULL".
-				strResult = "[" + objField.Name + "] [" + objField.Type + "](" + objField.Precision.ToString() + "," + objField._Scale.ToString() + ")";
+				strResult = "[" + objField.Name + "] [" + objField.Type + "]" + strSize;
 				if (objField.DefaultValue != "")
 					strResult += " DEFAULT " + objField.DefaultValue;
 				if (objField.Collcation != "")
@@ -344,8 +348,8 @@ namespace SynoRix.Special
 				}
 				else
 				{
-					// For a nullable date, NULL becomes '' before the conversion to text.
-					strResult = "'' + convert(varchar(50), IsNull([" + objField.Name + "], '')) + ''";
+					// For a nullable date, the value is converted to text first, so NULL becomes ''.
+					strResult = "'' + IsNull(convert(varchar(50), [" + objField.Name + "]), '') + ''";
 				}
 			}
 			return strResult;
