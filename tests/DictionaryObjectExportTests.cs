@@ -61,6 +61,7 @@ namespace Tests
             db.AddField(measure, 1, "sCount", "Count", "smallint", 2);
             db.AddField(measure, 2, "rRate", "Rate", "real", 4);
             db.AddField(measure, 3, "fValue", "Value", "float", 8);
+            db.AddField(measure, 4, "mPrice", "Price", "money", 8);
             string template = Path.Combine(Path.GetTempPath(), "Types.xml");
             File.WriteAllText(template, "<Templates><Template><Directory>x</Directory><Content>[Field]$FieldName$ $Field.DataType.CSharpVariant$ is a field[/Separator];[/Field] [/Field]</Content></Template></Templates>");
 
@@ -69,7 +70,7 @@ namespace Tests
             Call(form, "DoGenerator", new ToolStripMenuItem { Tag = template }, EventArgs.Empty);
 
             frmCodeShow show = (frmCodeShow)OpenForms<frmCodeShow>().Single();
-            Assert.Equal("sCount short is a field[/Separator];rRate float is a field[/Separator];fValue double is a field[/Separator]; [/Field]", Find<TextBox>(show, "tbCode").Text);
+            Assert.Equal("sCount short is a field[/Separator];rRate float is a field[/Separator];fValue double is a field[/Separator];mPrice decimal is a field[/Separator]; [/Field]", Find<TextBox>(show, "tbCode").Text);
             show.Close();
             form.Close();
         }

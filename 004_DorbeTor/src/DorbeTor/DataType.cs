@@ -78,13 +78,13 @@ namespace DorbeTor
                     _CSharpDefaultValue = "0";
                     break;
                 case "money":
-                    _CSharpVariant = "float";
+                    _CSharpVariant = "decimal";
                     _CSharpSqlDbType = "SqlDbType.Money";
                     _CSharpSqlDbLength = "";
                     _CSharpDefaultValue = "0";
                     break;
                 case "smallmoney":
-                    _CSharpVariant = "float";
+                    _CSharpVariant = "decimal";
                     _CSharpSqlDbType = "SqlDbType.SmallMoney";
                     _CSharpSqlDbLength = "";
                     _CSharpDefaultValue = "0";
