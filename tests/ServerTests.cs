@@ -426,6 +426,8 @@ namespace Tests
         /// </summary>
         public static void Install(Form dialog)
         {
+            // The setup thread may reach the dialog only through the dialog's own thread.
+            Control.CheckForIllegalCrossThreadCalls = true;
             Get<TextBox>(dialog, "tbDataSource").Text = Dictionary.DataSource;
             Get<TextBox>(dialog, "tbUsername").Text = Dictionary.UserName;
             Get<TextBox>(dialog, "tbPassword").Text = Dictionary.Password;
@@ -437,6 +439,7 @@ namespace Tests
                 if ((File.Exists("RemoteConnSet.xml") && !Get<bool>(dialog, "SystemBusy")) || DateTime.Now - started > TimeSpan.FromMinutes(2))
                 {
                     wait.Stop();
+                    Control.CheckForIllegalCrossThreadCalls = false;
                     dialog.Close();
                 }
             };

@@ -79,21 +79,21 @@ namespace DatabaseDictionary
 
 		private void SetupSQL()
 		{
-			// The setup thread reads the boxes on the window's own thread.
+			// The setup thread reads the boxes and shows its messages on the window's own thread.
 			string dataSource = "", username = "", password = "";
 			Invoke(new MethodInvoker(delegate { dataSource = tbDataSource.Text; username = tbUsername.Text; password = tbPassword.Text; }));
 			// Checks run before IsBusy(true), so these early returns leave the buttons enabled.
 			if(dataSource == "")
 			{
-				MessageBox.Show("请输入数据源！", "安装程序",
-					System.Windows.Forms.MessageBoxButtons.OK);
+				Invoke((MethodInvoker)delegate { MessageBox.Show("请输入数据源！", "安装程序",
+					System.Windows.Forms.MessageBoxButtons.OK); });
 				return;
 			}
 
 			if(username == "")
 			{
-				MessageBox.Show("请输入登录名！", "安装程序",
-					System.Windows.Forms.MessageBoxButtons.OK);
+				Invoke((MethodInvoker)delegate { MessageBox.Show("请输入登录名！", "安装程序",
+					System.Windows.Forms.MessageBoxButtons.OK); });
 				return;
 			}
 
@@ -109,8 +109,8 @@ namespace DatabaseDictionary
 
 			if(!pubDBLocal.WindowsOpen())
 			{
-				MessageBox.Show("连接失败，请重新设置！", "安装程序",
-					System.Windows.Forms.MessageBoxButtons.OK);
+				Invoke((MethodInvoker)delegate { MessageBox.Show("连接失败，请重新设置！", "安装程序",
+					System.Windows.Forms.MessageBoxButtons.OK); });
 				pubDBLocal.Close();
 				pubDBLocal.Dispose();
 
@@ -167,8 +167,8 @@ namespace DatabaseDictionary
 							" 	 COLLATE Chinese_PRC_CI_AS";
 						if (!pubDBLocal.ExecuteSQL(sqlback))
 						{
-							MessageBox.Show("数据库创建失败！", "安装程序",
-								System.Windows.Forms.MessageBoxButtons.OK);
+							Invoke((MethodInvoker)delegate { MessageBox.Show("数据库创建失败！", "安装程序",
+								System.Windows.Forms.MessageBoxButtons.OK); });
 							pubDBLocal.Close();
 							pubDBLocal.Dispose();
 							IsBusy(false);
@@ -178,8 +178,8 @@ namespace DatabaseDictionary
 				}
 				catch
 				{
-					MessageBox.Show("数据库创建失败！", "安装程序",
-						System.Windows.Forms.MessageBoxButtons.OK);
+					Invoke((MethodInvoker)delegate { MessageBox.Show("数据库创建失败！", "安装程序",
+						System.Windows.Forms.MessageBoxButtons.OK); });
 					pubDBLocal.Close();
 					pubDBLocal.Dispose();
 					IsBusy(false);
@@ -199,8 +199,8 @@ namespace DatabaseDictionary
 
 				if(!pubDBLocal.WindowsOpen())
 				{
-					MessageBox.Show("连接失败，请重新设置！", "安装程序",
-						System.Windows.Forms.MessageBoxButtons.OK);
+					Invoke((MethodInvoker)delegate { MessageBox.Show("连接失败，请重新设置！", "安装程序",
+						System.Windows.Forms.MessageBoxButtons.OK); });
 					pubDBLocal.Close();
 					pubDBLocal.Dispose();
 
@@ -232,15 +232,15 @@ namespace DatabaseDictionary
 				if(bCheckOver)
 				{
 					Invoke(new MethodInvoker(SaveConfig));
-					MessageBox.Show("数据库安装/升级成功！", "安装程序",
-						System.Windows.Forms.MessageBoxButtons.OK);
+					Invoke((MethodInvoker)delegate { MessageBox.Show("数据库安装/升级成功！", "安装程序",
+						System.Windows.Forms.MessageBoxButtons.OK); });
 
 					IsBusy(false);
 				}
 				else
 				{
-					MessageBox.Show("数据库安装/升级失败！", "安装程序",
-						System.Windows.Forms.MessageBoxButtons.OK);	
+					Invoke((MethodInvoker)delegate { MessageBox.Show("数据库安装/升级失败！", "安装程序",
+						System.Windows.Forms.MessageBoxButtons.OK); });	
 
 					IsBusy(false);
 				}
