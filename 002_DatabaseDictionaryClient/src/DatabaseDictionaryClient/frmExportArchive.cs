@@ -296,9 +296,12 @@ namespace DatabaseDictionaryClient
                     while(sqlDR.Read()) 
                     { 
                         objectItem = CommonInfo.RetrieveLocalObjectData(sqlDR) ; 
-						Invoke((MethodInvoker)delegate { pbExport.Value += 1 ; });
-                        Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exporting: " + objectItem.Name + 
-							"[ " + objectItem.Caption + " ] Archive File"; });
+						Invoke((MethodInvoker)delegate
+						{
+							pbExport.Value += 1 ;
+							lblProgressTip.Text = "Exporting: " + objectItem.Name + 
+								"[ " + objectItem.Caption + " ] Archive File";
+						});
 
                         wordDoc.Paragraphs.Add(ref missing); 
                         wordDoc.Paragraphs.Last.Range.Text = tabTableCount + ". " + objectItem.Name + "（" + 
@@ -478,9 +481,12 @@ namespace DatabaseDictionaryClient
 					sqlDR = sqlDBMS.ExecuteReader(exportSQL[2]) ;
 
 					// This is the single progress step reserved by the +1 above.
-					Invoke((MethodInvoker)delegate { pbExport.Value += 1 ; });
-					Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exporting: " + DorbeTor.Information.Project_Database + 
-						"[ " + DorbeTor.Information.Project_Name + " ] archive"; });
+					Invoke((MethodInvoker)delegate
+					{
+						pbExport.Value += 1 ;
+						lblProgressTip.Text = "Exporting: " + DorbeTor.Information.Project_Database + 
+							"[ " + DorbeTor.Information.Project_Name + " ] archive";
+					});
 					
 					queryArchive = 0 ;  
 					

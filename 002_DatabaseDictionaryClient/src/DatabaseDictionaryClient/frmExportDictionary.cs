@@ -288,8 +288,11 @@ namespace DatabaseDictionaryClient
                 while (tempReader.Read())
                 {
                     objectInformation = DorbeTor.CommonInfo.RetrieveLocalObjectData(tempReader);
-                    Invoke((MethodInvoker)delegate { pbExport.Value += 1; });
-                    Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exporting " + objectInformation.Name + "[ " + objectInformation.Caption + " ] Dictionary" ; });
+                    Invoke((MethodInvoker)delegate
+                    {
+                        pbExport.Value += 1;
+                        lblProgressTip.Text = "Exporting " + objectInformation.Name + "[ " + objectInformation.Caption + " ] Dictionary" ;
+                    });
                     //加入一个新段落，数据表sheet页的名字
 
                     msDoc.Paragraphs.Add(ref unknow);
@@ -596,8 +599,11 @@ namespace DatabaseDictionaryClient
                 while (myObjectReader.Read())
                 {
                     myObject = DorbeTor.CommonInfo.RetrieveLocalObjectData(myObjectReader);
-                    Invoke((MethodInvoker)delegate { pbExport.Value += 1; });
-                    Invoke((MethodInvoker)delegate { lblProgressTip.Text = "Exporting: " + myObject.Name.ToString() + "[ " + myObject.Caption + " ] dictionary"; });
+                    Invoke((MethodInvoker)delegate
+                    {
+                        pbExport.Value += 1;
+                        lblProgressTip.Text = "Exporting: " + myObject.Name.ToString() + "[ " + myObject.Caption + " ] dictionary";
+                    });
                     strSql = "select iSysCode, cName, cCaption, cType, iLength, iPrecision, iScale, bConstraint, cCollation, cDefaultValue, cIdentityIncrement, cIdentitySeed, bAllowEmpty, cMemo, iOrder  from Project_Table_Field_List where iTableID=" + myObject.Id.ToString() + " order by iOrder asc";
                     myFieldReader = mySqlConncetor.ExecuteReader(strSql);
 
