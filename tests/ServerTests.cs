@@ -26,7 +26,7 @@ namespace Tests
             {
                 string manager = Dictionary.NewName();
                 frmMain main = new frmMain();
-                List<string> texts = Srv.Run(() => Srv.Call(main, "frmMain_Load", main, EventArgs.Empty), t => DialogResult.OK, d =>
+                List<string> texts = Srv.Run(() => main.Show(), t => DialogResult.OK, d =>
                 {
                     if (d is frmRemoteConnSet) Srv.Install(d);
                     else if (d is frmLogin) Srv.Later(d, () =>
@@ -48,6 +48,8 @@ namespace Tests
                 Assert.EndsWith("database=DatabaseDictionary", SqlDatabaseConnectionLocal.ConnectionString);
                 Assert.Equal(manager, Information.UserName);
                 Assert.Equal("Unregistered Company", Srv.Get<Label>(main, "lblStatus").Text);
+                // the advertisement thread navigates through the form's thread, which must still be there
+                for (DateTime end = DateTime.Now.AddSeconds(2); DateTime.Now < end; ) Application.DoEvents();
                 main.Dispose();
                 Dictionary.Execute("delete from Manager_List where cName = @cName", new SqlParameter("@cName", manager));
             }

@@ -984,8 +984,8 @@ namespace DatabaseDictionaryServer
 				if (ReadRegisterSN == "" || RegisterDay.Days > 0)
 				{
 					pnlAdvertise.Visible = true;
-					// The advertisement navigation runs on a background thread. A background
-					// thread does not keep the process alive after the form exits.
+					// A background thread hands the advertisement navigation to the form's own
+					// thread. A background thread does not keep the process alive after the form exits.
 					System.Threading.Thread thread = new System.Threading.Thread(new System.Threading.ThreadStart(NavigatorAdvertise));
 					thread.IsBackground = true;
 					thread.Start();
@@ -1040,7 +1040,7 @@ namespace DatabaseDictionaryServer
 
 		private void NavigatorAdvertise()
 		{
-			wbAdvertise.Navigate("http://www.adserver.example/advertise/Default.aspx?client=DatabaseDictionaryServer&position=1&version=" + Information.Product_Version);
+			wbAdvertise.Invoke((MethodInvoker)delegate { wbAdvertise.Navigate("http://www.adserver.example/advertise/Default.aspx?client=DatabaseDictionaryServer&position=1&version=" + Information.Product_Version); });
 		}
 
 		private void lblProject_Click(object sender, System.EventArgs e)
