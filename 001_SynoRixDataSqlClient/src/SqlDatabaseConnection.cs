@@ -281,8 +281,7 @@ namespace SynoRix.Data.SqlClient
 		#region 执行SQL语句
 		public SqlDataAdapter ExecuteAdapter(string SQL) 
 		{			
-			SqlDataAdapter SQLadc = new SqlDataAdapter(SQL, dbConn);
-			return SQLadc;
+			return new SqlDataAdapter(SQL, dbConn);
 		}		
 		#endregion				
 		#region 返回一条语句SQL，将结果以字符串的形式返回
@@ -315,9 +314,7 @@ namespace SynoRix.Data.SqlClient
 		public SqlDataReader ExecuteReader(string SQL) 
 		{					
 			SqlCommand sqlComm = new SqlCommand(SQL,dbConn);
-			SqlDataReader Reader;
-			Reader=sqlComm.ExecuteReader();
-			return  Reader;	     
+			return sqlComm.ExecuteReader();
 		}	
 		#endregion
 		#region 查询记录的总数

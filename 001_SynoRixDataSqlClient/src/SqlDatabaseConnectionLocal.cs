@@ -113,8 +113,7 @@ namespace SynoRix.Data.SqlClient
 		}
 		public SqlDataAdapter ExecuteAdapter(string SQL)//用来支持数据库操作
 		{
-            SqlDataAdapter ada = new SqlDataAdapter(SQL, this.dbConn);
-			return ada;
+            return new SqlDataAdapter(SQL, this.dbConn);
 		}
 		public    DataSet  ExecuteDataSet(string SQL,string          TableName)
 		{
