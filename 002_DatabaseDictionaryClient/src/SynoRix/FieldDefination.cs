@@ -11,23 +11,23 @@ namespace SynoRix
         /// </summary>
         public static string RetrieveFieldDefination(USField objField)
         {
-            string str = objField.Type.ToString();
-            string str2 = "";
+            string strType = objField.Type.ToString();
+            string strResult = "";
             string key;
-            if ((key = str.ToLower()) != null)
+            if ((key = strType.ToLower()) != null)
             {
                 switch (key)
                 {
                     case "bigint":
-                        str2 = "[" + objField.Name + "][" + objField.Type + "]";
+                        strResult = "[" + objField.Name + "][" + objField.Type + "]";
                         break;
 
                     case "binary":
-                        str2 = "[" + objField.Name + "][" + objField.Type + "]";
+                        strResult = "[" + objField.Name + "][" + objField.Type + "]";
                         break;
                 }
             }
-            return str2;
+            return strResult;
         }
     }
 }

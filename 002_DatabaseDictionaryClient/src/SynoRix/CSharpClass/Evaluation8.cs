@@ -14,10 +14,10 @@ namespace SynoRix.CSharpClass
         /// </summary>
         public static string RetrieveVariantEvalution(USField objField)
         {
-            string str = objField.Type.ToString();
-            string str2 = objField.Name + " = ";
+            string strType = objField.Type.ToString();
+            string strResult = objField.Name + " = ";
             string key;
-            if ((key = str.ToLower()) != null)
+            if ((key = strType.ToLower()) != null)
             {
                 switch (key)
                 {
@@ -33,18 +33,18 @@ namespace SynoRix.CSharpClass
                     case "real":
                         // Numeric types all get the literal 0, e.g. "Price = 0;" for a money
                         // column.
-                        str2 = str2 + "0";
+                        strResult = strResult + "0";
                         break;
 
                     case "bit":
-                        str2 = str2 + "false";
+                        strResult = strResult + "false";
                         break;
 
                     case "datetime":
                     case "smalldatetime":
                         // Date columns default to the time the generated code runs, not a fixed
                         // value.
-                        str2 = str2 + "DateTime.Now";
+                        strResult = strResult + "DateTime.Now";
                         break;
 
                     case "char":
@@ -53,14 +53,14 @@ namespace SynoRix.CSharpClass
                     case "nvarchar":
                     case "text":
                     case "ntext":
-                        str2 = str2 + "string.Empty";
+                        strResult = strResult + "string.Empty";
                         break;
 
                     default:
                         return "";
                 }
             }
-            return (str2 + ";");
+            return (strResult + ";");
         }
     }
 }
