@@ -13,19 +13,15 @@ namespace SynoRix
         {
             string strType = objField.Type.ToString();
             string strResult = "";
-            string key;
-            if ((key = strType.ToLower()) != null)
+            switch (strType.ToLower())
             {
-                switch (key)
-                {
-                    case "bigint":
-                        strResult = "[" + objField.Name + "][" + objField.Type + "]";
-                        break;
+                case "bigint":
+                    strResult = "[" + objField.Name + "][" + objField.Type + "]";
+                    break;
 
-                    case "binary":
-                        strResult = "[" + objField.Name + "][" + objField.Type + "]";
-                        break;
-                }
+                case "binary":
+                    strResult = "[" + objField.Name + "][" + objField.Type + "]";
+                    break;
             }
             return strResult;
         }

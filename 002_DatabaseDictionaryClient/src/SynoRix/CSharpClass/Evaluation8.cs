@@ -16,49 +16,45 @@ namespace SynoRix.CSharpClass
         {
             string strType = objField.Type.ToString();
             string strResult = objField.Name + " = ";
-            string key;
-            if ((key = strType.ToLower()) != null)
+            switch (strType.ToLower())
             {
-                switch (key)
-                {
-                    case "bigint":
-                    case "int":
-                    case "tinyint":
-                    case "smallint":
-                    case "numeric":
-                    case "decimal":
-                    case "float":
-                    case "money":
-                    case "smallmoney":
-                    case "real":
-                        // Numeric types all get the literal 0, e.g. "Price = 0;" for a money
-                        // column.
-                        strResult = strResult + "0";
-                        break;
+                case "bigint":
+                case "int":
+                case "tinyint":
+                case "smallint":
+                case "numeric":
+                case "decimal":
+                case "float":
+                case "money":
+                case "smallmoney":
+                case "real":
+                    // Numeric types all get the literal 0, e.g. "Price = 0;" for a money
+                    // column.
+                    strResult = strResult + "0";
+                    break;
 
-                    case "bit":
-                        strResult = strResult + "false";
-                        break;
+                case "bit":
+                    strResult = strResult + "false";
+                    break;
 
-                    case "datetime":
-                    case "smalldatetime":
-                        // Date columns default to the time the generated code runs, not a fixed
-                        // value.
-                        strResult = strResult + "DateTime.Now";
-                        break;
+                case "datetime":
+                case "smalldatetime":
+                    // Date columns default to the time the generated code runs, not a fixed
+                    // value.
+                    strResult = strResult + "DateTime.Now";
+                    break;
 
-                    case "char":
-                    case "nchar":
-                    case "varchar":
-                    case "nvarchar":
-                    case "text":
-                    case "ntext":
-                        strResult = strResult + "string.Empty";
-                        break;
+                case "char":
+                case "nchar":
+                case "varchar":
+                case "nvarchar":
+                case "text":
+                case "ntext":
+                    strResult = strResult + "string.Empty";
+                    break;
 
-                    default:
-                        return "";
-                }
+                default:
+                    return "";
             }
             return (strResult + ";");
         }
