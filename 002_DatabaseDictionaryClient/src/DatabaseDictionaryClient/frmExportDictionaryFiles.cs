@@ -163,7 +163,7 @@ namespace DatabaseDictionaryClient
         {
             // The flag starts true and is cleared by the first unchecked item. With an empty list
             // it stays true, but Select is disabled then anyway.
-            bool flag = true;
+            bool flagSelectAll = true;
             if (lvShow.CheckedItems.Count <= 0)
             {
                 this.tsmiDeleteChecked.Enabled = false;
@@ -194,11 +194,11 @@ namespace DatabaseDictionaryClient
             {
                 if (!lvShow.Items[i].Checked)
                 {
-                    flag = false;
+                    flagSelectAll = false;
                     break;
                 }
             }
-            if (flag == false)
+            if (flagSelectAll == false)
             {
                 // These two captions are also compared in tsmiSelect_Click, so both places must
                 // change together.
