@@ -750,43 +750,43 @@ namespace DatabaseDictionaryClient
             CheckValues = "";
             if (cbTable.Checked)
             {
-                DorbeTor.ObjectDataType format1 = new DorbeTor.ObjectDataType(cbTable.Text);
-                CheckValues = "'" + format1.Abbreviation + "'";
+                DorbeTor.ObjectDataType dataType = new DorbeTor.ObjectDataType(cbTable.Text);
+                CheckValues = "'" + dataType.Abbreviation + "'";
             }
             if (cbView.Checked)
             {
-                DorbeTor.ObjectDataType format1 = new DorbeTor.ObjectDataType(cbView.Text);
+                DorbeTor.ObjectDataType dataType = new DorbeTor.ObjectDataType(cbView.Text);
                 if (CheckValues != "")
                 {
-                    CheckValues += ",'" + format1.Abbreviation + "'";
+                    CheckValues += ",'" + dataType.Abbreviation + "'";
                 }
                 else
                 {
-                    CheckValues = "'" + format1.Abbreviation + "'";
+                    CheckValues = "'" + dataType.Abbreviation + "'";
                 }
             }
             if (cbProcedure.Checked)
             {
-                DorbeTor.ObjectDataType format1 = new DorbeTor.ObjectDataType(cbProcedure.Text);
+                DorbeTor.ObjectDataType dataType = new DorbeTor.ObjectDataType(cbProcedure.Text);
                 if (CheckValues != "")
                 {
-                    CheckValues += ",'" + format1.Abbreviation + "'";
+                    CheckValues += ",'" + dataType.Abbreviation + "'";
                 }
                 else
                 {
-                    CheckValues = "'" + format1.Abbreviation + "'";
+                    CheckValues = "'" + dataType.Abbreviation + "'";
                 }
             }
             if (cbTrigger.Checked)
             {
-                DorbeTor.ObjectDataType format1 = new DorbeTor.ObjectDataType(cbTrigger.Text);
+                DorbeTor.ObjectDataType dataType = new DorbeTor.ObjectDataType(cbTrigger.Text);
                 if (CheckValues != "")
                 {
-                    CheckValues += ",'" + format1.Abbreviation + "'";
+                    CheckValues += ",'" + dataType.Abbreviation + "'";
                 }
                 else
                 {
-                    CheckValues = "'" + format1.Abbreviation + "'";
+                    CheckValues = "'" + dataType.Abbreviation + "'";
                 }
             }
             // At least one kind must stay selected. If the last one was just unchecked, the
@@ -795,8 +795,8 @@ namespace DatabaseDictionaryClient
             {
                 RemindMessage.ShowErrorOkBox("One object must be selected!");
                 ((CheckBox)sender).Checked = true;
-                DorbeTor.ObjectDataType format1 = new DorbeTor.ObjectDataType(((CheckBox)sender).Text);
-                CheckValues = "'" + format1.Abbreviation + "'";
+                DorbeTor.ObjectDataType dataType = new DorbeTor.ObjectDataType(((CheckBox)sender).Text);
+                CheckValues = "'" + dataType.Abbreviation + "'";
             }
             // The object list always follows the current kind filter.
             ResetItemList();
