@@ -174,30 +174,30 @@ namespace DatabaseDictionaryClient
         public static string RetrieveObjectWindowText(USObject USObjectInstance)
         {
             string objectWindowText = "";
-            string it = "";
+            string objectPosition = "";
             if (USObjectInstance.Kind == USObject.USObjectKind.xServer)
             {
-                it = "服务器";
+                objectPosition = "服务器";
             }
             else
             {
-                it = "本地";
+                objectPosition = "本地";
             }
             if (USObjectInstance.Type == USObject.USObjectType.xTable)
             {
-                objectWindowText = it + " " + USObjectInstance.Name + " 表信息";
+                objectWindowText = objectPosition + " " + USObjectInstance.Name + " 表信息";
             }
             else if (USObjectInstance.Type == USObject.USObjectType.xView)
             {
-                objectWindowText = it + " " + USObjectInstance.Name + " 视图信息";
+                objectWindowText = objectPosition + " " + USObjectInstance.Name + " 视图信息";
             }
             else if (USObjectInstance.Type == USObject.USObjectType.xProcedure)
             {
-                objectWindowText = it + " " + USObjectInstance.Name + " 存储过程信息";
+                objectWindowText = objectPosition + " " + USObjectInstance.Name + " 存储过程信息";
             }
             else if (USObjectInstance.Type == USObject.USObjectType.xTrigger)
             {
-                objectWindowText = it + " " + USObjectInstance.Name + " 触发器信息";
+                objectWindowText = objectPosition + " " + USObjectInstance.Name + " 触发器信息";
             }
             return objectWindowText;
         }
