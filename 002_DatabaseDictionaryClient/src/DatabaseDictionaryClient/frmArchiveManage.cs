@@ -760,8 +760,6 @@ namespace DatabaseDictionaryClient
 
         private void tsmiArchiveExportToWord_Click(object sender, EventArgs e)
         {
-            new ObjectData();
-
             object miss = System.Reflection.Missing.Value;
             string appName = DorbeTor.Information.Project_Name;
             try
