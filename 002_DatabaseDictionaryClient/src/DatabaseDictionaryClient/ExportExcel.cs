@@ -24,7 +24,7 @@ namespace DatabaseDictionaryClient
             Excel.Range oRange;
             // The title goes in row RowIndex and the column headers in row RowIndex + 1. For
             // example, RowIndex 3 puts the title in A3:N3 and the headers in A4:N4.
-            oRange = (Excel.Range)m_objSheet.get_Range("A" + RowIndex.ToString(), Missing.Value);
+            oRange = m_objSheet.get_Range("A" + RowIndex.ToString(), Missing.Value);
             // Only the caption passes through the UnicodeToHtml replacement; the name is written
             // as it is.
             oRange.Value2 = USObjectMain.Name + "[ " + StringReplace.Replace(USObjectMain.Caption,
