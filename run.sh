@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 case "$1" in
     server) exe=003_DatabaseDictionaryServer/bin/Debug/net48/DatabaseDictionaryServer.exe ;;
-    client) exe=002_DatabaseDictionaryClient/bin/Debug/net48/DatabaseDictionaryClient.exe ;;
+    client) exe=DatabaseDictionaryClient/bin/Debug/net48/DatabaseDictionaryClient.exe ;;
     *) echo "usage: ./run.sh server|client" >&2; exit 2 ;;
 esac
 dotnet build DatabaseDictionary.sln -nologo -v q
