@@ -1184,8 +1184,8 @@ namespace DatabaseDictionaryServer
 
 		private void lnklblConnSet_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			frmRemoteConnSet rmrPage = new frmRemoteConnSet();
-			rmrPage.ShowDialog();
+			frmRemoteConnSet frmRemoteConnSetPage = new frmRemoteConnSet();
+			frmRemoteConnSetPage.ShowDialog();
 			// Reloads after the dialog closes whether or not the settings changed. Because
 			// IsOpened is already true, no new login is asked for.
 			frmMain_Load(this, System.EventArgs.Empty);
