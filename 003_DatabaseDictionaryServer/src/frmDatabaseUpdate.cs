@@ -125,7 +125,7 @@ namespace DatabaseDictionaryServer
 
 			bool succOK= true;
 			string sql="";
-			string sql1="";
+			string sqlLine="";
 			pbMain.Maximum= lbSQL.Items.Count;
 			// The bar runs from 1 to the number of script lines, and each line advances it by one.
 			pbMain.Minimum= 1;
@@ -133,18 +133,18 @@ namespace DatabaseDictionaryServer
 			pbMain.Value= 1;
 			for(int i= 0; i < lbSQL.Items.Count; i++) {
 				pbMain.Value= i+1;
-				sql1= lbSQL.GetItemText(lbSQL.Items[i]);
+				sqlLine= lbSQL.GetItemText(lbSQL.Items[i]);
 				// Lines build up until a line reading "--spliter" (case and surrounding spaces
 				// ignored), and then the collected batch runs as one command. Lines after the last
 				// marker never run, so the script must end with one.
-				if(sql1.Trim().ToLower()== "--spliter") {
+				if(sqlLine.Trim().ToLower()== "--spliter") {
 					succOK= newDatabaseConnection.ExecuteSQL(sql.Trim());
 					if(!succOK) break;
 					sql= "";
 				} else {
 					// Lines are joined with a carriage return so that statements on separate lines
 					// stay separate.
-					sql +=  sql1 + '\r';
+					sql +=  sqlLine + '\r';
 				}
 			}
 			// This runs even after a batch has failed. succOK still records that failure.
