@@ -1,14 +1,12 @@
 namespace DatabaseDictionaryServer
 {
-    #region Class
     using System;
     using System.IO;
     using System.Resources;
     using System.Threading;
-    #endregion
+
     public class Information
     {
-        // Fields
         public static string[] arrProjectPermission;
         public static string CompanyName = "";
         public static string Database_ConnectionString = "";
@@ -42,7 +40,6 @@ namespace DatabaseDictionaryServer
         public static string UserName = "";
         public static string UserPassword = "";
 
-        // Methods
         public static string CheckBackupDirectory()
         {
             string currentPath = CheckDirectory();
