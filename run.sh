@@ -5,7 +5,7 @@ set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 case "$1" in
-    server) exe=003_DatabaseDictionaryServer/bin/Debug/net48/DatabaseDictionaryServer.exe ;;
+    server) exe=DatabaseDictionaryServer/bin/Debug/net48/DatabaseDictionaryServer.exe ;;
     client) exe=DatabaseDictionaryClient/bin/Debug/net48/DatabaseDictionaryClient.exe ;;
     *) echo "usage: ./run.sh server|client" >&2; exit 2 ;;
 esac
