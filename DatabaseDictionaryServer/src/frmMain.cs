@@ -877,7 +877,7 @@ namespace DatabaseDictionaryServer
 				Information.Product_CurrentDirectory = System.Windows.Forms.Application.StartupPath;
 				SqlDatabaseConnectionLocal dbConnection = new SqlDatabaseConnectionLocal();
 				// Connects to master first so the dictionary database can be looked up even before
-				// it exists. The name is switched at 908 once it is known to exist.
+				// it exists. The name is switched below once it is known to exist.
 				Information.Database_DatabaseName = "master";
 				Information.CreateLocalConnectionString();
 				SqlDatabaseConnectionLocal.ConnectionString = Information.Database_ConnectionString;
@@ -961,7 +961,7 @@ namespace DatabaseDictionaryServer
 
 				lblIndex.Text = "Thanks to use the software.";
 
-				// Reopens the connection closed at 907 so the registration and version queries can
+				// Reopens the connection closed after the database check so the registration and version queries can
 				// run.
 				dbConnection.WindowsOpen();
 				dr = dbConnection.ExecuteReader("select cName, cSN from RegisterSN");
