@@ -6,11 +6,11 @@ namespace SynoRix.Windows.Forms
 	/// <summary>
 	/// UnivListView 的摘要描述。
 	/// </summary>
-	public class _UnivListView : System.Windows.Forms.ListView
+	public class UnivListView : System.Windows.Forms.ListView
 	{
 		private Color _BorderColor = Color.Blue;
 
-		public _UnivListView()
+		public UnivListView()
 		{
 		}
 
