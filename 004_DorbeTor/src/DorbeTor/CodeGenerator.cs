@@ -31,7 +31,7 @@ namespace DorbeTor
 
 			// If the opening tag is absent, IndexOf gives -1, so the start lands at the tag length
 			// minus one and the substring begins mid-text.
-			StartIndex = paraTemplateText.IndexOf("[" + paraTagName + "]") + Convert.ToString("[" + paraTagName + "]").Length;
+			StartIndex = paraTemplateText.IndexOf("[" + paraTagName + "]") + ("[" + paraTagName + "]").Length;
 			EndIndex = paraTemplateText.IndexOf("[/" + paraTagName + "]");
 			// A missing or earlier closing tag makes the length negative and Substring throws.
 			OutString = paraTemplateText.Substring(StartIndex, EndIndex - StartIndex);
