@@ -593,7 +593,7 @@ namespace DorbeTor
         {
             ArrayList fieldCheck = new ArrayList();
             bool IsFind = false;
-            string fieldCaption = "";
+            string fieldName = "";
 
             string[] Bef = { "", "", "" };//返回结果的临时数组
             ArrayList tsqlList = new ArrayList();//执行SQL的数组
@@ -634,12 +634,12 @@ namespace DorbeTor
 
                 while (loDataReader.Read())
                 {
-                    fieldCaption = loDataReader["cName"].ToString();
+                    fieldName = loDataReader["cName"].ToString();
 
                     //1.4对比数据项信息将数据项添加到SQL脚本
                     for (int i = 0; i < lvField.Items.Count; i++)
                     {
-                        if (fieldCaption == lvField.Items[i].SubItems[1].Text.ToString())
+                        if (fieldName == lvField.Items[i].SubItems[1].Text.ToString())
                         {
                             tsql = "Update Project_Table_Field_List set   cType='" +
                                 SqlText(loDataReader["cType"]) + "', iLength=" +
@@ -652,11 +652,11 @@ namespace DorbeTor
                                 StringReplace.Replace(loDataReader["cDefaultValue"].ToString(), StringReplaceType.SQLSingleMark) + "', cCollation='" + SqlText(loDataReader["cCollation"]) + "', cIdentityIncrement='" + 
                                 SqlText(loDataReader["cIdentityIncrement"]) + "', cIdentitySeed='" +
                                 SqlText(loDataReader["cIdentitySeed"]) + "' where cName='" + 
-                                SqlText(fieldCaption) + "' and iTableID=" +
+                                SqlText(fieldName) + "' and iTableID=" +
                                 tObject.Id.ToString();
                             tsqlList.Add(tsql);
                             IsFind = true;
-                            fieldCheck.Add(fieldCaption);
+                            fieldCheck.Add(fieldName);
                             break;
                         }//end if
                     }//end for
@@ -682,7 +682,7 @@ namespace DorbeTor
                             SqlText(loDataReader["cIdentityIncrement"]) + "' ,'" +
                             SqlText(loDataReader["cIdentitySeed"]) +
                             "'," + tObject.Id.ToString() + ")");
-                        fieldCheck.Add(fieldCaption);
+                        fieldCheck.Add(fieldName);
                     }//end if
                     IsFind = false;
                 }//end while
@@ -754,11 +754,11 @@ namespace DorbeTor
                 loDataReader = sqlConn.ExecuteReader(tsql);
                 while (loDataReader.Read())
                 {
-                    fieldCaption = loDataReader["cName"].ToString();
+                    fieldName = loDataReader["cName"].ToString();
                     //1.4对比数据项信息将数据项添加到SQL脚本
                     for (int i = 0; i < lvField.Items.Count; i++)
                     {
-                        if (fieldCaption == lvField.Items[i].SubItems[1].Text.ToString())
+                        if (fieldName == lvField.Items[i].SubItems[1].Text.ToString())
                         {
                             tsql = "Update Project_Table_Field_List set   cType='" +
                                 SqlText(loDataReader["cType"]) + "', iLength=" +
@@ -771,11 +771,11 @@ namespace DorbeTor
                                 StringReplace.Replace(loDataReader["cDefaultValue"].ToString(), StringReplaceType.SQLSingleMark) + "', cCollation='" + SqlText(loDataReader["cCollation"]) + "', cIdentityIncrement='" + 
                                 SqlText(loDataReader["cIdentityIncrement"]) + "', cIdentitySeed='" +
                                 SqlText(loDataReader["cIdentitySeed"]) + "' where cName='" + 
-                                SqlText(fieldCaption) + "' and iTableID=" +
+                                SqlText(fieldName) + "' and iTableID=" +
                                 tObject.Id.ToString();
                             tsqlList.Add(tsql);
                             IsFind = true;
-                            fieldCheck.Add(fieldCaption);
+                            fieldCheck.Add(fieldName);
                             break;
                         }//end if
                     }//end for
@@ -801,7 +801,7 @@ namespace DorbeTor
                             SqlText(loDataReader["cIdentityIncrement"]) + "' ,'" +
                             SqlText(loDataReader["cIdentitySeed"]) +
                             "'," + tObject.Id.ToString() + ")");
-                        fieldCheck.Add(fieldCaption);
+                        fieldCheck.Add(fieldName);
                     }//end if
                     IsFind = false;
                 }//end while
@@ -867,10 +867,10 @@ namespace DorbeTor
             ArrayList fieldCheck = new ArrayList();
             ArrayList fieldCheckLocal = new ArrayList();
             bool IsFind = false;
-            string fieldCaption = "";
+            string fieldName = "";
             string[] Bef = { "", "", "" };//返回结果的临时数组
             ArrayList tsqlList = new ArrayList();//执行SQL的数组
-            string tsql = "", memo = "";//SQL语句字符串
+            string tsql = "", fieldCaption = "";//SQL语句字符串
             string pCaption, pScript, pMemo, pType;
 
             //1.获取对象代码和说明
@@ -937,12 +937,12 @@ namespace DorbeTor
             {
                 while (loDataReader.Read())
                 {
-                    fieldCaption = loDataReader["cName"].ToString();
+                    fieldName = loDataReader["cName"].ToString();
 
                     //1.4对比数据项信息将数据项添加到SQL脚本
                     for (int i = 0; i < fieldCheckLocal.Count; i++)
                     {
-                        if (fieldCaption == fieldCheckLocal[i].ToString())
+                        if (fieldName == fieldCheckLocal[i].ToString())
                         {
                             tsql = "Update Project_Table_Field_List set   cType='" +
                                 SqlText(loDataReader["cType"]) + "', iLength=" +
@@ -952,11 +952,11 @@ namespace DorbeTor
                                 CommonInfo.BooleanStringToNumericString(loDataReader["bConstraint"].ToString()) +
                                 "'" + ", bAllowEmpty='" + CommonInfo.BooleanStringToNumericString(loDataReader["bAllowEmpty"].ToString()) +
                                 "', iOrder=" + loDataReader["iOrder"].ToString() + ", cDefaultValue='" +
-                                StringReplace.Replace(loDataReader["cDefaultValue"].ToString(), StringReplaceType.SQLSingleMark) + "', cCollation='" + SqlText(loDataReader["cCollation"]) + "', cIdentityIncrement='" + SqlText(loDataReader["cIdentityIncrement"]) + "', cIdentitySeed='" + SqlText(loDataReader["cIdentitySeed"]) + "' where cName='" + SqlText(fieldCaption) + "' and iTableID=" +
+                                StringReplace.Replace(loDataReader["cDefaultValue"].ToString(), StringReplaceType.SQLSingleMark) + "', cCollation='" + SqlText(loDataReader["cCollation"]) + "', cIdentityIncrement='" + SqlText(loDataReader["cIdentityIncrement"]) + "', cIdentitySeed='" + SqlText(loDataReader["cIdentitySeed"]) + "' where cName='" + SqlText(fieldName) + "' and iTableID=" +
                                 tObject.Id.ToString();
                             tsqlList.Add(tsql);
                             IsFind = true;
-                            fieldCheck.Add(fieldCaption);
+                            fieldCheck.Add(fieldName);
                             break;
                         }//end if
                     }//end for
@@ -966,15 +966,15 @@ namespace DorbeTor
                         //强制字段注释长度不超过50字符
                         if (loDataReader["cCaption"].ToString().Length > 50)
                         {
-                            memo = SqlText(loDataReader["cCaption"].ToString().Substring(0, 50));
+                            fieldCaption = SqlText(loDataReader["cCaption"].ToString().Substring(0, 50));
                         }
                         else
                         {
-                            memo = SqlText(loDataReader["cCaption"]);
+                            fieldCaption = SqlText(loDataReader["cCaption"]);
                         }
                         // 建立插入本地对象数据项SQL脚本
-                        tsqlList.Add("Insert into Project_Table_Field_List( cName, cCaption, cType, iLength, iPrecision, iScale, bConstraint, bAllowEmpty, cMemo, iOrder, cDefaultValue, cCollation, cIdentityIncrement, cIdentitySeed, iTableID)  values('" + SqlText(loDataReader["cName"]) + "' ,'" + memo + "' ,'" + SqlText(loDataReader["cType"]) + "' ," + loDataReader["iLength"].ToString() + " ," + loDataReader["iPrecision"].ToString() + " ," + loDataReader["iScale"].ToString() + " ,'" + CommonInfo.BooleanStringToNumericString(loDataReader["bConstraint"].ToString()) + "' ,'" + CommonInfo.BooleanStringToNumericString(loDataReader["bAllowEmpty"].ToString()) + "' ,'" + SqlText(loDataReader["cMemo"]) + "' ," + loDataReader["iOrder"].ToString() + ",'" + StringReplace.Replace(loDataReader["cDefaultValue"].ToString(), StringReplaceType.SQLSingleMark) + "','" + SqlText(loDataReader["cCollation"]) + "' ,'" + SqlText(loDataReader["cIdentityIncrement"]) + "' ,'" + SqlText(loDataReader["cIdentitySeed"]) + "'," + tObject.Id.ToString() + ")");
-                        fieldCheck.Add(fieldCaption);
+                        tsqlList.Add("Insert into Project_Table_Field_List( cName, cCaption, cType, iLength, iPrecision, iScale, bConstraint, bAllowEmpty, cMemo, iOrder, cDefaultValue, cCollation, cIdentityIncrement, cIdentitySeed, iTableID)  values('" + SqlText(loDataReader["cName"]) + "' ,'" + fieldCaption + "' ,'" + SqlText(loDataReader["cType"]) + "' ," + loDataReader["iLength"].ToString() + " ," + loDataReader["iPrecision"].ToString() + " ," + loDataReader["iScale"].ToString() + " ,'" + CommonInfo.BooleanStringToNumericString(loDataReader["bConstraint"].ToString()) + "' ,'" + CommonInfo.BooleanStringToNumericString(loDataReader["bAllowEmpty"].ToString()) + "' ,'" + SqlText(loDataReader["cMemo"]) + "' ," + loDataReader["iOrder"].ToString() + ",'" + StringReplace.Replace(loDataReader["cDefaultValue"].ToString(), StringReplaceType.SQLSingleMark) + "','" + SqlText(loDataReader["cCollation"]) + "' ,'" + SqlText(loDataReader["cIdentityIncrement"]) + "' ,'" + SqlText(loDataReader["cIdentitySeed"]) + "'," + tObject.Id.ToString() + ")");
+                        fieldCheck.Add(fieldName);
                     }//end if
                     IsFind = false;
                 }//end while
@@ -1045,10 +1045,10 @@ namespace DorbeTor
             ArrayList fieldCheck = new ArrayList();
             ArrayList fieldCheckLocal = new ArrayList();
             bool IsFind = false;
-            string fieldCaption = "";
+            string fieldName = "";
             string[] Bef = { "", "", "" };//返回结果的临时数组
             ArrayList tsqlList = new ArrayList();//执行SQL的数组
-            string tsql = "", memo = "";//SQL语句字符串
+            string tsql = "", fieldCaption = "";//SQL语句字符串
             string pCaption, pScript, pMemo, pType;
 
             //1.获取对象代码和说明
@@ -1117,12 +1117,12 @@ namespace DorbeTor
             {
                 while (loMyDataReader.Read())
                 {
-                    fieldCaption = loMyDataReader["cName"].ToString();
+                    fieldName = loMyDataReader["cName"].ToString();
 
                     //1.4对比数据项信息将数据项添加到SQL脚本
                     for (int i = 0; i < fieldCheckLocal.Count; i++)
                     {
-                        if (fieldCaption == fieldCheckLocal[i].ToString())
+                        if (fieldName == fieldCheckLocal[i].ToString())
                         {
                             tsql = "Update Project_Table_Field_List set   cType='" +
                                 SqlText(loMyDataReader["cType"]) + "', iLength=" +
@@ -1132,11 +1132,11 @@ namespace DorbeTor
                                 CommonInfo.BooleanStringToNumericString(loMyDataReader["bConstraint"].ToString()) +
                                 "'" + ", bAllowEmpty='" + CommonInfo.BooleanStringToNumericString(loMyDataReader["bAllowEmpty"].ToString()) +
                                 "', iOrder=" + loMyDataReader["iOrder"].ToString() + ", cDefaultValue='" +
-                                StringReplace.Replace(loMyDataReader["cDefaultValue"].ToString(), StringReplaceType.SQLSingleMark) + "', cCollation='" + SqlText(loMyDataReader["cCollation"]) + "', cIdentityIncrement='" + SqlText(loMyDataReader["cIdentityIncrement"]) + "', cIdentitySeed='" + SqlText(loMyDataReader["cIdentitySeed"]) + "' where cName='" + SqlText(fieldCaption) + "' and iTableID=" +
+                                StringReplace.Replace(loMyDataReader["cDefaultValue"].ToString(), StringReplaceType.SQLSingleMark) + "', cCollation='" + SqlText(loMyDataReader["cCollation"]) + "', cIdentityIncrement='" + SqlText(loMyDataReader["cIdentityIncrement"]) + "', cIdentitySeed='" + SqlText(loMyDataReader["cIdentitySeed"]) + "' where cName='" + SqlText(fieldName) + "' and iTableID=" +
                                 tObject.Id.ToString();
                             tsqlList.Add(tsql);
                             IsFind = true;
-                            fieldCheck.Add(fieldCaption);
+                            fieldCheck.Add(fieldName);
                             break;
                         }//end if
                     }//end for
@@ -1146,16 +1146,16 @@ namespace DorbeTor
                         //强制字段注释长度不超过50字符
                         if (loMyDataReader["cCaption"].ToString().Length > 50)
                         {
-                            memo = SqlText(loMyDataReader["cCaption"].ToString().Substring(0, 50));
+                            fieldCaption = SqlText(loMyDataReader["cCaption"].ToString().Substring(0, 50));
                         }
                         else
                         {
-                            memo = SqlText(loMyDataReader["cCaption"]);
+                            fieldCaption = SqlText(loMyDataReader["cCaption"]);
                         }
 
                         // 建立插入本地对象数据项SQL脚本
-                        tsqlList.Add("Insert into Project_Table_Field_List( cName, cCaption, cType, iLength, iPrecision, iScale, bConstraint, bAllowEmpty, cMemo, iOrder, cDefaultValue, cCollation, cIdentityIncrement, cIdentitySeed, iTableID)  values('" + SqlText(loMyDataReader["cName"]) + "' ,'" + memo + "' ,'" + SqlText(loMyDataReader["cType"]) + "' ," + loMyDataReader["iLength"].ToString() + " ," + loMyDataReader["iPrecision"].ToString() + " ," + loMyDataReader["iScale"].ToString() + " ,'" + CommonInfo.BooleanStringToNumericString(loMyDataReader["bConstraint"].ToString()) + "' ,'" + CommonInfo.BooleanStringToNumericString(loMyDataReader["bAllowEmpty"].ToString()) + "' ,'" + SqlText(loMyDataReader["cMemo"]) + "' ," + loMyDataReader["iOrder"].ToString() + ",'" + StringReplace.Replace(loMyDataReader["cDefaultValue"].ToString(), StringReplaceType.SQLSingleMark) + "','" + SqlText(loMyDataReader["cCollation"]) + "' ,'" + SqlText(loMyDataReader["cIdentityIncrement"]) + "' ,'" + SqlText(loMyDataReader["cIdentitySeed"]) + "'," + tObject.Id.ToString() + ")");
-                        fieldCheck.Add(fieldCaption);
+                        tsqlList.Add("Insert into Project_Table_Field_List( cName, cCaption, cType, iLength, iPrecision, iScale, bConstraint, bAllowEmpty, cMemo, iOrder, cDefaultValue, cCollation, cIdentityIncrement, cIdentitySeed, iTableID)  values('" + SqlText(loMyDataReader["cName"]) + "' ,'" + fieldCaption + "' ,'" + SqlText(loMyDataReader["cType"]) + "' ," + loMyDataReader["iLength"].ToString() + " ," + loMyDataReader["iPrecision"].ToString() + " ," + loMyDataReader["iScale"].ToString() + " ,'" + CommonInfo.BooleanStringToNumericString(loMyDataReader["bConstraint"].ToString()) + "' ,'" + CommonInfo.BooleanStringToNumericString(loMyDataReader["bAllowEmpty"].ToString()) + "' ,'" + SqlText(loMyDataReader["cMemo"]) + "' ," + loMyDataReader["iOrder"].ToString() + ",'" + StringReplace.Replace(loMyDataReader["cDefaultValue"].ToString(), StringReplaceType.SQLSingleMark) + "','" + SqlText(loMyDataReader["cCollation"]) + "' ,'" + SqlText(loMyDataReader["cIdentityIncrement"]) + "' ,'" + SqlText(loMyDataReader["cIdentitySeed"]) + "'," + tObject.Id.ToString() + ")");
+                        fieldCheck.Add(fieldName);
                     }//end if
                     IsFind = false;
                 }//end while
