@@ -68,7 +68,7 @@ namespace DatabaseDictionary
 			try
 			{
 				dbConn = new System.Data.SqlClient.SqlConnection(
-					(string)System.Configuration.ConfigurationSettings.AppSettings[AppSettingName]);
+					System.Configuration.ConfigurationSettings.AppSettings[AppSettingName]);
 				dbConn.Open();
 				return true;
 			}
