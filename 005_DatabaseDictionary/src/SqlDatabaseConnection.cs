@@ -135,9 +135,7 @@ namespace DatabaseDictionary
 
         public System.Data.SqlClient.SqlDataAdapter ExecuteAdapter(string SQL)
         {
-            System.Data.SqlClient.SqlDataAdapter di;
-            di = new System.Data.SqlClient.SqlDataAdapter(SQL, dbConn);
-            return di;
+            return new System.Data.SqlClient.SqlDataAdapter(SQL, dbConn);
         }
 
         /// <summary>
@@ -164,8 +162,7 @@ namespace DatabaseDictionary
 		public SqlDataReader ExecuteReader(string SQL)
 		{
 			SqlCommand dbComm = new System.Data.SqlClient.SqlCommand(SQL, dbConn);
-			SqlDataReader dr= dbComm.ExecuteReader();
-			return dr;
+			return dbComm.ExecuteReader();
 		}
 
 
