@@ -348,8 +348,7 @@ namespace SynoRix.Data.MySqlClient
 		//get MySqlAdapter object  
 		public MySqlDataAdapter ExecuteAdapter(string SQL) 
 		{
-			MySqlDataAdapter SQLCAdapter = new MySqlDataAdapter(SQL, this.dbConn);
-			return SQLCAdapter ;
+			return new MySqlDataAdapter(SQL, this.dbConn);
 		}  
 
 		//retrieve first cell'value of the resulted table 
@@ -381,8 +380,7 @@ namespace SynoRix.Data.MySqlClient
 		{
 			 
 			MySqlCommand SQLComm = new MySqlCommand(SQL, this.dbConn);
-			MySqlDataReader SQLReader = SQLComm.ExecuteReader();
-			return  SQLReader;
+			return  SQLComm.ExecuteReader();
             
 		}  
 		//return the record num affected by SQL  
